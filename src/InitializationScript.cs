@@ -20,8 +20,8 @@ public class InitializationScript : MonoBehaviour
             menuButton[1].GetComponent<UnityEngine.UI.Image>().raycastTarget = false;
             menuButton[1].GetComponent<UnityEngine.UI.Image>().color = new Color(1f, 1f, 1f, 0.5f);
         }
-        // Nothing here sets "initialization" to 1, so these defaults are written again on every
-        // Start until some other code sets that key.
+        // "initialization" is set to 1 once the defaults are written, so later starts keep the
+        // player's saved settings.
         if (PlayerPrefs.GetInt("initialization") != 1)
         {
             PlayerPrefs.SetFloat("Volume", 1.0f);
@@ -47,6 +47,7 @@ public class InitializationScript : MonoBehaviour
             PlayerPrefs.SetInt("nellTrousersNumber", -1);
             PlayerPrefs.SetInt("nellShoesGroup", -1);
             PlayerPrefs.SetInt("nellShoesNumber", -1);
+            PlayerPrefs.SetInt("initialization", 1);
         }
     }
 

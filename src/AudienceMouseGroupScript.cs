@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AudienceMouseGroupScript : MonoBehaviour
+{
+    public void ReadyPosition() { }
+}

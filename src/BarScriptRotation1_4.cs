@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BarScriptRotation1_4 : MonoBehaviour
+{
+    public bool isRotate;
+}

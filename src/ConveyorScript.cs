@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ConveyorScript : MonoBehaviour
+{
+    public bool isLeft;
+    public float speed;
+}

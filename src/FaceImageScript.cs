@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FaceImageScript : MonoBehaviour
+{
+    public void HideCube() { }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GroundDownCheck : MonoBehaviour
+{
+    public bool isOnGround;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ImageEffect_RadialBlur : MonoBehaviour
+{
+    public float SampleStrength;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SwitchButtonScript : MonoBehaviour
+{
+    public GameObject switchButton;
+    public GameObject switchButtonGroup;
+    public void SwitchPush() { }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TrapScript : MonoBehaviour
+{
+    public bool[] targetAim;
+}

@@ -1,0 +1,108 @@
+// Stand-in of the Unity engine: renderers, animator, audio and camera, keeping their state for the scripts to read.
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Sprite : Object { }
+    public class Texture : Object { }
+    public class Shader : Object { }
+    public class AudioClip : Object { }
+    public class RuntimeAnimatorController : Object { }
+
+    public class Material : Object
+    {
+        public Color color = Color.white;
+        public Vector2 mainTextureOffset;
+        public Material() { }
+        public Material(Material source) { color = source.color; mainTextureOffset = source.mainTextureOffset; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public int sortingOrder;
+        Material ownMaterial;
+        public Material material { get => ownMaterial ??= new Material(); set => ownMaterial = value; }
+        public Material sharedMaterial { get => material; set => material = value; }
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public bool flipX, flipY;
+    }
+
+    /// <summary>Keeps the state last played; its time grows by deltaTime, one second a loop.</summary>
+    public class Animator : Behaviour
+    {
+        internal string state = "";
+        internal float stateTime;
+        internal int stateFrame;
+        public float speed = 1;
+        public RuntimeAnimatorController runtimeAnimatorController;
+
+        public void Play(string stateName) => Play(stateName, -1, 0);
+        public void Play(string stateName, int layer) => Play(stateName, layer, 0);
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            if (stateName == state && layer == -1 && normalizedTime == 0) return;
+            state = stateName;
+            stateTime = normalizedTime;
+            stateFrame = EngineLoop.frameCount;
+        }
+        public void SetBool(string name, bool value) { }
+        public void SetTrigger(string name) { }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
+        {
+            float t = stateTime + (EngineLoop.frameCount - stateFrame) * Time.deltaTime * speed;
+            return new AnimatorStateInfo { stateName = state, normalizedTime = t };
+        }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal string stateName;
+        public float normalizedTime { get; internal set; }
+        public bool IsName(string name) => stateName == name || (stateName != null && stateName.EndsWith("." + name));
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1;
+        public float pitch = 1;
+        public bool loop, mute, playOnAwake = true;
+        public float time;
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; time = 0; }
+        public void Stop() => isPlaying = false;
+        public void Pause() => isPlaying = false;
+        public void UnPause() => isPlaying = true;
+        public void PlayOneShot(AudioClip c) => isPlaying = true;
+        public void PlayOneShot(AudioClip c, float volumeScale) => isPlaying = true;
+    }
+
+    /// <summary>An orthographic camera over a 960x540 screen.</summary>
+    public class Camera : Behaviour
+    {
+        public float orthographicSize = 5;
+        public bool orthographic = true;
+        public int cullingMask = -1;
+        public Color backgroundColor;
+        public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
+
+        public Vector3 ScreenToWorldPoint(Vector3 p)
+        {
+            float unitsPerPixel = orthographicSize * 2 / Screen.height;
+            Vector3 c = transform.position;
+            return new Vector3(c.x + (p.x - Screen.width / 2f) * unitsPerPixel, c.y + (p.y - Screen.height / 2f) * unitsPerPixel, c.z + p.z);
+        }
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            float pixelsPerUnit = Screen.height / (orthographicSize * 2);
+            Vector3 c = transform.position;
+            return new Vector3((p.x - c.x) * pixelsPerUnit + Screen.width / 2f, (p.y - c.y) * pixelsPerUnit + Screen.height / 2f, p.z - c.z);
+        }
+    }
+}

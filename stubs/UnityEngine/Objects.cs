@@ -1,0 +1,249 @@
+// Stand-in of the Unity engine: the object model (Object, GameObject, Component, Behaviour, MonoBehaviour).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool destroyed;
+        string objectName = "";
+        public virtual string name { get => objectName; set => objectName = value; }
+
+        static bool IsNull(Object o) => o is null || o.destroyed;
+        public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => !IsNull(o);
+        public override bool Equals(object o) => o is Object u ? this == u : o == null && IsNull(this);
+        public override int GetHashCode() => base.GetHashCode();
+        public override string ToString() => name;
+
+        public static void Destroy(Object o) => Destroy(o, 0);
+        public static void Destroy(Object o, float t)
+        {
+            if (!IsNull(o))
+                EngineLoop.ScheduleDestroy(o, t);
+        }
+        public static void DestroyImmediate(Object o) { if (!IsNull(o)) EngineLoop.DestroyNow(o); }
+        public static void DontDestroyOnLoad(Object o)
+        {
+            GameObject go = o as GameObject ?? (o as Component)?.gameObject;
+            if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+        }
+
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, position, rotation, parent);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, null, null, parent);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation, null);
+
+        static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        {
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject copy = GameObjectCloner.Clone(source, parent);
+            if (position.HasValue) copy.transform.position = position.Value;
+            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            EngineLoop.Wake(copy);
+            if (original is GameObject) return copy;
+            return copy.GetComponents<Component>()[Array.IndexOf(source.GetComponents<Component>(), original)];
+        }
+
+        public static T FindObjectOfType<T>() where T : Object => EngineLoop.SceneObjects().Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T[] FindObjectsOfType<T>() where T : Object => EngineLoop.SceneObjects().Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.components).OfType<T>().ToArray();
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfFlag = true;
+        internal bool isPrefab;
+        internal bool keepOnLoad;
+        public int layer;
+        public string tag = "Untagged";
+        public Transform transform { get; private set; }
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name, params Type[] types)
+        {
+            this.name = name;
+            transform = new Transform();
+            Attach(transform);
+            EngineLoop.Register(this);
+            foreach (Type t in types) AddComponent(t);
+        }
+
+        internal void Attach(Component c)
+        {
+            c.gameObject = this;
+            c.name = name;
+            components.Add(c);
+        }
+
+        public GameObject gameObject => this;
+        public override string name { get => base.name; set { base.name = value; if (transform != null) foreach (Component c in components) c.name = value; } }
+        public bool activeSelf => activeSelfFlag;
+        public bool activeInHierarchy => activeSelfFlag && !isPrefab && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool active { get => activeInHierarchy; set => SetActive(value); }
+        public void SetActive(bool value)
+        {
+            if (activeSelfFlag == value) return;
+            bool was = activeInHierarchy;
+            activeSelfFlag = value;
+            EngineLoop.ActiveChanged(this, was);
+        }
+        public bool CompareTag(string t) => tag == t;
+
+        internal void MakeRect()
+        {
+            RectTransform r = new RectTransform { localPosition = transform.localPosition, localRotation = transform.localRotation, localScale = transform.localScale };
+            Transform old = transform;
+            components[components.IndexOf(old)] = r;
+            r.gameObject = this;
+            r.name = name;
+            transform = r;
+            r.SetParent(old.parent, false);
+            old.SetParent(null, false);
+            foreach (Transform c in old.children.ToList()) c.SetParent(r, false);
+        }
+
+        public Component AddComponent(Type type)
+        {
+            if (type == typeof(RectTransform))
+            {
+                if (!(transform is RectTransform)) MakeRect();
+                return transform;
+            }
+            Component c = (Component)Activator.CreateInstance(type);
+            Attach(c);
+            if (EngineLoop.InFrame) EngineLoop.Wake(this);
+            return c;
+        }
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+        public Component GetComponent(Type t) => components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c));
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+        public T GetComponentInChildren<T>() => transform.SelfAndDescendants().Where(t => t.gameObject.activeInHierarchy)
+            .Select(t => t.gameObject.GetComponent<T>()).FirstOrDefault(c => c != null);
+        public T[] GetComponentsInChildren<T>() => transform.SelfAndDescendants().SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default;
+        }
+        public void SendMessage(string method, object value = null) => EngineLoop.SendToObject(this, method, value);
+
+        public static GameObject Find(string name)
+        {
+            if (name.Contains('/'))
+            {
+                string[] parts = name.Trim('/').Split('/');
+                GameObject root = EngineLoop.SceneObjects().FirstOrDefault(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy);
+                Transform t = root?.transform.Find(string.Join("/", parts.Skip(1)));
+                return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+            }
+            return EngineLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        }
+        public static GameObject FindWithTag(string tag) => EngineLoop.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+        public Transform transform => gameObject.transform;
+        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public bool CompareTag(string t) => gameObject.tag == t;
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public Component GetComponent(Type t) => gameObject.GetComponent(t);
+        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
+        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
+        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
+        public void SendMessage(string method, object value = null) => gameObject.SendMessage(method, value);
+    }
+
+    public class Behaviour : Component
+    {
+        bool enabledFlag = true;
+        public bool enabled
+        {
+            get => enabledFlag;
+            set
+            {
+                if (enabledFlag == value) return;
+                enabledFlag = value;
+                if (this is MonoBehaviour m && gameObject.activeInHierarchy && m.awoken)
+                    EngineLoop.Call(m, value ? "OnEnable" : "OnDisable");
+            }
+        }
+        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken, started;
+        internal readonly List<Invocation> invokes = new List<Invocation>();
+        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+
+        public void Invoke(string method, float time) => invokes.Add(new Invocation { method = method, due = Time.time + time, repeat = -1 });
+        public void InvokeRepeating(string method, float time, float repeatRate) =>
+            invokes.Add(new Invocation { method = method, due = Time.time + time, repeat = repeatRate });
+        public void CancelInvoke() => invokes.Clear();
+        public void CancelInvoke(string method) => invokes.RemoveAll(i => i.method == method);
+        public bool IsInvoking(string method) => invokes.Any(i => i.method == method);
+        public bool IsInvoking() => invokes.Count > 0;
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            Coroutine c = new Coroutine { stack = new Stack<IEnumerator>() };
+            c.stack.Push(routine);
+            coroutines.Add(c);
+            EngineLoop.Step(c);
+            return c;
+        }
+        public Coroutine StartCoroutine(string method) => StartCoroutine((IEnumerator)EngineLoop.Call(this, method));
+        public void StopCoroutine(Coroutine c) => coroutines.Remove(c);
+        public void StopAllCoroutines() => coroutines.Clear();
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    internal class Invocation
+    {
+        public string method;
+        public float due, repeat;
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal Stack<IEnumerator> stack;
+        internal float resumeAt;
+        internal int resumeFrame;
+        internal bool done;
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
+}
