@@ -1115,7 +1115,7 @@ public class BossBangActionScript : MonoBehaviour
     {
         rocketP2Group[4].active = true;
         rocketP2Group[5].active = true;
-        Destroy(rocketP2Group[3], 2);
+        Destroy(rocketP2Group[5], 2);
         p2Trace = true;
     }
     private void Action2_5()
