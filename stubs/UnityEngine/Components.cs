@@ -70,7 +70,9 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1;
+        float vol = 1;
+        /// <summary>Kept within 0 to 1, as the engine clamps it.</summary>
+        public float volume { get => vol; set => vol = Mathf.Clamp01(value); }
         public float pitch = 1;
         public bool loop, mute, playOnAwake = true;
         public float time;
