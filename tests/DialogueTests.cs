@@ -83,11 +83,12 @@ public class DialogueTests : SceneTest
         Assert.False(box.isShow);
 
         nellBody.velocity = new Vector2(5, 0);
+        nell.isRightButtonPush = true;
         nell.transform.position = Vector3.zero;
         EngineLoop.Frame();
         Assert.True(box.isShow);
         Assert.Equal("T-T2-1", box.readNumber);
-        Assert.False(nell.isCanCtrlMoveSys || nell.isCanCtrlJumpSys);
+        Assert.False(nell.isCanCtrlMoveSys || nell.isCanCtrlJumpSys || nell.isRightButtonPush);
         Assert.Equal(0, nellBody.velocity.x);
         Assert.False(uiGroup.activeSelf);
         Assert.True(faces[0].activeSelf);
@@ -104,6 +105,7 @@ public class DialogueTests : SceneTest
         Assert.True(readButton.activeSelf);
         Assert.True(box.GetComponent<RectTransform>().rect.width >= 448);
 
+        // The delay is not refilled: the next line types from its first frame.
         Press(KeyCode.J);
         Assert.Equal("T-T2-2", box.readNumber);
         Assert.Equal("Noth", line.text);
