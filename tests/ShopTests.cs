@@ -10,7 +10,7 @@ public class ShopTests : SceneTest
     GameObject panel, box, yes;
     ShopTalkBoxScript talk;
     Animator leo;
-    Text line, coin;
+    Text line, coin, life;
 
     void BuildShop()
     {
@@ -29,7 +29,9 @@ public class ShopTests : SceneTest
             ("yesButtonSound", Add<AudioSource>("BuySound")), ("noButtonSound", Add<AudioSource>("NoSound")), ("errorSound", Add<AudioSource>("Error")) })
             Host.Set(talk, field, value);
         coin = Add<Text>("Coin", panel.transform);
-        Host.Set(Host.Set(coin.gameObject.AddComponent<UI_NumberShow>(), "mode", "coin"), "text", coin);
+        life = Add<Text>("Life", panel.transform);
+        foreach (Text t in new[] { coin, life })
+            Host.Set(Host.Set(t.gameObject.AddComponent<UI_NumberShow>(), "mode", t.name.ToLower()), "text", t);
         EngineLoop.Frame();
     }
 
@@ -68,6 +70,7 @@ public class ShopTests : SceneTest
         Assert.Equal("Thank you.", line.text);
         Assert.False(yes.activeSelf);
         Assert.Equal("5", coin.text);
+        Assert.Equal("3", life.text);
 
         tail.ItemClick();
         Assert.True(yes.activeSelf);

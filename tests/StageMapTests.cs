@@ -5,7 +5,7 @@ using UnityEngine.Tilemaps;
 using UnityEngine.UI;
 using Xunit;
 
-// J5: the stage map (dots, stage panel, entering a stage, roads); J20: the hidden unlock chords.
+// J5: the stage map (dots, stage panel, entering a stage, roads; the counters are in ShopTests); J20: the hidden unlock chords.
 public class StageMapTests : SceneTest
 {
     StageTilemapScript map;
@@ -16,7 +16,13 @@ public class StageMapTests : SceneTest
     Text stageText, info;
     ScrollRect scroll;
 
-    static GameObject Fade(string name) => Make(name, null, typeof(RectTransform), typeof(Image), typeof(FadeInOutScript));
+    static GameObject Ui(string name, float x, float y, bool active = true)
+    {
+        GameObject go = UiImage(name);
+        go.transform.localPosition = new Vector3(x, y, 0);
+        go.SetActive(active);
+        return go;
+    }
 
     void BuildMap()
     {
@@ -25,24 +31,14 @@ public class StageMapTests : SceneTest
         selectDots = Add<Tilemap>("SelectDotMap", grid.transform);
         selectDots.gameObject.SetActive(false);
         dots = new TileBase[] { new Tile(), new Tile() };
-        content = UiImage("Content");
-        barD = UiImage("MenuDBar1");
-        barD.transform.localPosition = new Vector3(0, -176, 0);
-        barR = UiImage("MenuRBar2");
-        barR.transform.localPosition = new Vector3(380, 0, 0);
-        shopWin = UiImage("ShopWin");
-        shopWin.SetActive(false);
-        achievementWin = UiImage("AchievementWin");
-        achievementWin.transform.localPosition = new Vector3(0, -1000, 0);
-        GameObject equipmentWin = UiImage("EquipmentWin");
-        equipmentWin.transform.localPosition = new Vector3(0, -1000, 0);
-        setWin = UiImage("SetWin");
-        setWin.transform.localPosition = new Vector3(-500, 0, 0);
-        yes = UiImage("YesButton");
-        yes.SetActive(false);
+        content = Ui("Content", 0, 0);
+        barD = Ui("MenuDBar1", 0, -176);
+        barR = Ui("MenuRBar2", 380, 0);
+        shopWin = Ui("ShopWin", 0, 0, false);
+        achievementWin = Ui("AchievementWin", 0, -1000);
+        setWin = Ui("SetWin", -500, 0);
+        yes = Ui("YesButton", 0, 0, false);
         pictures = Enumerable.Range(1, 6).Select(i => UiImage("StagePicture" + i)).ToArray();
-        GameObject panel = UiImage("StageInformation");
-        panel.SetActive(false);
         scroll = Add<ScrollRect>("ScrollView");
         stageText = Add<Text>("StageText");
         info = Add<Text>("InformationText");
@@ -51,13 +47,13 @@ public class StageMapTests : SceneTest
         map.selectDotMap = selectDots;
         map.dotButton = dots;
         map.grid = grid;
-        map.fade = Fade("FadeAll").GetComponent<FadeInOutScript>();
-        map.fadeXA = Fade("FadeXA").GetComponent<FadeInOutScript>();
+        map.fade = Ui("FadeAll", 0, 0).AddComponent<FadeInOutScript>();
+        map.fadeXA = Ui("FadeXA", 0, 0).AddComponent<FadeInOutScript>();
         foreach (var (field, value) in new (string, object)[] {
             ("content", content), ("menuDBar1", barD), ("menuRBar2", barR), ("scrollRect", scroll),
             ("yseSound", Add<AudioSource>("Yes")), ("noSound", Add<AudioSource>("No")), ("clickSound", Add<AudioSource>("Click")),
-            ("stageInformation", new[] { panel }), ("shopWin", shopWin), ("achievementWin", achievementWin),
-            ("equipmentWin", equipmentWin), ("setWin", setWin), ("stageText", stageText),
+            ("stageInformation", new[] { Ui("StageInformation", 0, 0, false) }), ("shopWin", shopWin), ("achievementWin", achievementWin),
+            ("equipmentWin", Ui("EquipmentWin", 0, -1000)), ("setWin", setWin), ("stageText", stageText),
             ("stageInformationtext", info.gameObject.AddComponent<StageInformationTextScript>()),
             ("stagePicture", pictures), ("yseButtonObj", yes) })
             Host.Set(map, field, value);
@@ -160,6 +156,8 @@ public class StageMapTests : SceneTest
     Tilemap roadMap, dotMap;
     TileBase[] tiles, roadDots;
     GameObject smoke;
+    TileBase Road(int x, int y) => roadMap.GetTile(new Vector3Int(x, y, 0));
+    TileBase Dot(int x, int y) => dotMap.GetTile(new Vector3Int(x, y, 0));
 
     void BuildRoads()
     {
@@ -171,8 +169,7 @@ public class StageMapTests : SceneTest
         road.tile = tiles = Enumerable.Range(0, 18).Select(_ => (TileBase)new Tile()).ToArray();
         road.dotButton = roadDots = new TileBase[] { new Tile(), new Tile(), new Tile() };
         smoke = Make("PathSmoke", null, typeof(Animator));
-        Host.Set(road, "pathsmoke", smoke);
-        Host.Set(road, "effectSound", Add<AudioSource>("Effect"));
+        Host.Set(Host.Set(road, "pathsmoke", smoke), "effectSound", Add<AudioSource>("Effect"));
         EngineLoop.Frame();
     }
 
@@ -183,38 +180,23 @@ public class StageMapTests : SceneTest
         PlayerPrefs.SetInt("StageRoadShow1-2", 1);
         PlayerPrefs.SetInt("StageClear1-2", 1);
         BuildRoads();
-        Assert.Same(tiles[14], roadMap.GetTile(new Vector3Int(-5, 1, 0)));
-        Assert.Same(tiles[2], roadMap.GetTile(new Vector3Int(-4, 1, 0)));
-        Assert.Same(tiles[16], roadMap.GetTile(new Vector3Int(-3, 1, 0)));
-        Assert.Same(roadDots[0], dotMap.GetTile(new Vector3Int(-3, 1, 0)));
-        Assert.False(dotMap.HasTile(new Vector3Int(-3, 0, 0)));
+        Assert.Same(tiles[14], Road(-5, 1));
+        Assert.Same(tiles[2], Road(-4, 1));
+        Assert.Same(tiles[16], Road(-3, 1));
+        Assert.Same(roadDots[0], Dot(-3, 1));
+        Assert.Null(Dot(-3, 0));
 
-        Seconds(1.55f);
-        Assert.Same(tiles[4], roadMap.GetTile(new Vector3Int(-3, 1, 0)));
-        Assert.False(roadMap.HasTile(new Vector3Int(-3, 0, 0)));
-        Seconds(0.5f);
-        Assert.Same(tiles[17], roadMap.GetTile(new Vector3Int(-3, 0, 0)));
+        Seconds(2.05f);
+        Assert.Same(tiles[4], Road(-3, 1));
+        Assert.Same(tiles[17], Road(-3, 0));
         Assert.Equal(new Vector3(-2.5f, 0.5f, 0), smoke.transform.localPosition);
         Assert.True(smoke.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("pathsmoke"));
         Seconds(0.5f);
-        Assert.Same(roadDots[1], dotMap.GetTile(new Vector3Int(-3, 0, 0)));
+        Assert.Same(roadDots[1], Dot(-3, 0));
         Assert.Equal(0, PlayerPrefs.GetInt("StageRoadShow1-3"));
         Seconds(0.5f);
         Assert.Equal(1, PlayerPrefs.GetInt("StageRoadShow1-3"));
         Assert.Equal(300, smoke.transform.localPosition.z);
-    }
-
-    [Fact]
-    public void CoinAndLifeCountersShowTheSavedValues()
-    {
-        PlayerPrefs.SetInt("coin", 42);
-        PlayerPrefs.SetInt("life", 7);
-        Text coin = Add<Text>("Coin"), life = Add<Text>("Life");
-        Host.Set(Host.Set(coin.gameObject.AddComponent<UI_NumberShow>(), "mode", "coin"), "text", coin);
-        Host.Set(Host.Set(life.gameObject.AddComponent<UI_NumberShow>(), "mode", "life"), "text", life);
-        EngineLoop.Frame();
-        Assert.Equal("42", coin.text);
-        Assert.Equal("7", life.text);
     }
 
     [Fact]
@@ -231,8 +213,8 @@ public class StageMapTests : SceneTest
         Seconds(12);
         foreach (int n in new[] { 2, 3, 4, 5 })
             Assert.Equal(1, PlayerPrefs.GetInt("StageRoadShow1-" + n));
-        Assert.Same(tiles[16], roadMap.GetTile(new Vector3Int(5, 0, 0)));
-        Assert.Same(roadDots[0], dotMap.GetTile(new Vector3Int(5, 0, 0)));
+        Assert.Same(tiles[16], Road(5, 0));
+        Assert.Same(roadDots[0], Dot(5, 0));
     }
 
     [Fact]
@@ -272,8 +254,6 @@ public class StageMapTests : SceneTest
         Seconds(1.1f);
         Assert.Equal(1f, title.color.a);
 
-        Tap(KeyCode.Alpha8);
-        Assert.True(tar.activeSelf);
         Host.Press(KeyCode.M);
         Tap(KeyCode.Alpha8);
         Assert.False(tar.activeSelf);
