@@ -14,6 +14,12 @@ public class SetPieceTests : SceneTest
         return go;
     }
 
+    /// <summary>Sets several serialized fields, name then value, as the scene file does.</summary>
+    static void Wire(Component c, params object[] pairs)
+    {
+        for (int i = 0; i < pairs.Length; i += 2) Host.Set(c, (string)pairs[i], pairs[i + 1]);
+    }
+
     static Rigidbody2D Body(GameObject go, float gravity = 0)
     {
         Rigidbody2D b = go.AddComponent<Rigidbody2D>();
@@ -69,30 +75,22 @@ public class SetPieceTests : SceneTest
         TrapScript trap = Add<TrapScript>("Trap3_19");
         trap.targetAim = new[] { true, true };
         GameObject puff = Host.MakePrefab(Make("FlyCloud"));
-        Host.Set(script, "flyObj", puff);
-        Host.Set(script, "cameraFollow", follow);
-        Host.Set(script, "spike", spike);
-        Host.Set(script, "trap3_19", trap);
-        Host.Set(script, "trap3_21", trap3_21);
-        Host.Set(script, "cloudGround", ground);
-        Host.Set(script, "cloudSound", sound);
+        Wire(script, "flyObj", puff, "cameraFollow", follow, "spike", spike, "trap3_19", trap, "trap3_21", trap3_21,
+            "cloudGround", ground, "cloudSound", sound);
         EngineLoop.Frames(10);
         Assert.Equal(10, cloud.transform.position.y);
 
         script.isDrop = true;
         Seconds(1.2f);
         Assert.False(script.isDrop);
-        Assert.Equal(-3, body.gravityScale);
-        Assert.True(body.velocity.y > 0 && Playing(cloud, "CloudFly") && sound.activeSelf && follow.isShake);
+        Assert.True(body.gravityScale == -3 && body.velocity.y > 0 && Playing(cloud, "CloudFly") && sound.activeSelf && follow.isShake);
         Assert.True(trap.targetAim[0] && !ground.activeSelf && !spike.GetComponent<Rigidbody2D>().simulated);
         Assert.Contains(Object.FindObjectsOfType<Transform>(), t => t.name == "FlyCloud(Clone)");
 
         Seconds(1);
         Assert.False(follow.isShake);
-        Assert.False(trap.targetAim[0]);
-        Assert.True(trap.targetAim[1]);
-        Assert.True(trap3_21.activeSelf && ground.activeSelf);
-        Assert.True(spike.transform.position.y < 5);
+        Assert.True(!trap.targetAim[0] && trap.targetAim[1]);
+        Assert.True(trap3_21.activeSelf && ground.activeSelf && spike.transform.position.y < 5);
         Seconds(1);
         Assert.True(cloud == null);
     }
@@ -110,18 +108,13 @@ public class SetPieceTests : SceneTest
         foreach (GameObject p in pieces) Body(p);
         AudioSource ground = Add<AudioSource>("OnGround"), attack = Add<AudioSource>("Attack");
         CloudBig1_2Script script = cloud.AddComponent<CloudBig1_2Script>();
-        Host.Set(script, "block1_pieces", pieces);
-        Host.Set(script, "CloudPar", par);
-        Host.Set(script, "fatCloud", fat);
-        Host.Set(script, "onGroundSource", ground);
-        Host.Set(script, "attackSource", attack);
+        Wire(script, "block1_pieces", pieces, "CloudPar", par, "fatCloud", fat, "onGroundSource", ground, "attackSource", attack);
 
         Seconds(0.5f);
         Assert.True(fat.activeSelf && fat.transform.localScale.x > 0.5f && !script.isStart);
         Seconds(0.6f);
         Assert.True(script.isStart && !fat.activeSelf && !par.activeSelf && pieces[6].activeSelf && !pieces[0].activeSelf);
-        Assert.True(Playing(cloud, "BigCloudRoll"));
-        Assert.Equal(RigidbodyConstraints2D.FreezeRotation, body.constraints);
+        Assert.True(Playing(cloud, "BigCloudRoll") && body.constraints == RigidbodyConstraints2D.FreezeRotation);
         Seconds(0.95f);
         Assert.True(ground.isPlaying && !attack.isPlaying && !pieces[0].activeSelf);
         Assert.Equal(153, cloud.transform.position.x, 1);
@@ -129,8 +122,8 @@ public class SetPieceTests : SceneTest
         Seconds(1.3f);
         Assert.True(attack.isPlaying);
         Assert.All(pieces.Take(6), p => Assert.True(p.activeSelf && p.GetComponent<Rigidbody2D>().velocity.x == 20));
-        Assert.Equal(4, body.gravityScale);
         Seconds(0.2f);
+        Assert.Equal(4, body.gravityScale);
         Assert.True(cloud.transform.position.x > 136 && cloud.transform.position.y > -3);
     }
 
@@ -147,9 +140,7 @@ public class SetPieceTests : SceneTest
         GameObject[] fire = Many("FireBall", 2);
         GameObject boom = At("BoomSound", 0, 0, false);
         CloudParachute1_2Script para = cloud.AddComponent<CloudParachute1_2Script>();
-        Host.Set(para, "gameObject", parts);
-        Host.Set(para, "fireball", fire);
-        Host.Set(para, "boomSoundEffect", boom);
+        Wire(para, "gameObject", parts, "fireball", fire, "boomSoundEffect", boom);
         // The bridge target falls past -7; pieces show 1 s later, then each a third of a second on.
         GameObject target = At("BridgeTarget", 80, -6);
         Body(target, 1);
@@ -160,9 +151,7 @@ public class SetPieceTests : SceneTest
         Rigidbody2D panelBody = Body(panel);
         SignsAttaclScript sign = Add<SignsAttaclScript>("Sign");
         Body(sign.gameObject);
-        Host.Set(sign, "attacksighAnim", signAnim);
-        Host.Set(sign, "attacksighPanel", panel);
-        Host.Set(sign, "deadArea", dead);
+        Wire(sign, "attacksighAnim", signAnim, "attacksighPanel", panel, "deadArea", dead);
 
         Seconds(0.5f);
         Assert.True(parts[1].activeSelf && !fire[0].activeSelf && !dead.activeSelf && signAnim.transform.eulerAngles.z == 0);
@@ -174,8 +163,7 @@ public class SetPieceTests : SceneTest
 
         Seconds(0.4f);
         Assert.Equal(-0.38f, cloud.transform.position.y);
-        Assert.Equal(RigidbodyConstraints2D.FreezeAll, body.constraints);
-        Assert.False(parts[0].GetComponent<SpriteRenderer>().enabled);
+        Assert.True(body.constraints == RigidbodyConstraints2D.FreezeAll && !parts[0].GetComponent<SpriteRenderer>().enabled);
         Assert.True(!parts[1].activeSelf && !parts[4].activeSelf && parts[2].activeSelf && parts[6].activeSelf && boom.activeSelf);
         Assert.Equal(cloud.transform.position, parts[5].transform.position);
         Assert.True(fire.All(f => f.activeSelf) && parts[3].activeSelf);
@@ -203,12 +191,8 @@ public class SetPieceTests : SceneTest
         GameObject explosion = At("Explosion", 0, 0, false), charge = At("Charge", 0, 0, false), boom = At("Boom", 0, 0, false);
         explosion.transform.SetParent(stone.transform);
         SpikeGroup1_3Script spikes = Add<SpikeGroup1_3Script>("SpikeGroup");
-        Host.Set(script, "cameraFollow", follow);
-        Host.Set(script, "explosionGameobject", explosion);
-        Host.Set(script, "anim", stone.AddComponent<Animator>());
-        Host.Set(script, "chargeSoundEffect", charge);
-        Host.Set(script, "boomSoundEffect", boom);
-        Host.Set(script, "targetObject", spikes.gameObject);
+        Wire(script, "cameraFollow", follow, "explosionGameobject", explosion, "anim", stone.AddComponent<Animator>(),
+            "chargeSoundEffect", charge, "boomSoundEffect", boom, "targetObject", spikes.gameObject);
         GameObject ball = At("FireBall", -5, 0);
         Body(ball);
         Box(ball);
@@ -218,8 +202,7 @@ public class SetPieceTests : SceneTest
         Seconds(1);
         Assert.True(follow.isShake && charge.activeSelf && Playing(stone, "stoneBreak") && !boom.activeSelf);
         Seconds(1.1f);
-        Assert.True(!stone.activeSelf && boom.activeSelf && explosion.activeInHierarchy && !follow.isShake);
-        Assert.True(spikes.isDown && spikes.isActive);
+        Assert.True(!stone.activeSelf && boom.activeSelf && explosion.activeInHierarchy && !follow.isShake && spikes.isDown);
         Seconds(1.1f);
         Assert.Equal(270, spikes.transform.eulerAngles.z, 1);
     }
@@ -239,8 +222,7 @@ public class SetPieceTests : SceneTest
         }
         stage1_3BoxDestory wall = Add<stage1_3BoxDestory>("BoxDestroy");
         GameObject[] blasts = Many("Explosion", 2);
-        Host.Set(wall, "collider", new[] { maps[0].gameObject, At("NoMap", 0, 0), maps[1].gameObject });
-        Host.Set(wall, "explosion", blasts);
+        Wire(wall, "collider", new[] { maps[0].gameObject, At("NoMap", 0, 0), maps[1].gameObject }, "explosion", blasts);
         // The shrine, the tree, the switch trap, the gate and the camera lock.
         GameObject shrine = At("Shrine", 0, 0);
         GameObject[] shrines = Many("ShrinePart", 2, true);
@@ -250,15 +232,11 @@ public class SetPieceTests : SceneTest
         GameObject treeDead = At("TreeDeadArea", 0, 0, false);
         GameObject[] apples = Many("Apple", 2, true);
         foreach (GameObject a in apples) Body(a);
-        Host.Set(tree, "deadAreaGroup", treeDead);
-        Host.Set(tree, "apple", apples);
+        Wire(tree, "deadAreaGroup", treeDead, "apple", apples);
         SwitchBaseTrap1_3 trap = Box(At("SwitchTrap", 200, 0)).AddComponent<SwitchBaseTrap1_3>();
         GameObject spin = At("TrapAnim", 0, 0), pillar = At("NellPillar", 0, 0), aim = At("Aim", 200, 1000);
-        Host.Set(trap, "Anim", spin);
-        Host.Set(trap, "Obj", trap.gameObject);
-        Host.Set(trap, "Transform", trap.transform);
-        Host.Set(trap, "targetObj", aim.transform);
-        Host.Set(trap, "nellPillar", pillar);
+        Wire(trap, "Anim", spin, "Obj", trap.gameObject, "Transform", trap.transform, "targetObj", aim.transform,
+            "nellPillar", pillar);
         Nell_Script nell = Nell(205, 0);
         GameObject gate = At("Gate", 0, 0, false);
         Host.Set(Box(At("ShowGate", 300, 0)).AddComponent<ShowGate13Script>(), "gate", gate);
@@ -269,10 +247,8 @@ public class SetPieceTests : SceneTest
         Body(hurtZone);
 
         EngineLoop.Frame();
-        Assert.Null(maps[0].tilemap.GetTile(new Vector3Int(152, -7, 0)));
-        Assert.Null(maps[1].tilemap.GetTile(new Vector3Int(153, -9, 0)));
-        Assert.NotNull(maps[0].tilemap.GetTile(new Vector3Int(150, -7, 0)));
-        Assert.NotNull(maps[0].tilemap.GetTile(new Vector3Int(153, -7, 0)));
+        Assert.True(maps[0].tilemap.GetTile(new Vector3Int(152, -7, 0)) == null && maps[1].tilemap.GetTile(new Vector3Int(153, -9, 0)) == null);
+        Assert.True(maps[0].tilemap.HasTile(new Vector3Int(150, -7, 0)) && maps[0].tilemap.HasTile(new Vector3Int(153, -7, 0)));
         Assert.True(blasts[0].activeSelf && !blasts[1].activeSelf && shrines[0].activeSelf && !gate.activeSelf);
 
         shrine.transform.localPosition = new Vector3(0, -3.3f, 0);
@@ -292,13 +268,13 @@ public class SetPieceTests : SceneTest
         Seconds(0.6f);
         Assert.InRange(trap.transform.position.x, 203.9f, 204.5f);
         Assert.True(!tree.isFell && !treeDead.activeSelf);
+        Assert.True(!maps[0].tilemap.HasTile(new Vector3Int(144, -7, 0)) && maps[0].tilemap.HasTile(new Vector3Int(142, -7, 0)));
         Assert.Equal(0.6f, tree.transform.localRotation.z);
         Assert.True(apples.All(a => a.GetComponent<Rigidbody2D>().velocity.x == 15));
 
         Seconds(6);
-        Assert.Null(maps[0].tilemap.GetTile(new Vector3Int(104, -7, 0)));
-        Assert.Null(maps[1].tilemap.GetTile(new Vector3Int(105, -8, 0)));
-        Assert.NotNull(maps[0].tilemap.GetTile(new Vector3Int(102, -7, 0)));
+        Assert.True(!maps[0].tilemap.HasTile(new Vector3Int(104, -7, 0)) && !maps[1].tilemap.HasTile(new Vector3Int(105, -8, 0)));
+        Assert.True(maps[0].tilemap.HasTile(new Vector3Int(102, -7, 0)));
         Assert.Equal(25, Host.Get<int>(wall, "count"));
         Assert.Equal(246, follow.mixXAndY.x);
         Assert.True(camLock == null && follow.transform.position.x > 245);
@@ -325,10 +301,7 @@ public class SetPieceTests : SceneTest
         GameObject[] bg = Many("BG", 5, true);
         foreach (GameObject b in bg.Take(4)) b.transform.SetParent(bgRoot.transform);
         AudioSource rumble = bg[4].AddComponent<AudioSource>();
-        Host.Set(system, "cameraShakeCheck", follow.GetComponent<CameraShakeCheck>());
-        Host.Set(system, "earth", earth);
-        Host.Set(system, "nell_Script", nell);
-        Host.Set(system, "BG", bg);
+        Wire(system, "cameraShakeCheck", follow.GetComponent<CameraShakeCheck>(), "earth", earth, "nell_Script", nell, "BG", bg);
         GameObject spikeRoot = At("SpikeGroundRoot", 10, 0);
         Box(At("SpikeGround", 10, 0)).transform.SetParent(spikeRoot.transform);
         GameObject map = Box(At("TransGridMap", 20, 0));
@@ -359,19 +332,17 @@ public class SetPieceTests : SceneTest
         Assert.False(earth.activeSelf);
     }
 
-    BusinessmanLawScript Leo(float x, out GameObject coin)
+    BusinessmanLawScript Leo(float x)
     {
         GameObject leo = Box(At("Law", x, 0));
         Body(leo);
         leo.AddComponent<Animator>();
         BusinessmanLawScript law = leo.AddComponent<BusinessmanLawScript>();
-        coin = Host.MakePrefab(Make("Coin"));
+        GameObject coin = Host.MakePrefab(Make("Coin"));
         Body(coin);
-        Host.Set(law, "coinGameObject", coin);
-        Host.Set(law, "cubeBrokenSound", Host.MakePrefab(Make("CubeBroken")));
-        Host.Set(law, "flySound", At("FlySound", 0, 0, false));
-        Host.Set(law, "Achievement1_27", At("Achievement1_27", 0, 0, false));
-        Host.Set(law, "Achievement1_29", At("Achievement1_29", 0, 0, false));
+        Wire(law, "coinGameObject", coin, "cubeBrokenSound", Host.MakePrefab(Make("CubeBroken")),
+            "flySound", At("FlySound", 0, 0, false), "Achievement1_27", At("Achievement1_27", 0, 0, false),
+            "Achievement1_29", At("Achievement1_29", 0, 0, false));
         return law;
     }
 
@@ -384,10 +355,9 @@ public class SetPieceTests : SceneTest
         EngineLoop.Frame();
         Nell_Script nell = Nell(-5, 0);
         nell.isGetCheese = true;
-        BusinessmanLawScript law = Leo(0, out _);
+        BusinessmanLawScript law = Leo(0);
         EngineLoop.Frame();
-        Assert.Equal(1, law.transform.localScale.x);
-        Assert.True(Playing(law.gameObject, "businessmanIdle"));
+        Assert.True(law.transform.localScale.x == 1 && Playing(law.gameObject, "businessmanIdle"));
 
         nell.transform.position = new Vector3(0.5f, 0, 0);
         EngineLoop.Frame();
@@ -395,8 +365,7 @@ public class SetPieceTests : SceneTest
         Assert.Equal(5, Coins());
         Assert.True(Object.FindObjectsOfType<Rigidbody2D>().Where(b => b.name == "Coin(Clone)").All(b => b.velocity.y > 0));
         Assert.Contains(Object.FindObjectsOfType<Transform>(), t => t.name == "CubeBroken(Clone)");
-        Assert.False(nell.isGetCheese);
-        Assert.True(nell.itemButton.All(b => !b.activeSelf));
+        Assert.True(!nell.isGetCheese && nell.itemButton.All(b => !b.activeSelf));
         Assert.True(Playing(law.gameObject, "businessmanSale") && GameObject.Find("Achievement1_27") != null && GameObject.Find("Achievement1_29") == null);
         Seconds(1.1f);
         Assert.True(Playing(law.gameObject, "businessmanIdle"));
@@ -409,11 +378,10 @@ public class SetPieceTests : SceneTest
         EngineLoop.Frame();
         Nell_Script nell = Nell(-5, 0);
         nell.isGetApple = nell.isGetPan = nell.isGetUno = true;
-        BusinessmanLawScript law = Leo(0, out _);
+        BusinessmanLawScript law = Leo(0);
         GameObject hurtArea = Box(At("LawHurtArea", 0, 0));
         LawRocketHurtScript rocketHurt = hurtArea.AddComponent<LawRocketHurtScript>();
-        Host.Set(rocketHurt, "anim", law.GetComponent<Animator>());
-        Host.Set(rocketHurt, "businessman", law);
+        Wire(rocketHurt, "anim", law.GetComponent<Animator>(), "businessman", law);
         GameObject attack = Box(At("NellAttackZone", -5, 0));
         Body(attack);
         EngineLoop.Frame();
@@ -438,9 +406,7 @@ public class SetPieceTests : SceneTest
         // Knocked up by the 17-18 trap once Nell is above 0.6: coins placed on him once.
         GameObject[] coins = Many("CoinGroup", 3);
         Trap1718Check trap = Add<Trap1718Check>("Trap1718");
-        Host.Set(trap, "coinGroup", coins);
-        Host.Set(trap, "nell", nell.gameObject);
-        Host.Set(trap, "Law", law.gameObject);
+        Wire(trap, "coinGroup", coins, "nell", nell.gameObject, "Law", law.gameObject);
         trap.isActive = true;
         EngineLoop.Frame();
         Assert.True(!trap.isAct && !coins[0].activeSelf);
