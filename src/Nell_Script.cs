@@ -354,9 +354,9 @@ public class Nell_Script : MonoBehaviour
                     LeftMoveButtonPush();
                 }
             }
-            // Releasing the keys clears the left flag every frame, including flags set by
-            // on-screen buttons, unless movement is locked by isCanCtrlMoveSys.
-            if (!Input.GetKey(KeyCode.A) && !Input.GetKey(KeyCode.LeftArrow) && isCanCtrlMoveSys == true)
+            // Releasing the keys clears the left flag every frame, unless an on-screen button's
+            // timer still holds it or movement is locked by isCanCtrlMoveSys.
+            if (!Input.GetKey(KeyCode.A) && !Input.GetKey(KeyCode.LeftArrow) && isCanCtrlMoveSys == true && LeftButtonTime <= 0f)
             {
                 CancelMoveL();
             }
@@ -369,7 +369,7 @@ public class Nell_Script : MonoBehaviour
                 }
             }
 
-            if (!Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.RightArrow) && isCanCtrlMoveSys == true)
+            if (!Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.RightArrow) && isCanCtrlMoveSys == true && RightButtonTime <= 0f)
             {
                 CancelMoveR();
             }
