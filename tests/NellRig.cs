@@ -140,7 +140,7 @@ public static class NellRig
         GameObject win = new GameObject("GameOverWin");
         win.SetActive(false);
         Host.Set(over, "gameObjectWin", win);
-        Host.Set(over, "fadeOtherSetting", new GameObject("SettingButton"));
+        Host.Set(over, "fadeOtherSetting", new GameObject("SettingGroup"));
         Host.Set(over, "otherGameObject", new[] { new GameObject("ItemButtons"), new GameObject("MoveButtons") });
         Host.Set(over, "fade", fade);
         Host.Set(s, "gameOverTextScript", over);
