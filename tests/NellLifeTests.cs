@@ -136,27 +136,42 @@ public class NellLifeTests : SceneTest
         Assert.False(Host.Get<GameObject>(points[1], "soundEffect").activeSelf || Host.Get<GameObject>(points[1], "particle").activeSelf);
     }
 
+    static GameObject Banner<T>() where T : MonoBehaviour
+    {
+        GameObject banner = Make("Banner" + typeof(T).Name);
+        banner.SetActive(false);
+        Host.Set(Add<T>(typeof(T).Name), "achievementObj", banner);
+        return banner;
+    }
+
     [Fact]
-    public void DefeatsInStagesAreCountedAndTheTenthShowsItsAchievement()
+    public void DefeatsInStagesAreCountedAndFireThe10_25_50Achievements()
     {
         PlayerPrefs.SetInt("Area1MouseDefeat", 9);
         Stage(2, 3);
-        Achievement1_13 ach = Add<Achievement1_13>("Achievement1_13");
-        GameObject banner = Make("Banner");
-        banner.SetActive(false);
-        Host.Set(ach, "achievementObj", banner);
+        GameObject[] banners = { Banner<Achievement1_13>(), Banner<Achievement1_14>(), Banner<Achievement1_15>() };
         IsLifeCheck mouse = Area("Mouse", 0).AddComponent<IsLifeCheck>();
         Seconds(1);
         Assert.False(mouse.isLife);
         Assert.True(nell.isLife);
         Assert.Equal(10, PlayerPrefs.GetInt("Area1MouseDefeat"));
         Assert.Equal(1, PlayerPrefs.GetInt("AchievementGet1-13"));
-        Assert.True(banner.activeSelf && !ach.gameObject.activeSelf);
+        Assert.True(banners[0].activeSelf && !banners[1].activeSelf && !banners[2].activeSelf);
+
+        PlayerPrefs.SetInt("Area1MouseDefeat", 49);
+        Object.Destroy(mouse.gameObject);
+        mouse = Area("Mouse", 0).AddComponent<IsLifeCheck>();
+        Host.Press(KeyCode.K);
+        Seconds(1.5f);
+        Assert.False(mouse.isLife);
+        Assert.Equal(50, PlayerPrefs.GetInt("Area1MouseDefeat"));
+        Assert.True(banners[1].activeSelf && banners[2].activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("AchievementGet1-15"));
 
         Stage(6, 3);
         mouse = Area("Mouse", 0).AddComponent<IsLifeCheck>();
         Seconds(1);
         Assert.False(mouse.isLife);
-        Assert.Equal(10, PlayerPrefs.GetInt("Area1MouseDefeat"));
+        Assert.Equal(50, PlayerPrefs.GetInt("Area1MouseDefeat"));
     }
 }
