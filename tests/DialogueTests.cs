@@ -23,30 +23,13 @@ public class DialogueTests : SceneTest
         nellBody.gravityScale = 0;
     }
 
-    /// <summary>The talk box prefab: the children its Start looks up, 28 portraits, 7 effect images.</summary>
     void BuildBox(params GameObject[] targets)
     {
-        GameObject g = UiImage("TalkBoxGroup");
-        g.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 120);
-        GameObject talk = UiImage("TalkBox", g.transform);
-        GameObject faceGroup = UiImage("NellFaceGroup", talk.transform);
-        UiImage("Image (2)", talk.transform);
-        line = Make("Text", talk.transform, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
-        Make("TextNoImage", talk.transform, typeof(RectTransform), typeof(Text));
-        faces = new GameObject[28];
-        for (int i = 0; i < faces.Length; i++) faces[i] = UiImage("Face" + i, faceGroup.transform);
-        GameObject[] bangs = new GameObject[7];
-        for (int i = 0; i < bangs.Length; i++) bangs[i] = UiImage("Bang" + i, faceGroup.transform);
-        readButton = UiImage("ReadButton", talk.transform);
-        uiGroup = UiImage("UIGroup");
-        box = g.AddComponent<TalkBoxGroupScript>();
-        Host.Set(box, "UIGroup", uiGroup);
-        Host.Set(box, "nellRigidbody2D", nellBody);
-        Host.Set(box, "readButton", readButton);
-        Host.Set(box, "nellImage", faces);
-        Host.Set(box, "bangImage", bangs);
-        Host.Set(box, "textGroup", new Text[2]);
-        Host.Set(box, "targetObj", targets);
+        box = TalkBoxRig.Build(nellBody, targets);
+        line = TalkBoxRig.Line(box);
+        readButton = Host.Get<GameObject>(box, "readButton");
+        uiGroup = Host.Get<GameObject>(box, "UIGroup");
+        faces = Host.Get<GameObject[]>(box, "nellImage");
     }
 
     T Zone<T>(string key) where T : MonoBehaviour
