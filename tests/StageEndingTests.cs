@@ -1,0 +1,241 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// J12: the endings of stages 1-1 to 1-4: pose, walk, talk, rocket barrage, clear text, back to the map.
+public class StageEndingTests : SceneTest
+{
+    GameObject nell, button, eyestar, achieved, rocketPrefab, firePrefab;
+    Rigidbody2D body;
+    Camera cam;
+    CameraFollow follow;
+    TalkBoxGroupScript talk;
+    StageClearTextScript[] texts;
+    AudioSource bgm2;
+    AudioSource[] effects;
+    Animator[] launcher;
+    GameObject[] mice, aims;
+
+    static GameObject Kid(string name, Transform parent, params Type[] components) => Make(name, parent, components);
+
+    // Sets a serialized field where the stage's script has it, as each stage's scene wires its own.
+    static void Wire(Component c, string field, object value)
+    {
+        if (c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null) Host.Set(c, field, value);
+    }
+
+    // A pooled rocket as its prefab holds it: a body, a trigger box, the flame, the blast and their sounds.
+    static GameObject Rocket<T>(string name) where T : MonoBehaviour
+    {
+        GameObject r = Host.MakePrefab(Make(name, null, typeof(Rigidbody2D), typeof(AudioSource)));
+        r.GetComponent<Rigidbody2D>().gravityScale = 0;
+        BoxCollider2D box = r.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = new Vector2(0.3f, 0.3f);
+        T s = r.AddComponent<T>();
+        Host.Set(s, "bang", Make("Bang", r.transform));
+        Host.Set(s, "anim", Make("Flame", r.transform));
+        Host.Set(s, "audioRocket", r.GetComponent<AudioSource>());
+        Host.Set(s, "boomSound", Add<AudioSource>("Boom", r.transform));
+        Host.Set(s, "boxCollider2D", box);
+        if (s is RocketFireVerticalScript)
+        {
+            GameObject balls = Make("FireBall", r.transform);
+            Host.Set(s, "fireBall", balls);
+            Host.Set(s, "fireBallObj", Enumerable.Range(0, 4).Select(i => Make("Ball" + i, balls.transform, typeof(Rigidbody2D))).ToArray());
+            Host.Set(s, "explosionEffect", Make("Explosion", r.transform));
+        }
+        return r;
+    }
+
+    /// <summary>What every stage's end holds: Nell on the ground, the camera, the music, the talk box, the clear texts and the rocket button.</summary>
+    void BuildScene(float nellX, float maxX)
+    {
+        BoxCollider2D ground = Add<BoxCollider2D>("Ground");
+        ground.transform.position = new Vector3(nellX, -1, 0);
+        ground.size = new Vector2(400, 2);
+        nell = Make("Nell", null, typeof(Rigidbody2D), typeof(BoxCollider2D));
+        nell.transform.position = new Vector3(nellX, 1.05f, 0);
+        nell.GetComponent<BoxCollider2D>().size = new Vector2(1, 2);
+        body = nell.GetComponent<Rigidbody2D>();
+        // Her own controls are the player part (issue of Nell's rig): only the members the endings use are wired.
+        Nell_Script ns = nell.AddComponent<Nell_Script>();
+        ns.enabled = false;
+        ns.hurtArea = Kid("HurtArea", nell.transform, typeof(BoxCollider2D)).GetComponent<BoxCollider2D>();
+        ns.hurtArea.isTrigger = true;
+        ns.itemGetSound = nell.AddComponent<AudioSource>();
+        ns.itemButton = new[] { Make("AppleB"), Make("CheeseB"), Make("PanB"), Make("UnoB") };
+
+        cam = MainCamera(new Vector3(maxX, 0, -10));
+        follow = cam.gameObject.AddComponent<CameraFollow>();
+        follow.camera = cam.gameObject;
+        follow.player = nell.transform;
+        follow.maxXAndY = new Vector2(maxX, 0);
+        cam.gameObject.AddComponent<CameraShakeCheck>();
+        Add<AudioSource>("BGM");
+        bgm2 = Add<AudioSource>("BGM2");
+        bgm2.gameObject.AddComponent<BGMVolumeCtrlScript>();
+
+        GameObject box = UiImage("TalkBoxGroup");
+        ((RectTransform)box.transform).sizeDelta = new Vector2(0, 120);
+        GameObject inner = Make("TalkBox", box.transform);
+        Kid("NellFaceGroup", inner.transform);
+        Kid("Image (2)", inner.transform);
+        Kid("Text", inner.transform, typeof(Text));
+        Kid("TextNoImage", inner.transform, typeof(Text));
+        talk = box.AddComponent<TalkBoxGroupScript>();
+        Host.Set(talk, "UIGroup", Make("UI"));
+        Host.Set(talk, "nellRigidbody2D", body);
+        Host.Set(talk, "readButton", Make("ReadButton"));
+        Host.Set(talk, "nellImage", Enumerable.Range(0, 28).Select(i => Make("Face" + i)).ToArray());
+        Host.Set(talk, "bangImage", Enumerable.Range(0, 7).Select(i => Make("Bang" + i)).ToArray());
+        Host.Set(talk, "textGroup", new Text[2]);
+
+        texts = new StageClearTextScript[2];
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject t = UiImage("StageClearText" + i);
+            t.transform.position = new Vector3(-500, 100 * i, 0);
+            t.GetComponent<Image>().material = new Material { color = new Color(1, 1, 1, 0) };
+            texts[i] = t.AddComponent<StageClearTextScript>();
+            texts[i].ITweenType = iTween.EaseType.easeInQuad;
+            Host.Set(texts[i], "image", t.GetComponent<Image>());
+            Host.Set(texts[i], "targetPosition", -40f - i);
+            Host.Set(texts[i], "particle", Make("Particle", t.transform));
+            Host.Set(texts[i], "sound", t.AddComponent<AudioSource>());
+            texts[i].transform.Find("Particle").gameObject.SetActive(false);
+        }
+        button = UiImage("RocketButton");
+        button.SetActive(false);
+        eyestar = Make("EyeStar");
+        eyestar.SetActive(false);
+        achieved = Make("Achievement1_21");
+        achieved.SetActive(false);
+        effects = Enumerable.Range(0, 4).Select(i => Add<AudioSource>("RocketEffect" + i)).ToArray();
+        launcher = Enumerable.Range(0, 4).Select(i => Add<Animator>("Launcher" + i)).ToArray();
+        mice = new[] { Make("Mice0"), Make("Mice1") };
+        mice[1].SetActive(false);
+        aims = Enumerable.Range(0, 4).Select(i => Make("Aim" + i)).ToArray();
+        aims[3].transform.position = new Vector3(nellX + 30, 0, 0);
+        rocketPrefab = Rocket<RocketSmasherScript>("Rocket");
+        firePrefab = Rocket<RocketFireVerticalScript>("FireRocket");
+    }
+
+    /// <summary>The stage's end trigger, named "StageClear" as ItemScript finds it, wired as its scene wires it.</summary>
+    T Stage<T>(float triggerX, string buttonName) where T : MonoBehaviour
+    {
+        GameObject end = Make("StageClear", null, typeof(BoxCollider2D));
+        end.transform.position = new Vector3(triggerX, 1, 0);
+        end.GetComponent<BoxCollider2D>().isTrigger = true;
+        T s = end.AddComponent<T>();
+        GameObject[] rockets = new GameObject[22];
+        rockets[20] = UnityEngine.Object.Instantiate(rocketPrefab);
+        rockets[21] = UnityEngine.Object.Instantiate(rocketPrefab);
+        GameObject cd = UiImage("RocketCD");
+        object[] wiring =
+        {
+            "playerRigidbody2D", body, "audioSourceBGM2", bgm2, "clearSound", Host.MakePrefab(Make("ClearSound", null, typeof(AudioSource))),
+            "nell_Script", nell.GetComponent<Nell_Script>(), "cameraFollow", follow, "rocketButton", button, "rocketObj", rocketPrefab,
+            "cameraObj", cam.gameObject, "mouseGroup", mice, "rocket", rockets, "rocketGroup", Make("RocketGroup"), "stageClearText", texts,
+            "fade", Add<FadeInOutScript>("Fade"), "eyestar", eyestar, "talkBoxGroup", talk, "rocketEffect", effects,
+            "rocketAnim", s is StageSystemScript1_1 ? launcher[0] : (object)launcher, "Achievement1_21Check", achieved,
+            "aimGroup", aims, "trapGroup", Make("Traps"), "image", cd.GetComponent<Image>(), "launchSound", cd.AddComponent<AudioSource>(),
+            "fireRocket", new GameObject[50], "fireRocketObj", firePrefab, "appleGroup", Make("Apples"),
+            "tilemapObj", Enumerable.Range(0, 7).Select(i => Make("Tiles" + i)).ToArray(), "nellHurtBoxCollider", nell.GetComponent<BoxCollider2D>(),
+        };
+        for (int i = 0; i < wiring.Length; i += 2) Wire(s, (string)wiring[i], wiring[i + 1]);
+        KeyButtonActionScript key = button.GetComponent<KeyButtonActionScript>() ?? button.AddComponent<KeyButtonActionScript>();
+        Host.Set(key, "buttonName", buttonName);
+        Host.Set(key, "actionObject", end);
+        return s;
+    }
+
+    static RocketSmasherScript[] Fired(Component stage) => Host.Get<GameObject[]>(stage, "rocket").Take(20)
+        .Where(r => r.transform.position.y < 100).Select(r => r.GetComponent<RocketSmasherScript>()).ToArray();
+
+    // Lets the line type out, then confirms it with J as the player does.
+    static void Confirm()
+    {
+        Seconds(1.5f);
+        Tap(KeyCode.J);
+    }
+
+    // Steps frames until the game's state says so, at most a minute of them.
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 3600 && !done(); i++) EngineLoop.Frame();
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void Stage1_1EndingRunsFromTriggerToMap()
+    {
+        Application.LoadLevel(2);
+        EngineLoop.Frame();
+        BuildScene(250, 240);
+        var stage = Stage<StageSystemScript1_1>(251, "Rocket1_1");
+        EngineLoop.Frame();
+        nell.transform.position = new Vector3(251, 1.05f, 0);
+        EngineLoop.Frame();
+        Assert.True(stage.isClear);
+        Assert.False(stage.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(0, PlayerPrefs.GetInt("BGM_Loop"));
+        Assert.NotNull(GameObject.Find("ClearSound(Clone)"));
+        Assert.True(nell.GetComponent<Nell_Script>().isStageClear);
+        Assert.False(nell.GetComponent<Nell_Script>().hurtArea.gameObject.activeSelf);
+
+        Seconds(2.6f);
+        Assert.True(nell.GetComponent<Nell_Script>().isPose && eyestar.activeSelf);
+        Seconds(1.5f);
+        Assert.False(nell.GetComponent<Nell_Script>().isPose);
+        Assert.Equal(6, body.velocity.x, 3);
+        Seconds(1.5f);
+        // At the launcher she stops and the turret talk opens.
+        Assert.True(talk.isShow);
+        Assert.Equal("1-1-3", talk.readNumber);
+        Assert.True(launcher[0].GetCurrentAnimatorStateInfo(0).IsName("RocketLauncher1_2") && effects[0].isPlaying);
+        Assert.InRange(nell.transform.position.x, 257.53f, 257.8f);
+        Confirm();
+        Assert.False(talk.isShow);
+        EngineLoop.Frame();
+        Assert.True(bgm2.isPlaying && effects[1].isPlaying && !effects[0].isPlaying);
+        Assert.True(mice[1].activeSelf && !mice[0].activeSelf);
+
+        // Below 230 the rocket button shows; J on it fires the barrage while the limit slides to 0.
+        Seconds(1);
+        Assert.True(button.activeSelf);
+        Host.Press(KeyCode.J);
+        Seconds(3);
+        Assert.Equal(20, Fired(stage).Length);
+        Host.Release(KeyCode.J);
+        Seconds(20);
+        Assert.InRange(follow.maxXAndY.x, 1, 100);
+        Assert.Equal(0, PlayerPrefs.GetInt("StageClear1-1"));
+        Until(() => PlayerPrefs.GetInt("StageClear1-1") == 1);
+        Assert.True(follow.maxXAndY.x <= 0);
+        Assert.InRange(cam.transform.position.x, -0.5f, 0.5f);
+        Assert.False(button.activeSelf);
+        Assert.True(achieved.activeSelf);
+        EngineLoop.Frame();
+        Assert.True(bgm2.GetComponent<BGMVolumeCtrlScript>().adjustVolume < 1);
+
+        // The clear text slides in at 2 s: to -50.05, then back to its target, with its flash, particle and sound.
+        Seconds(2.1f);
+        Assert.InRange(texts[0].transform.position.x, -495f, -50.06f);
+        Seconds(0.15f);
+        Assert.Equal(-50.05f, texts[0].transform.position.x, 2);
+        Assert.True(texts[0].transform.Find("Particle").gameObject.activeSelf && texts[1].GetComponent<AudioSource>().isPlaying);
+        Assert.True(texts[0].GetComponent<Image>().material.color.a > 0.5f);
+        Seconds(0.5f);
+        Assert.Equal(-40f, texts[0].transform.position.x, 3);
+        Assert.Equal(-41f, texts[1].transform.position.x, 3);
+        Assert.Equal(0f, texts[0].GetComponent<Image>().material.color.a, 3);
+        Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+        Seconds(3.3f);
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+    }
+}
