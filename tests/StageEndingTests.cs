@@ -9,8 +9,9 @@ using Xunit;
 // J12: the endings of stages 1-1 to 1-4: pose, walk, talk, rocket barrage, clear text, back to the map.
 public class StageEndingTests : SceneTest
 {
-    GameObject nell, button, eyestar, achieved, rocketPrefab, firePrefab;
-    Rigidbody2D body;
+    GameObject nell, button, eyestar, achieved, rocketPrefab, firePrefab, weapon;
+    Rigidbody2D body, shooter;
+    LazerShooterFireScript laser;
     Camera cam;
     CameraFollow follow;
     TalkBoxGroupScript talk;
@@ -121,6 +122,17 @@ public class StageEndingTests : SceneTest
         mice[1].SetActive(false);
         aims = Enumerable.Range(0, 4).Select(i => Make("Aim" + i)).ToArray();
         aims[3].transform.position = new Vector3(nellX + 30, 0, 0);
+        // 1-4's laser shooter with its firing sound, and its sweeping weapon parked above the screen.
+        shooter = Make("LAZERSHOOTER4", null, typeof(Rigidbody2D), typeof(Animator), typeof(BoxCollider2D)).GetComponent<Rigidbody2D>();
+        shooter.gravityScale = 0;
+        shooter.transform.position = new Vector3(nellX + 10, 8, 0);
+        shooter.GetComponent<BoxCollider2D>().isTrigger = true;
+        laser = shooter.gameObject.AddComponent<LazerShooterFireScript>();
+        Host.Set(laser, "boxCollider2D", shooter.GetComponent<BoxCollider2D>());
+        Make("LazerSound", shooter.transform, typeof(AudioSource), typeof(LazerSoundScript));
+        weapon = Make("LAZERSHOOTER4Weapon");
+        weapon.transform.position = new Vector3(0, 20, 0);
+        weapon.SetActive(false);
         rocketPrefab = Rocket<RocketSmasherScript>("Rocket");
         firePrefab = Rocket<RocketFireVerticalScript>("FireRocket");
     }
@@ -145,7 +157,8 @@ public class StageEndingTests : SceneTest
             "rocketAnim", s is StageSystemScript1_1 ? launcher[0] : (object)launcher, "Achievement1_21Check", achieved,
             "aimGroup", aims, "trapGroup", Make("Traps"), "image", cd.GetComponent<Image>(), "launchSound", cd.AddComponent<AudioSource>(),
             "fireRocket", new GameObject[50], "fireRocketObj", firePrefab, "appleGroup", Make("Apples"),
-            "tilemapObj", Enumerable.Range(0, 7).Select(i => Make("Tiles" + i)).ToArray(), "nellHurtBoxCollider", nell.GetComponent<BoxCollider2D>(),
+            "tilemapObj", Enumerable.Range(0, 7).Select(i => Make("Tiles" + i)).ToArray(), "nellHurtBoxCollider", nell.GetComponent<Nell_Script>().hurtArea,
+            "lAZERSHOOTER4Rigibody", shooter, "lAZERSHOOTER4Weapon", weapon,
         };
         for (int i = 0; i < wiring.Length; i += 2) Wire(s, (string)wiring[i], wiring[i + 1]);
         KeyButtonActionScript key = button.GetComponent<KeyButtonActionScript>() ?? button.AddComponent<KeyButtonActionScript>();
@@ -162,6 +175,24 @@ public class StageEndingTests : SceneTest
     {
         Seconds(1.5f);
         Tap(KeyCode.J);
+    }
+
+    // Moves Nell to x, as her run would carry her there.
+    void Walk(float x)
+    {
+        nell.transform.position = new Vector3(x, 1.05f, 0);
+        EngineLoop.Frame();
+    }
+
+    void Item(string itemName, float x, Component stage)
+    {
+        CapsuleCollider2D c = Add<CapsuleCollider2D>(itemName);
+        c.isTrigger = true;
+        c.size = new Vector2(1, 4);
+        c.transform.position = new Vector3(x, 1, 0);
+        ItemScript item = c.gameObject.AddComponent<ItemScript>();
+        Host.Set(item, "itemName", itemName);
+        Host.Set(item, "effectObj", new[] { stage.gameObject });
     }
 
     // Steps frames until the game's state says so, at most a minute of them.
@@ -237,5 +268,191 @@ public class StageEndingTests : SceneTest
         Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
         Seconds(3.3f);
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+    }
+
+    [Fact]
+    public void AmmoBoxTalkOpensOnTheWayAndTheLauncherTalkStillFollows()
+    {
+        // 1-1: the ammo box's two-line talk opens as she sets off; the recover item on the way lets the launcher talk open.
+        Application.LoadLevel(2);
+        EngineLoop.Frame();
+        BuildScene(240, 240);
+        var s1 = Stage<StageSystemScript1_1>(251, "Rocket1_1");
+        Item("bangAmmo", 245, s1);
+        Item("TalkBoxRecover", 256, s1);
+        EngineLoop.Frame();
+        Walk(245);
+        Assert.True(s1.isGetAmmoBox);
+        EngineLoop.Frame();
+        Assert.Null(GameObject.Find("bangAmmo"));
+        Walk(251);
+        Seconds(4.1f);
+        Assert.True(talk.isShow);
+        Assert.Equal("1-1-1", talk.readNumber);
+        Assert.InRange(nell.transform.position.x, 251, 251.2f);
+        Confirm();
+        Assert.Equal("1-1-2", talk.readNumber);
+        Confirm();
+        Assert.False(talk.isShow);
+        Until(() => talk.isShow);
+        Assert.Equal("1-1-3", talk.readNumber);
+        Assert.True(nell.transform.position.x >= 257.53f && launcher[0].GetCurrentAnimatorStateInfo(0).IsName("RocketLauncher1_2"));
+
+        // 1-4: the band at x 341 to 342 reopens the way for the launcher talk; the laser shooter then comes in.
+        Application.LoadLevel(5);
+        EngineLoop.Frame();
+        BuildScene(330, 360);
+        var s4 = Stage<StageSystemScript1_4>(336, "Rocket1_4");
+        Item("bangAmmo", 333, s4);
+        EngineLoop.Frame();
+        Walk(333);
+        Walk(336);
+        Seconds(4.1f);
+        Assert.Equal("1-4-1", talk.readNumber);
+        Assert.False(nell.GetComponent<Nell_Script>().isGetPan);
+        Confirm();
+        Assert.False(talk.isShow);
+        Seconds(0.2f);
+        Assert.False(nell.GetComponent<Nell_Script>().hurtArea.enabled);
+        Until(() => talk.isShow);
+        Assert.Equal("1-4-2", talk.readNumber);
+        Assert.InRange(nell.transform.position.x, 345, 345.3f);
+        Assert.True(launcher[3].GetCurrentAnimatorStateInfo(0).IsName("RocketLauncher4_2"));
+        Confirm();
+        Assert.Equal("1-4-3", talk.readNumber);
+        Confirm();
+        EngineLoop.Frames(2);
+        Assert.InRange(shooter.velocity.x, -10.2f, -10f);
+        Assert.True(bgm2.isPlaying && mice[1].activeSelf);
+    }
+
+    [Fact]
+    public void RocketsFlyWhileTheButtonIsHeldAndExplodeOnATrigger()
+    {
+        Application.LoadLevel(4);
+        EngineLoop.Frame();
+        BuildScene(300, 320);
+        var s3 = Stage<StageSystemScript1_3>(310, "Rocket1_3");
+        Seconds(1);
+        // Held: one rocket each 0.12 s (8 frames); released: none.
+        s3.RocketButtonPress();
+        Seconds(0.5f);
+        Assert.Equal(4, Fired(s3).Length);
+        s3.RocketButtonRelease();
+        RocketSmasherScript first = Fired(s3)[0];
+        Until(() => !first.GetComponent<BoxCollider2D>().enabled);
+        Assert.True(first.transform.position.y < 2.5f);
+        Assert.True(first.transform.Find("Bang").gameObject.activeSelf && !first.transform.Find("Flame").gameObject.activeSelf);
+        Assert.True(follow.isShake && first.transform.Find("Boom").GetComponent<AudioSource>().isPlaying);
+        Seconds(0.6f);
+        Assert.False(first.transform.Find("Bang").gameObject.activeSelf);
+        Assert.Equal(4, Fired(s3).Length);
+
+        // The X key on the shown rocket button does the same; the 5th and 15th shots add a fire rocket, the 10th and 20th put the slots 21 and 20 on the aim.
+        button.SetActive(true);
+        GameObject[] rockets = Host.Get<GameObject[]>(s3, "rocket"), fire = Host.Get<GameObject[]>(s3, "fireRocket");
+        Host.Press(KeyCode.X);
+        Until(() => rockets[21].transform.position.y == 10.2f);
+        Assert.Equal(aims[3].transform.position.x, rockets[21].transform.position.x);
+        Assert.True(fire[0].transform.position.y < 100 && fire[1].transform.position.y == 100);
+        Until(() => rockets[20].transform.position.y == 10.2f);
+        Assert.True(fire[1].transform.position.y < 100 && fire[2].transform.position.y == 100);
+        Host.Release(KeyCode.X);
+        Seconds(1);
+        Assert.True(fire[1].transform.Find("FireBall").gameObject.activeSelf && fire[1].transform.Find("Explosion").gameObject.activeSelf);
+        Assert.Equal(8, fire[1].transform.Find("FireBall/Ball3").GetComponent<Rigidbody2D>().velocity.x);
+        Assert.Equal(0, Host.Get<int>(s3, "rocketGroupNumber"));
+    }
+
+    [Fact]
+    public void Stage1_4WeaponSweepsAfterEachRoundAndTilesAndLaserReact()
+    {
+        Application.LoadLevel(5);
+        EngineLoop.Frame();
+        BuildScene(340, 360);
+        var s4 = Stage<StageSystemScript1_4>(350, "Rocket1_4");
+        Animator tile = Add<Animator>("Tile");
+        tile.gameObject.AddComponent<ThunderredWeaponScript>();
+        BoxCollider2D dead = Add<BoxCollider2D>("DeadArea");
+        dead.transform.position = new Vector3(0, -30, 0);
+        ThunderredWeaponScript deadArea = dead.gameObject.AddComponent<ThunderredWeaponScript>();
+        Host.Set(deadArea, "isDeadArea", true);
+        foreach (ThunderredWeaponScript t in new[] { tile.GetComponent<ThunderredWeaponScript>(), deadArea })
+        {
+            Host.Set(t, "lAZERSHOOTER4WeaponObj", weapon);
+            Host.Set(t, "targetPositionY", -8f);
+        }
+        EngineLoop.Frame();
+        Assert.True(tile.GetCurrentAnimatorStateInfo(0).IsName("thunderred_tile_Over") && !dead.enabled);
+
+        s4.RocketButtonPress();
+        Until(() => weapon.activeSelf);
+        Assert.Equal(new Vector3(360, 5.5f, 0), weapon.transform.position);
+        Assert.True(effects[2].isPlaying);
+        EngineLoop.Frame();
+        Assert.True(tile.GetCurrentAnimatorStateInfo(0).IsName("thunderred_tile_Keep") && dead.enabled);
+        Seconds(3.5f);
+        Assert.True(weapon.transform.position.y > 8 && weapon.transform.position.x < 330);
+        Assert.True(tile.GetCurrentAnimatorStateInfo(0).IsName("thunderred_tile_Over") && !dead.enabled);
+        Assert.True(effects[3].isPlaying && !effects[2].isPlaying);
+        Seconds(0.6f);
+        Assert.False(weapon.activeSelf);
+        Assert.Equal(310, weapon.transform.position.x, 2);
+        Until(() => weapon.activeSelf);
+        Assert.Equal(5.5f, weapon.transform.position.y);
+
+        // The laser's collider follows isFire; its sound plays once a firing.
+        AudioSource sound = laser.transform.Find("LazerSound").GetComponent<AudioSource>();
+        Assert.False(laser.GetComponent<BoxCollider2D>().enabled || sound.isPlaying);
+        laser.isFire = true;
+        EngineLoop.Frame();
+        Assert.True(laser.GetComponent<BoxCollider2D>().enabled && sound.isPlaying);
+        sound.Stop();
+        EngineLoop.Frames(5);
+        Assert.False(sound.isPlaying);
+        laser.isFire = false;
+        EngineLoop.Frame();
+        Assert.False(laser.GetComponent<BoxCollider2D>().enabled);
+        laser.isFire = true;
+        EngineLoop.Frame();
+        Assert.True(sound.isPlaying);
+    }
+
+    [Fact]
+    public void AchievementsWatchTheirStagesClear()
+    {
+        Application.LoadLevel(2);
+        EngineLoop.Frame();
+        PlayerPrefs.SetInt("AchievementGet1-3", 1);
+        BuildScene(100, 300);
+        var s1 = Stage<StageSystemScript1_1>(110, "Rocket1_1");
+        var s2 = Stage<StageSystemScript1_2>(120, "Rocket1_2");
+        var s3 = Stage<StageSystemScript1_3>(130, "Rocket1_3");
+        GameObject Award<T>(Component stage, string field) where T : MonoBehaviour
+        {
+            T a = Add<T>(typeof(T).Name);
+            Host.Set(a, field, stage);
+            GameObject banner = Make(typeof(T).Name + "Banner");
+            banner.SetActive(false);
+            Host.Set(a, "achievementObj", banner);
+            return banner;
+        }
+        GameObject b1 = Award<Achievement1_1>(s1, "stageSystemScript1_1"), b17 = Award<Achievement1_17>(s1, "stageSystemScript1_1");
+        GameObject b2 = Award<Achievement1_2>(s2, "stageSystemScript1_2"), b3 = Award<Achievement1_3>(s3, "stageSystemScript1_3");
+        EngineLoop.Frame();
+        Assert.False(GameObject.Find("Achievement1_3"));
+        Walk(110);
+        EngineLoop.Frame();
+        Assert.True(b1.activeSelf && b17.activeSelf && !b2.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("AchievementGet1-1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("AchievementGet1-17"));
+        Assert.False(GameObject.Find("Achievement1_1"));
+        Walk(120);
+        EngineLoop.Frame();
+        Assert.True(s2.isClear && b2.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("AchievementGet1-2"));
+        Walk(130);
+        EngineLoop.Frame();
+        Assert.True(s3.isClear && !b3.activeSelf);
     }
 }
