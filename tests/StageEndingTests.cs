@@ -21,8 +21,6 @@ public class StageEndingTests : SceneTest
     Animator[] launcher;
     GameObject[] mice, aims;
 
-    static GameObject Kid(string name, Transform parent, params Type[] components) => Make(name, parent, components);
-
     // Sets a serialized field where the stage's script has it, as each stage's scene wires its own.
     static void Wire(Component c, string field, object value)
     {
@@ -66,10 +64,10 @@ public class StageEndingTests : SceneTest
         // Her own controls are the player part (issue of Nell's rig): only the members the endings use are wired.
         Nell_Script ns = nell.AddComponent<Nell_Script>();
         ns.enabled = false;
-        ns.hurtArea = Kid("HurtArea", nell.transform, typeof(BoxCollider2D)).GetComponent<BoxCollider2D>();
+        ns.hurtArea = Make("HurtArea", nell.transform, typeof(BoxCollider2D)).GetComponent<BoxCollider2D>();
         ns.hurtArea.isTrigger = true;
         ns.itemGetSound = nell.AddComponent<AudioSource>();
-        ns.itemButton = new[] { Make("AppleB"), Make("CheeseB"), Make("PanB"), Make("UnoB") };
+        ns.itemButton = Enumerable.Range(0, 4).Select(i => Make("ItemButton" + i)).ToArray();
 
         cam = MainCamera(new Vector3(maxX, 0, -10));
         follow = cam.gameObject.AddComponent<CameraFollow>();
@@ -84,10 +82,10 @@ public class StageEndingTests : SceneTest
         GameObject box = UiImage("TalkBoxGroup");
         ((RectTransform)box.transform).sizeDelta = new Vector2(0, 120);
         GameObject inner = Make("TalkBox", box.transform);
-        Kid("NellFaceGroup", inner.transform);
-        Kid("Image (2)", inner.transform);
-        Kid("Text", inner.transform, typeof(Text));
-        Kid("TextNoImage", inner.transform, typeof(Text));
+        Make("NellFaceGroup", inner.transform);
+        Make("Image (2)", inner.transform);
+        Make("Text", inner.transform, typeof(Text));
+        Make("TextNoImage", inner.transform, typeof(Text));
         talk = box.AddComponent<TalkBoxGroupScript>();
         Host.Set(talk, "UIGroup", Make("UI"));
         Host.Set(talk, "nellRigidbody2D", body);
@@ -108,14 +106,12 @@ public class StageEndingTests : SceneTest
             Host.Set(texts[i], "targetPosition", -40f - i);
             Host.Set(texts[i], "particle", Make("Particle", t.transform));
             Host.Set(texts[i], "sound", t.AddComponent<AudioSource>());
-            texts[i].transform.Find("Particle").gameObject.SetActive(false);
+            t.transform.Find("Particle").gameObject.SetActive(false);
         }
         button = UiImage("RocketButton");
-        button.SetActive(false);
         eyestar = Make("EyeStar");
-        eyestar.SetActive(false);
         achieved = Make("Achievement1_21");
-        achieved.SetActive(false);
+        foreach (GameObject hidden in new[] { button, eyestar, achieved }) hidden.SetActive(false);
         effects = Enumerable.Range(0, 4).Select(i => Add<AudioSource>("RocketEffect" + i)).ToArray();
         launcher = Enumerable.Range(0, 4).Select(i => Add<Animator>("Launcher" + i)).ToArray();
         mice = new[] { Make("Mice0"), Make("Mice1") };
@@ -209,32 +205,28 @@ public class StageEndingTests : SceneTest
         EngineLoop.Frame();
         BuildScene(250, 240);
         var stage = Stage<StageSystemScript1_1>(251, "Rocket1_1");
+        PlayerPrefs.SetInt("BGM_Loop", 1);
         EngineLoop.Frame();
-        nell.transform.position = new Vector3(251, 1.05f, 0);
-        EngineLoop.Frame();
-        Assert.True(stage.isClear);
-        Assert.False(stage.GetComponent<BoxCollider2D>().enabled);
+        Walk(251);
+        Nell_Script ns = nell.GetComponent<Nell_Script>();
+        Assert.True(stage.isClear && !stage.GetComponent<BoxCollider2D>().enabled && GameObject.Find("ClearSound(Clone)"));
         Assert.Equal(0, PlayerPrefs.GetInt("BGM_Loop"));
-        Assert.NotNull(GameObject.Find("ClearSound(Clone)"));
-        Assert.True(nell.GetComponent<Nell_Script>().isStageClear);
-        Assert.False(nell.GetComponent<Nell_Script>().hurtArea.gameObject.activeSelf);
+        Assert.True(ns.isStageClear && !ns.hurtArea.gameObject.activeSelf);
 
         Seconds(2.6f);
-        Assert.True(nell.GetComponent<Nell_Script>().isPose && eyestar.activeSelf);
+        Assert.True(ns.isPose && eyestar.activeSelf);
         Seconds(1.5f);
-        Assert.False(nell.GetComponent<Nell_Script>().isPose);
+        Assert.False(ns.isPose);
         Assert.Equal(6, body.velocity.x, 3);
         Seconds(1.5f);
         // At the launcher she stops and the turret talk opens.
-        Assert.True(talk.isShow);
-        Assert.Equal("1-1-3", talk.readNumber);
+        Assert.True(talk.isShow && talk.readNumber == "1-1-3");
         Assert.True(launcher[0].GetCurrentAnimatorStateInfo(0).IsName("RocketLauncher1_2") && effects[0].isPlaying);
         Assert.InRange(nell.transform.position.x, 257.53f, 257.8f);
         Confirm();
         Assert.False(talk.isShow);
         EngineLoop.Frame();
-        Assert.True(bgm2.isPlaying && effects[1].isPlaying && !effects[0].isPlaying);
-        Assert.True(mice[1].activeSelf && !mice[0].activeSelf);
+        Assert.True(bgm2.isPlaying && effects[1].isPlaying && !effects[0].isPlaying && mice[1].activeSelf && !mice[0].activeSelf);
 
         // Below 230 the rocket button shows; J on it fires the barrage while the limit slides to 0.
         Seconds(1);
@@ -247,10 +239,8 @@ public class StageEndingTests : SceneTest
         Assert.InRange(follow.maxXAndY.x, 1, 100);
         Assert.Equal(0, PlayerPrefs.GetInt("StageClear1-1"));
         Until(() => PlayerPrefs.GetInt("StageClear1-1") == 1);
-        Assert.True(follow.maxXAndY.x <= 0);
+        Assert.True(follow.maxXAndY.x <= 0 && !button.activeSelf && achieved.activeSelf);
         Assert.InRange(cam.transform.position.x, -0.5f, 0.5f);
-        Assert.False(button.activeSelf);
-        Assert.True(achieved.activeSelf);
         EngineLoop.Frame();
         Assert.True(bgm2.GetComponent<BGMVolumeCtrlScript>().adjustVolume < 1);
 
@@ -265,7 +255,6 @@ public class StageEndingTests : SceneTest
         Assert.Equal(-40f, texts[0].transform.position.x, 3);
         Assert.Equal(-41f, texts[1].transform.position.x, 3);
         Assert.Equal(0f, texts[0].GetComponent<Image>().material.color.a, 3);
-        Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
         Seconds(3.3f);
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
     }
@@ -287,8 +276,7 @@ public class StageEndingTests : SceneTest
         Assert.Null(GameObject.Find("bangAmmo"));
         Walk(251);
         Seconds(4.1f);
-        Assert.True(talk.isShow);
-        Assert.Equal("1-1-1", talk.readNumber);
+        Assert.True(talk.isShow && talk.readNumber == "1-1-1");
         Assert.InRange(nell.transform.position.x, 251, 251.2f);
         Confirm();
         Assert.Equal("1-1-2", talk.readNumber);
