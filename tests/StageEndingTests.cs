@@ -149,7 +149,7 @@ public class StageEndingTests : SceneTest
             "playerRigidbody2D", body, "audioSourceBGM2", bgm2, "clearSound", Host.MakePrefab(Make("ClearSound", null, typeof(AudioSource))),
             "nell_Script", nell.GetComponent<Nell_Script>(), "cameraFollow", follow, "rocketButton", button, "rocketObj", rocketPrefab,
             "cameraObj", cam.gameObject, "mouseGroup", mice, "rocket", rockets, "rocketGroup", Make("RocketGroup"), "stageClearText", texts,
-            "fade", Add<FadeInOutScript>("Fade"), "eyestar", eyestar, "talkBoxGroup", talk, "rocketEffect", effects,
+            "fade", UiImage("Fade").AddComponent<FadeInOutScript>(), "eyestar", eyestar, "talkBoxGroup", talk, "rocketEffect", effects,
             "rocketAnim", s is StageSystemScript1_1 ? launcher[0] : (object)launcher, "Achievement1_21Check", achieved,
             "aimGroup", aims, "trapGroup", Make("Traps"), "image", cd.GetComponent<Image>(), "launchSound", cd.AddComponent<AudioSource>(),
             "fireRocket", new GameObject[50], "fireRocketObj", firePrefab, "appleGroup", Make("Apples"),
