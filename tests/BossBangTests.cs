@@ -1,0 +1,285 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// J17: the boss Bang of stage 1-5, from the talk that starts the fight to the clear.
+public class BossBangTests : SceneTest
+{
+    const int Ground = 8;
+    BossBangActionScript boss;
+    Rigidbody2D body;
+    IsLifeCheck life;
+    Nell_Script nell;
+    GameObject floor, attackZone, audience, fade;
+    CameraFollow follow;
+    GameObject[] rocketsP2, boxDrops, v4, v4Hurt, aims, part4, bg5, lazers;
+    BGMVolumeCtrlScript[] music;
+    AudioSource weakSound, clearSound, alertSound;
+
+    static GameObject[] Row(string name, int n, bool active, params Type[] components) =>
+        Enumerable.Range(0, n).Select(i => { GameObject g = Make(name + i, null, components); g.SetActive(active); return g; }).ToArray();
+
+    static AudioSource Sound(string name) => Add<AudioSource>(name);
+
+    static GameObject Prefab(string name) => Host.MakePrefab(Make(name));
+
+    static BoxCollider2D Box(GameObject g, float w, float h, bool trigger = false)
+    {
+        BoxCollider2D b = g.AddComponent<BoxCollider2D>();
+        b.size = new Vector2(w, h);
+        b.isTrigger = trigger;
+        return b;
+    }
+
+    /// <summary>The arena as the stage scene holds it: a floor (top y -20), Nell at x 116, the boss at x 100 and what it drives.</summary>
+    void Rig(int hp)
+    {
+        floor = Make("Floor");
+        floor.layer = Ground;
+        Box(floor, 40, 2);
+        floor.transform.position = new Vector3(108, -21, 0);
+
+        GameObject n = Make("Nell", null, typeof(Rigidbody2D));
+        Box(n, 0.8f, 1);
+        n.transform.position = new Vector3(116, -19.5f, 0);
+        n.GetComponent<Rigidbody2D>().gravityScale = 0;
+        nell = n.AddComponent<Nell_Script>();
+        nell.enabled = false; // her own controls are another job; she stands where she is put
+        nell.isOnGround = true;
+        GameObject feet = Make("GroundDownCheck", n.transform);
+        feet.transform.localPosition = new Vector3(0, -0.5f, 0);
+        Box(feet, 0.6f, 0.2f, true);
+        GroundDownCheck sensor = feet.AddComponent<GroundDownCheck>();
+        sensor.groundLayer = 1 << Ground;
+        attackZone = Make("NellAttackZone");
+        Box(attackZone, 1, 1, true);
+        attackZone.transform.position = new Vector3(0, 100, 0);
+
+        GameObject bang = Make("Bang", null, typeof(Rigidbody2D), typeof(Animator));
+        bang.transform.position = new Vector3(100, -18.6f, 0);
+        body = bang.GetComponent<Rigidbody2D>();
+        body.gravityScale = 2;
+        GameObject hurt = Make("BossBangHurtArea", bang.transform);
+        Box(hurt, 2, 3, true);
+        life = hurt.AddComponent<IsLifeCheck>();
+        life.hp = hp;
+        boss = bang.AddComponent<BossBangActionScript>();
+        boss.boxCollider2D = Box(bang, 1.2f, 2.8f);
+        boss.deadArea = Box(Make("BossModeDeadArea", bang.transform), 2, 3, true);
+        boss.rigidbody2D = body;
+        boss.anim = bang.GetComponent<Animator>();
+        boss.lifeCheck = life;
+        boss.playerRigidbody2D = n.GetComponent<Rigidbody2D>();
+        boss.groundLayer = 1 << Ground;
+
+        GameObject cam = Make("Main Camera");
+        follow = cam.AddComponent<CameraFollow>();
+        follow.camera = cam;
+        follow.player = n.transform;
+        follow.maxXAndY = new Vector2(120, -15);
+        follow.mixXAndY = new Vector2(96, -15);
+        boss.cameraShakeCheck = cam.AddComponent<CameraShakeCheck>();
+        Host.Set(boss, "cameraFollow", follow);
+
+        weakSound = Sound("WeakSound");
+        clearSound = Sound("StageClearSound");
+        alertSound = Sound("AlertSound");
+        Host.Set(boss, "weakSound", weakSound);
+        Host.Set(boss, "stagerClearSound", clearSound);
+        Host.Set(boss, "alertSound", alertSound);
+        foreach (string f in new[] { "shadowSound", "rocketLauncherEffect", "sheildSound1" }) Host.Set(boss, f, Sound(f));
+        boss.explosionSound = Sound("ExplosionSound");
+        music = Row("BGM", 2, true, typeof(AudioSource), typeof(BGMVolumeCtrlScript)).Select(g => g.GetComponent<BGMVolumeCtrlScript>()).ToArray();
+        music[1].adjustVolume = 0;
+        Host.Set(boss, "soundBGM", music);
+
+        rocketsP2 = Row("RocketP2_", 8, false);
+        rocketsP2[4].AddComponent<Rigidbody2D>();
+        rocketsP2[4].transform.position = new Vector3(108, -10, 0);
+        Host.Set(boss, "rocketP2Group", rocketsP2);
+        boss.appleBox = Make("AppleBox");
+        boss.appleBox.transform.position = new Vector3(120, -19, 0);
+        boxDrops = Row("AppleBoxDrop", 4, true, typeof(Rigidbody2D));
+        foreach (GameObject d in boxDrops) d.GetComponent<Rigidbody2D>().gravityScale = 0;
+        boxDrops[3].SetActive(false);
+        boss.appleBoxDrop = boxDrops;
+        boss.missileCtrlAnim = Row("MissileCtrl", 2, false);
+        boss.speedWave = Make("SpeedWave");
+        boss.explosionEffectAppleBox = Prefab("Explosion");
+        boss.woodPrice = Prefab("WoodPieces");
+        Host.Set(boss, "jumpUp", Prefab("JumpUpShadow"));
+        Host.Set(boss, "jumpDown", Prefab("JumpDownShadow"));
+
+        boss.dangerMark = Row("DangerMark", 2, false);
+        v4 = boss.weaponV4 = Row("WeaponV4_", 2, false);
+        v4Hurt = Row("WeaponV4Hurt", 2, true);
+        Host.Set(boss, "weaponV4HurtCollider", v4Hurt);
+        Host.Set(boss, "rocketPart4", Row("RocketPart4_", 3, true));
+        aims = Row("AimPart4_", 3, true);
+        aims[1].transform.position = new Vector3(100, -46, 0);
+        aims[2].transform.position = new Vector3(116, -46, 0);
+        Host.Set(boss, "aimPart4", aims);
+        part4 = Row("Part4Object", 6, false);
+        part4[1].AddComponent<Rigidbody2D>();
+        part4[1].transform.position = new Vector3(108, -30, 0);
+        Host.Set(boss, "part4Object", part4);
+
+        bg5 = Row("Part5Background", 2, false);
+        Host.Set(boss, "part5background", bg5);
+        lazers = Row("LazerShooter", 6, true, typeof(Animator), typeof(LazerShooterFireScript));
+        Host.Set(boss, "lazerPart5", lazers);
+        Host.Set(boss, "electricWave", Make("ElectricWave"));
+        Host.Set(boss, "sheildAnim", Make("Shield"));
+        Host.Set(boss, "groundDownCheck", sensor);
+        Host.Set(boss, "bangRocket", Prefab("BangRocket"));
+        GameObject group = Make("LazerShooterGroups");
+        BossBangPart6LazerShooterScript[] shooters = Enumerable.Range(0, 4).Select(i =>
+        {
+            GameObject s = Make("Part6Lazer" + i, group.transform, typeof(Animator), typeof(LazerShooterFireScript));
+            s.transform.localScale = new Vector3(i < 2 ? 1 : -1, 1, 1);
+            return Host.Set(s.AddComponent<BossBangPart6LazerShooterScript>(), "lazerShooterFireScript", s.GetComponent<LazerShooterFireScript>());
+        }).ToArray();
+        Host.Set(group.AddComponent<Part6LazerShooterGroup>(), "lazer", shooters);
+        Host.Set(boss, "lazerShooterGroups", Host.MakePrefab(group));
+
+        audience = Make("LittleMouseGroup");
+        audience.SetActive(false);
+        Host.Set(audience.AddComponent<AudienceMouseGroupScript>(), "readyPosition", new Vector3(108, -18, 0));
+        Host.Set(boss, "littleMouseGameObjectGroup", audience);
+
+        StageSystemScript1_5 stage = Add<StageSystemScript1_5>("StageSystem");
+        stage.stageClearText = Enumerable.Range(0, 2).Select(i =>
+        {
+            GameObject t = UiImage("StageClearText" + i);
+            t.GetComponent<Image>().material = new Material();
+            StageClearTextScript s = t.AddComponent<StageClearTextScript>();
+            Host.Set(s, "image", t.GetComponent<Image>());
+            Host.Set(s, "particle", Row("Particle" + i, 1, false)[0]);
+            return Host.Set(s, "sound", Sound("ClearTextSound" + i));
+        }).ToArray();
+        fade = UiImage("Fade");
+        fade.GetComponent<Image>().color = new Color(0, 0, 0, 0);
+        Host.Set(stage, "fade", fade.AddComponent<FadeInOutScript>());
+        Host.Set(boss, "stageSystemScript1_5", stage);
+    }
+
+    void Until(Func<bool> done, float seconds = 30)
+    {
+        for (int i = 0; !done(); i++)
+        {
+            Assert.True(i < seconds / EngineLoop.FrameTime, "timed out");
+            EngineLoop.Frame();
+        }
+    }
+
+    bool Hittable => life.GetComponent<BoxCollider2D>().enabled;
+    bool Playing(string state) => boss.anim.GetCurrentAnimatorStateInfo(0).IsName(state);
+
+    /// <summary>Nell's attack lands on the boss in its next weak window.</summary>
+    void HitInWeakWindow()
+    {
+        Until(() => Hittable);
+        attackZone.transform.position = life.transform.position;
+        EngineLoop.Frame();
+        attackZone.transform.position = new Vector3(0, 100, 0);
+    }
+
+    [Fact]
+    public void BossTalkClosingStartsTheJumpPhase()
+    {
+        GameObject zone = Make("TalkZone");
+        Box(zone, 2, 2, true);
+        zone.transform.position = new Vector3(124, -19, 0);
+        talkBoxScript talk = zone.AddComponent<talkBoxScript>();
+        GameObject box = Make("TalkBoxGroup", null, typeof(RectTransform));
+        box.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 100);
+        GameObject frame = Make("TalkBox", box.transform);
+        Make("NellFaceGroup", frame.transform);
+        Make("Image (2)", frame.transform);
+        Make("Text", frame.transform, typeof(Text));
+        Make("TextNoImage", frame.transform, typeof(Text));
+        TalkBoxGroupScript group = box.AddComponent<TalkBoxGroupScript>();
+        GameObject readButton = Make("ReadButton");
+        Host.Set(group, "textGroup", new Text[2]);
+        Host.Set(group, "UIGroup", Make("UIGroup"));
+        Host.Set(group, "readButton", readButton);
+        Host.Set(group, "nellImage", Row("NellImage", 15, false));
+        Host.Set(group, "bangImage", Row("BangImage", 7, false));
+        Rig(3);
+        Host.Set(group, "nellRigidbody2D", boss.playerRigidbody2D);
+        AudioSource[] fightMusic = { Sound("BossBGM"), Sound("Crowd") };
+        Host.Set(talk, "nell", nell);
+        Host.Set(talk, "talkBoxGroup", group);
+        Host.Set(talk, "trainNumber", "Text1-5-1A");
+        Host.Set(talk, "actionNumber", "1-Boss-1");
+        Host.Set(talk, "targetObject", new[] { boss.gameObject, fightMusic[0].gameObject, fightMusic[1].gameObject });
+
+        EngineLoop.Frame();
+        nell.transform.position = new Vector3(124, -19.5f, 0);
+        for (int line = 0; line < 4; line++)
+        {
+            Until(() => readButton.activeSelf, 5);
+            Assert.Equal(0, boss.actionNumber);
+            Assert.False(nell.isCanCtrlMoveSys);
+            Tap(KeyCode.J);
+        }
+        Assert.False(group.isShow);
+        Assert.Equal(1, boss.actionNumber);
+        Assert.True(nell.isCanCtrlMoveSys && fightMusic.All(m => m.isPlaying));
+        nell.transform.position = new Vector3(116, -19.5f, 0);
+
+        // Five jumps at Nell, the audience readied on the first; then the weak window.
+        EngineLoop.Frame();
+        Assert.True(audience.activeSelf);
+        Assert.Equal(new Vector3(108, -18, 0), audience.transform.localPosition);
+        Until(() => !boss.isOnGround);
+        Assert.Equal(4, boss.JumpCount);
+        Assert.True(body.velocity.x > 0 && Playing("JumpUp"));
+        audience.transform.localPosition = Vector3.zero;
+        Until(() => boss.isWeak);
+        Assert.Equal(-1, boss.JumpCount);
+        EngineLoop.Frame();
+        Assert.True(Hittable && weakSound.isPlaying && Playing("Weak"));
+        Assert.InRange(boss.transform.position.x, 114, 118);
+        Assert.Equal(Vector3.zero, audience.transform.localPosition);
+        // No hit in 5 s: the cycle starts over and readies the audience again.
+        Seconds(5.1f);
+        Assert.False(boss.isWeak || Hittable);
+        Assert.Equal(4, boss.JumpCount);
+        Assert.Equal(new Vector3(108, -18, 0), audience.transform.localPosition);
+    }
+
+    [Fact]
+    public void LastHitDefeatsBossFreezesNellSavesClearAndLoadsTheMap()
+    {
+        Rig(1);
+        music[1].adjustVolume = 1;
+        boss.actionNumber = 1;
+        HitInWeakWindow();
+        Assert.Equal(0, life.hp);
+        Assert.False(life.isLife);
+        EngineLoop.Frame();
+        Assert.Equal(7, boss.actionNumber);
+        Assert.True(Playing("Defeat") && clearSound.isPlaying);
+        Assert.False(boss.boxCollider2D.enabled || boss.deadArea.enabled);
+        Assert.False(nell.isCanCtrlJumpSys || nell.isCanCtrlMoveSys);
+        Seconds(2.4f);
+        Assert.Equal(0, PlayerPrefs.GetInt("StageClear1-5"));
+        Seconds(0.4f);
+        Assert.Equal(1, PlayerPrefs.GetInt("StageClear1-5"));
+        Assert.True(nell.isPose);
+        Assert.True(GameObject.Find("Particle00") != null && GameObject.Find("Particle10") != null);
+        // The body has fallen through the floor and been flung, growing, back to the arena's middle.
+        Seconds(1.6f);
+        Assert.Equal(108, boss.transform.position.x, 2);
+        Assert.Equal(2, boss.transform.localScale.y, 2);
+        Assert.True(music[1].adjustVolume < 0.5f);
+        Seconds(3);
+        Assert.InRange(fade.GetComponent<Image>().color.a, 0.2f, 0.8f);
+        Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Seconds(1.2f);
+        Assert.Equal(1, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+    }
+}
