@@ -96,6 +96,7 @@ public class BossBangTests : SceneTest
         Host.Set(boss, "soundBGM", music);
 
         rocketsP2 = Row("RocketP2_", 8, false);
+        rocketsP2[7].SetActive(true);
         rocketsP2[4].AddComponent<Rigidbody2D>();
         rocketsP2[4].transform.position = new Vector3(108, -10, 0);
         Host.Set(boss, "rocketP2Group", rocketsP2);
@@ -180,7 +181,7 @@ public class BossBangTests : SceneTest
     /// <summary>Nell's attack lands on the boss in its next weak window.</summary>
     void HitInWeakWindow()
     {
-        Until(() => Hittable);
+        Until(() => boss.isWeak && Hittable);
         attackZone.transform.position = life.transform.position;
         EngineLoop.Frame();
         attackZone.transform.position = new Vector3(0, 100, 0);
@@ -281,5 +282,97 @@ public class BossBangTests : SceneTest
         Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
         Seconds(1.2f);
         Assert.Equal(1, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+    }
+
+    bool Firing(int i) => lazers[i].GetComponent<LazerShooterFireScript>().isFire;
+
+    [Fact]
+    public void HitsEndTheJumpRocketAndAppleBoxPhases()
+    {
+        Rig(3);
+        boss.actionNumber = 1;
+        HitInWeakWindow();
+        Assert.Equal(2, life.hp);
+        Until(() => boss.actionNumber == 2, 3);
+        Assert.True(boss.isKneel && Playing("JumpDown"));
+        // Phase 2: to the middle at 3 s, rocket volleys at 5, 7 and 9 s, each companion gone 2 s later.
+        Seconds(5.1f);
+        Assert.InRange(boss.transform.position.x, 107, 109);
+        Assert.True(rocketsP2[0].activeSelf && rocketsP2[1].activeSelf && Playing("BangButtonpush") && boss.missileCtrlAnim[0].activeSelf);
+        Seconds(2);
+        Assert.True(rocketsP2[1] == null && rocketsP2[3].activeSelf);
+        Seconds(2);
+        Assert.True(rocketsP2[3] == null && rocketsP2[4].activeSelf && rocketsP2[5].activeSelf);
+        // The tracked rocket falls to y -23: slow motion, the boxes tip, the camera goes down.
+        Until(() => Time.timeScale < 1, 3);
+        Assert.True(rocketsP2[6].activeSelf && !rocketsP2[4].activeSelf && !boss.missileCtrlAnim[0].activeSelf);
+        Assert.Equal(2, boxDrops[0].GetComponent<Rigidbody2D>().gravityScale);
+        Until(() => rocketsP2[5] == null, 10);
+        Until(() => boss.actionNumber == 3, 10);
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(boss.isKneel && !rocketsP2[7].activeSelf);
+        Assert.Equal(new Vector2(120, -22), follow.maxXAndY);
+        Assert.Equal(follow.maxXAndY, follow.mixXAndY);
+        // Phase 3: five jumps, a jump away from the apple box, the run into it, the stun.
+        Until(() => boss.isRun, 40);
+        Assert.True(boxDrops[3].activeSelf);
+        Assert.True(boss.transform.position.x <= 98);
+        EngineLoop.Frame();
+        Assert.True(Playing("Run") && boss.speedWave.activeSelf);
+        Until(() => !boss.appleBox.activeSelf, 1);
+        Assert.True(boss.transform.position.x >= 120 && boss.isWeak && boss.isHurtAnim && Playing("Defeat"));
+        Assert.True(GameObject.Find("Explosion(Clone)") != null && GameObject.Find("WoodPieces(Clone)") != null);
+        HitInWeakWindow();
+        Assert.Equal(1, life.hp);
+        Until(() => boss.actionNumber == 4, 3);
+    }
+
+    [Fact]
+    public void StrikesMarshalRocketAndMusicCrossfadeLeadToTheLaserShowThenPhaseSix()
+    {
+        Rig(3);
+        boss.actionNumber = 1;
+        HitInWeakWindow();
+        Until(() => boss.actionNumber == 3, 40);
+        HitInWeakWindow();
+        Until(() => boss.actionNumber == 4, 3);
+        // Phase 4: a danger mark, then the V4 strike on that side; then the other side.
+        Until(() => boss.dangerMark.Any(d => d.activeSelf), 6);
+        int a = boss.dangerMark[0].activeSelf ? 0 : 1;
+        Assert.False(v4.Any(w => w.activeSelf) || boss.dangerMark[1 - a].activeSelf);
+        Until(() => v4[a].activeSelf, 3);
+        Assert.False(boss.dangerMark[a].activeSelf);
+        Seconds(1.8f);
+        Assert.Equal(new Vector3(a == 0 ? 100 : 115.5f, -10, 0), v4[a].transform.position);
+        Assert.False(v4Hurt[a].activeSelf);
+        Assert.True(v4Hurt[1 - a].activeSelf);
+        Until(() => v4[1 - a].activeSelf, 3);
+        Seconds(0.8f);
+        Assert.False(v4Hurt[1 - a].activeSelf);
+        // The marshal rocket falls to y -46: slow motion, the marshal at the chosen aim, the music crossfade.
+        Until(() => Time.timeScale < 1, 6);
+        int aim = aims[1].activeSelf ? 2 : 1;
+        Assert.False(aims[aim].activeSelf || !aims[3 - aim].activeSelf);
+        Assert.Equal(aims[0].transform.position, part4[4].transform.position);
+        Assert.Equal(new Vector3(aim == 1 ? 100 : 116, -46, 0), part4[4].transform.position);
+        Assert.True(part4[2].activeSelf && part4[5].activeSelf && !part4[0].activeSelf && !part4[1].activeSelf);
+        Until(() => boss.actionNumber == 5, 10);
+        // Phase 5: shield and backdrop at 3 s, lasers from 7 s, phase 6 at 19 s.
+        Seconds(3.05f);
+        Assert.True(bg5[0].activeSelf && bg5[1].activeSelf && GameObject.Find("Shield") != null);
+        Assert.Equal(new[] { 0f, 1f }, music.Select(m => m.adjustVolume));
+        Assert.Equal(-47.5f, follow.maxXAndY.y);
+        Seconds(4.1f);
+        Assert.Equal(new Vector3(94, -44, 0), lazers[0].transform.position);
+        Assert.True(Firing(0) && Firing(1) && Firing(2) && Firing(3) && alertSound.isPlaying);
+        Seconds(0.5f);
+        Assert.False(Firing(2) || Firing(3));
+        Seconds(2.5f);
+        Assert.True(Enumerable.Range(0, 6).All(Firing) && GameObject.Find("ElectricWave") != null);
+        Seconds(8);
+        Assert.False(Enumerable.Range(0, 6).Any(Firing));
+        Assert.Equal(5, boss.actionNumber);
+        Seconds(1);
+        Assert.Equal(6, boss.actionNumber);
     }
 }
