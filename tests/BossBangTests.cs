@@ -166,6 +166,24 @@ public class BossBangTests : SceneTest
         Host.Set(boss, "stageSystemScript1_5", stage);
     }
 
+    /// <summary>The dialogue box as its prefab holds it.</summary>
+    static TalkBoxGroupScript TalkBox(out GameObject readButton)
+    {
+        GameObject box = Make("TalkBoxGroup", null, typeof(RectTransform));
+        box.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 100);
+        GameObject frame = Make("TalkBox", box.transform);
+        Make("NellFaceGroup", frame.transform);
+        Make("Image (2)", frame.transform);
+        Make("Text", frame.transform, typeof(Text));
+        Make("TextNoImage", frame.transform, typeof(Text));
+        TalkBoxGroupScript group = box.AddComponent<TalkBoxGroupScript>();
+        Host.Set(group, "textGroup", new Text[2]);
+        Host.Set(group, "UIGroup", Make("UIGroup"));
+        Host.Set(group, "readButton", readButton = Make("ReadButton"));
+        Host.Set(group, "nellImage", Row("NellImage", 15, false));
+        return Host.Set(group, "bangImage", Row("BangImage", 7, false));
+    }
+
     void Until(Func<bool> done, float seconds = 30)
     {
         for (int i = 0; !done(); i++)
@@ -194,20 +212,7 @@ public class BossBangTests : SceneTest
         Box(zone, 2, 2, true);
         zone.transform.position = new Vector3(124, -19, 0);
         talkBoxScript talk = zone.AddComponent<talkBoxScript>();
-        GameObject box = Make("TalkBoxGroup", null, typeof(RectTransform));
-        box.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 100);
-        GameObject frame = Make("TalkBox", box.transform);
-        Make("NellFaceGroup", frame.transform);
-        Make("Image (2)", frame.transform);
-        Make("Text", frame.transform, typeof(Text));
-        Make("TextNoImage", frame.transform, typeof(Text));
-        TalkBoxGroupScript group = box.AddComponent<TalkBoxGroupScript>();
-        GameObject readButton = Make("ReadButton");
-        Host.Set(group, "textGroup", new Text[2]);
-        Host.Set(group, "UIGroup", Make("UIGroup"));
-        Host.Set(group, "readButton", readButton);
-        Host.Set(group, "nellImage", Row("NellImage", 15, false));
-        Host.Set(group, "bangImage", Row("BangImage", 7, false));
+        TalkBoxGroupScript group = TalkBox(out GameObject readButton);
         Rig(3);
         Host.Set(group, "nellRigidbody2D", boss.playerRigidbody2D);
         AudioSource[] fightMusic = { Sound("BossBGM"), Sound("Crowd") };
@@ -374,5 +379,60 @@ public class BossBangTests : SceneTest
         Assert.Equal(5, boss.actionNumber);
         Seconds(1);
         Assert.Equal(6, boss.actionNumber);
+    }
+
+    [Fact]
+    public void PhaseSixJumpsAtNellsLastPlatformXAndSendsThePart6Shooters()
+    {
+        Rig(3);
+        floor.transform.position = new Vector3(116, -51, 0);
+        floor.GetComponent<BoxCollider2D>().size = new Vector2(24, 2);
+        Box(Make("Pit"), 60, 2).transform.position = new Vector3(108, -56.5f, 0);
+        nell.transform.position = new Vector3(116, -49.5f, 0);
+        boss.transform.position = new Vector3(96, -45, 0);
+        boss.actionNumber = 6;
+        boss.JumpCount = 5;
+        boss.attackTime = 0.1f;
+        // From the pit the boss is flung at the x where Nell last stood; her x in the air is not taken.
+        Until(() => boss.JumpCount == 4, 5);
+        Assert.True(boss.transform.position.y > -49);
+        nell.transform.position = new Vector3(106, -45, 0);
+        Until(() => GameObject.Find("LazerShooterGroups(Clone)") != null, 20);
+        Assert.InRange(boss.transform.position.x, 114, 118);
+        Assert.True(GameObject.Find("BangRocket(Clone)") != null && alertSound.isPlaying);
+        Transform group = GameObject.Find("LazerShooterGroups(Clone)").transform;
+        Assert.Equal(new Vector3(92, -37.98f, 0), group.position);
+        Transform first = group.Find("Part6Lazer0"), last = group.Find("Part6Lazer3");
+        Func<Transform, bool> fire = t => t.GetComponent<LazerShooterFireScript>().isFire;
+        Seconds(1.7f);
+        Assert.Equal(new Vector3(106, -42, 0), first.position);
+        Assert.False(fire(first));
+        Seconds(0.5f);
+        Assert.True(fire(first) && Playing("BangKeepWeapon"));
+        Seconds(0.5f);
+        Assert.False(fire(first));
+        Seconds(2.5f);
+        Assert.Equal(new Vector3(89.66f, -36.7f, 0), first.position);
+        Assert.Equal(new Vector3(125.6f, -36.7f, 0), last.position);
+        // Two more rockets, the weapon put away, and the next five jumps.
+        Until(() => boss.JumpCount == 5, 10);
+        Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "BangRocket(Clone)"));
+        Assert.True(Playing("Duck"));
+    }
+
+    [Fact]
+    public void SceneStartOpensItsTalkAndRockLaunchersScrollAndWrap()
+    {
+        TalkBoxGroupScript group = TalkBox(out _);
+        Host.Set(Add<talkBoxShow1_Boss>("TalkShow"), "talkBoxGroup", group);
+        Host.Set(group, "nellRigidbody2D", Add<Rigidbody2D>("Nell"));
+        Transform left = Add<RockLauncherMove1_5Script>("RockLauncher").transform, right = Add<RockLauncherMove1_5_2Script>("RockLauncher2").transform;
+        left.position = new Vector3(90.5f, 3, 0);
+        right.position = new Vector3(123.5f, 3, 0);
+        Seconds(1);
+        Assert.True(group.isShow);
+        Assert.Equal("1-1-1", group.readNumber);
+        Assert.Equal(125.5f, left.position.x, 1);
+        Assert.Equal(60.5f, right.position.x, 1);
     }
 }
