@@ -25,6 +25,12 @@ public class BossBangTests : SceneTest
 
     static GameObject Prefab(string name) => Host.MakePrefab(Make(name));
 
+    T W<T>(string field, T value)
+    {
+        Host.Set(boss, field, value);
+        return value;
+    }
+
     static BoxCollider2D Box(GameObject g, float w, float h, bool trigger = false)
     {
         BoxCollider2D b = g.AddComponent<BoxCollider2D>();
@@ -81,60 +87,44 @@ public class BossBangTests : SceneTest
         follow.maxXAndY = new Vector2(120, -15);
         follow.mixXAndY = new Vector2(96, -15);
         boss.cameraShakeCheck = cam.AddComponent<CameraShakeCheck>();
-        Host.Set(boss, "cameraFollow", follow);
+        W("cameraFollow", follow);
 
-        weakSound = Sound("WeakSound");
-        clearSound = Sound("StageClearSound");
-        alertSound = Sound("AlertSound");
-        Host.Set(boss, "weakSound", weakSound);
-        Host.Set(boss, "stagerClearSound", clearSound);
-        Host.Set(boss, "alertSound", alertSound);
-        foreach (string f in new[] { "shadowSound", "rocketLauncherEffect", "sheildSound1" }) Host.Set(boss, f, Sound(f));
-        boss.explosionSound = Sound("ExplosionSound");
-        music = Row("BGM", 2, true, typeof(AudioSource), typeof(BGMVolumeCtrlScript)).Select(g => g.GetComponent<BGMVolumeCtrlScript>()).ToArray();
+        weakSound = W("weakSound", Sound("WeakSound"));
+        clearSound = W("stagerClearSound", Sound("StageClearSound"));
+        alertSound = W("alertSound", Sound("AlertSound"));
+        foreach (string f in new[] { "shadowSound", "rocketLauncherEffect", "sheildSound1", "explosionSound" }) W(f, Sound(f));
+        music = W("soundBGM", Row("BGM", 2, true, typeof(AudioSource), typeof(BGMVolumeCtrlScript)).Select(g => g.GetComponent<BGMVolumeCtrlScript>()).ToArray());
         music[1].adjustVolume = 0;
-        Host.Set(boss, "soundBGM", music);
 
-        rocketsP2 = Row("RocketP2_", 8, false);
+        rocketsP2 = W("rocketP2Group", Row("RocketP2_", 8, false));
         rocketsP2[7].SetActive(true);
-        rocketsP2[4].AddComponent<Rigidbody2D>();
-        rocketsP2[4].transform.position = new Vector3(108, -10, 0);
-        Host.Set(boss, "rocketP2Group", rocketsP2);
+        rocketsP2[4].AddComponent<Rigidbody2D>().transform.position = new Vector3(108, -10, 0);
         boss.appleBox = Make("AppleBox");
         boss.appleBox.transform.position = new Vector3(120, -19, 0);
-        boxDrops = Row("AppleBoxDrop", 4, true, typeof(Rigidbody2D));
+        boxDrops = boss.appleBoxDrop = Row("AppleBoxDrop", 4, true, typeof(Rigidbody2D));
         foreach (GameObject d in boxDrops) d.GetComponent<Rigidbody2D>().gravityScale = 0;
         boxDrops[3].SetActive(false);
-        boss.appleBoxDrop = boxDrops;
         boss.missileCtrlAnim = Row("MissileCtrl", 2, false);
         boss.speedWave = Make("SpeedWave");
         boss.explosionEffectAppleBox = Prefab("Explosion");
         boss.woodPrice = Prefab("WoodPieces");
-        Host.Set(boss, "jumpUp", Prefab("JumpUpShadow"));
-        Host.Set(boss, "jumpDown", Prefab("JumpDownShadow"));
+        foreach (string f in new[] { "jumpUp", "jumpDown", "bangRocket" }) W(f, Prefab(f));
 
         boss.dangerMark = Row("DangerMark", 2, false);
         v4 = boss.weaponV4 = Row("WeaponV4_", 2, false);
-        v4Hurt = Row("WeaponV4Hurt", 2, true);
-        Host.Set(boss, "weaponV4HurtCollider", v4Hurt);
-        Host.Set(boss, "rocketPart4", Row("RocketPart4_", 3, true));
-        aims = Row("AimPart4_", 3, true);
+        v4Hurt = W("weaponV4HurtCollider", Row("WeaponV4Hurt", 2, true));
+        W("rocketPart4", Row("RocketPart4_", 3, true));
+        aims = W("aimPart4", Row("AimPart4_", 3, true));
         aims[1].transform.position = new Vector3(100, -46, 0);
         aims[2].transform.position = new Vector3(116, -46, 0);
-        Host.Set(boss, "aimPart4", aims);
-        part4 = Row("Part4Object", 6, false);
-        part4[1].AddComponent<Rigidbody2D>();
-        part4[1].transform.position = new Vector3(108, -30, 0);
-        Host.Set(boss, "part4Object", part4);
+        part4 = W("part4Object", Row("Part4Object", 6, false));
+        part4[1].AddComponent<Rigidbody2D>().transform.position = new Vector3(108, -30, 0);
 
-        bg5 = Row("Part5Background", 2, false);
-        Host.Set(boss, "part5background", bg5);
-        lazers = Row("LazerShooter", 6, true, typeof(Animator), typeof(LazerShooterFireScript));
-        Host.Set(boss, "lazerPart5", lazers);
-        Host.Set(boss, "electricWave", Make("ElectricWave"));
-        Host.Set(boss, "sheildAnim", Make("Shield"));
-        Host.Set(boss, "groundDownCheck", sensor);
-        Host.Set(boss, "bangRocket", Prefab("BangRocket"));
+        bg5 = W("part5background", Row("Part5Background", 2, false));
+        lazers = W("lazerPart5", Row("LazerShooter", 6, true, typeof(Animator), typeof(LazerShooterFireScript)));
+        W("electricWave", Make("ElectricWave"));
+        W("sheildAnim", Make("Shield"));
+        W("groundDownCheck", sensor);
         GameObject group = Make("LazerShooterGroups");
         BossBangPart6LazerShooterScript[] shooters = Enumerable.Range(0, 4).Select(i =>
         {
@@ -143,12 +133,12 @@ public class BossBangTests : SceneTest
             return Host.Set(s.AddComponent<BossBangPart6LazerShooterScript>(), "lazerShooterFireScript", s.GetComponent<LazerShooterFireScript>());
         }).ToArray();
         Host.Set(group.AddComponent<Part6LazerShooterGroup>(), "lazer", shooters);
-        Host.Set(boss, "lazerShooterGroups", Host.MakePrefab(group));
+        W("lazerShooterGroups", Host.MakePrefab(group));
 
         audience = Make("LittleMouseGroup");
         audience.SetActive(false);
         Host.Set(audience.AddComponent<AudienceMouseGroupScript>(), "readyPosition", new Vector3(108, -18, 0));
-        Host.Set(boss, "littleMouseGameObjectGroup", audience);
+        W("littleMouseGameObjectGroup", audience);
 
         StageSystemScript1_5 stage = Add<StageSystemScript1_5>("StageSystem");
         stage.stageClearText = Enumerable.Range(0, 2).Select(i =>
@@ -163,7 +153,7 @@ public class BossBangTests : SceneTest
         fade = UiImage("Fade");
         fade.GetComponent<Image>().color = new Color(0, 0, 0, 0);
         Host.Set(stage, "fade", fade.AddComponent<FadeInOutScript>());
-        Host.Set(boss, "stageSystemScript1_5", stage);
+        W("stageSystemScript1_5", stage);
     }
 
     /// <summary>The dialogue box as its prefab holds it.</summary>
@@ -399,7 +389,7 @@ public class BossBangTests : SceneTest
         nell.transform.position = new Vector3(106, -45, 0);
         Until(() => GameObject.Find("LazerShooterGroups(Clone)") != null, 20);
         Assert.InRange(boss.transform.position.x, 114, 118);
-        Assert.True(GameObject.Find("BangRocket(Clone)") != null && alertSound.isPlaying);
+        Assert.True(GameObject.Find("bangRocket(Clone)") != null && alertSound.isPlaying);
         Transform group = GameObject.Find("LazerShooterGroups(Clone)").transform;
         Assert.Equal(new Vector3(92, -37.98f, 0), group.position);
         Transform first = group.Find("Part6Lazer0"), last = group.Find("Part6Lazer3");
@@ -416,7 +406,7 @@ public class BossBangTests : SceneTest
         Assert.Equal(new Vector3(125.6f, -36.7f, 0), last.position);
         // Two more rockets, the weapon put away, and the next five jumps.
         Until(() => boss.JumpCount == 5, 10);
-        Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "BangRocket(Clone)"));
+        Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "bangRocket(Clone)"));
         Assert.True(Playing("Duck"));
     }
 
