@@ -158,6 +158,135 @@ public class StorySceneTests : SceneTest
         Assert.False(angryGroup.activeSelf);
     }
     [Fact]
+    public void TrainingWalksNellToItsSignAndTredresStompsAdvanceHisParts()
+    {
+        PlayerPrefs.SetInt("Language", 0);
+        NellRig.Ground(100, -2, 40);
+        Nell_Script nell = NellRig.Build(new Vector3(94, 0, 0));
+        GameObject sign = Make("T_T10_1");
+        sign.SetActive(false);
+        Training6ActionScript training = Add<Training6ActionScript>("Training6");
+        Host.Set(training, "nell_Script", nell);
+        Host.Set(training, "T_T10_1", sign);
+        ShinowTScenesScript shinow = Add<ShinowTScenesScript>("Shinow");
+        shinow.transform.position = new Vector3(110, 0, 0);
+        Host.Set(shinow, "nellObj", nell.gameObject);
+        Host.Set(shinow, "clothing", new[] { Make("Clothing0"), Make("Clothing1") });
+
+        bool reached98 = false;
+        for (int i = 0; i < 600 && training.gameObject.activeSelf; i++)
+        {
+            EngineLoop.Frame();
+            reached98 |= nell.transform.position.x >= 98;
+            Assert.False(nell.isCanCtrlMoveSys);
+        }
+        Assert.True(reached98);
+        Assert.False(training.gameObject.activeSelf);
+        Assert.True(sign.activeSelf);
+        Assert.InRange(nell.transform.position.x, 95.5f, 96);
+        Assert.Equal(-1, nell.transform.localScale.x);
+        Assert.Equal(1, shinow.transform.localScale.x);
+        shinow.transform.position = new Vector3(80, 0, 0);
+        EngineLoop.Frame();
+        Assert.Equal(-1, shinow.transform.localScale.x);
+
+        // Tredre lies at x 104; a stomp on his hurt area opens "T-T7-1" and the next part.
+        TredreSceneTScript tredre = Add<TredreSceneTScript>("TredreScene");
+        TalkBoxGroupScript box = TalkBoxRig.Build(nell.GetComponent<Rigidbody2D>(), null, tredre.gameObject);
+        IsLifeCheck hurt = Make("TredreHurtArea", null, typeof(BoxCollider2D)).AddComponent<IsLifeCheck>();
+        hurt.transform.position = new Vector3(104, -1, 0);
+        hurt.GetComponent<BoxCollider2D>().isTrigger = true;
+        hurt.GetComponent<BoxCollider2D>().size = new Vector2(2, 1);
+        Animator tredreAnimator = Add<Animator>("Tredre");
+        tredreAnimator.Play("TredreLayNormalP1");
+        GameObject[] sighs = { Make("Sigh0"), Make("Sigh1") };
+        foreach (GameObject s in sighs) s.AddComponent<SighScript2>().enabled = false;
+        sighs[1].SetActive(false);
+        Host.Set(tredre, "nell", nell);
+        Host.Set(tredre, "talkBoxGroup", box);
+        Host.Set(tredre, "isLife", hurt);
+        Host.Set(tredre, "animator", tredreAnimator);
+        Host.Set(tredre, "sigh", sighs);
+        nell.isCanCtrlMoveSys = nell.isCanCtrlJumpSys = true;
+        nell.transform.position = new Vector3(104, 4, 0);
+        Seconds(1.5f);
+        Assert.True(box.isShow);
+        Assert.Equal("T-T7-1", box.readNumber);
+        Assert.True(sighs[1].activeSelf && !sighs[0].activeSelf);
+        Assert.Equal(1, tredre.part);
+        Assert.True(hurt.isLife);
+        Assert.False(nell.isCanCtrlMoveSys || sighs[1].GetComponent<SighScript2>().isCanRead);
+
+        // The talk's last line moves him on to his third lying state.
+        while (box.isShow) Advance(box);
+        EngineLoop.Frame();
+        Assert.True(nell.isCanCtrlMoveSys && sighs[1].GetComponent<SighScript2>().isCanRead);
+        Assert.Equal(3, tredre.part);
+        Assert.True(tredreAnimator.GetCurrentAnimatorStateInfo(0).IsName("TredreLayNormalP3"));
+        nell.transform.position = new Vector3(104, 4, 0);
+        bool hurtAgain = false;
+        for (int i = 0; i < 120; i++)
+        {
+            EngineLoop.Frame();
+            hurtAgain |= tredreAnimator.GetCurrentAnimatorStateInfo(0).IsName("TredreHurt");
+        }
+        Assert.True(hurtAgain);
+        Assert.Equal(3, tredre.part);
+        Assert.True(hurt.isLife);
+        Assert.False(box.isShow);
+    }
+
+    [Fact]
+    public void EndRunsNellRightShowsTheClearSavesCitySceneClearAndLoadsTheTitleUnlock()
+    {
+        NellRig.Ground(0, -2, 200);
+        Nell_Script nell = NellRig.Build(new Vector3(0, 0, 0));
+        BGMVolumeCtrlScript music = Make("BGM", null, typeof(AudioSource)).AddComponent<BGMVolumeCtrlScript>();
+        StageClearTextScript[] texts = new StageClearTextScript[2];
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject t = UiImage("StageClearText" + i);
+            t.GetComponent<Image>().material = new Material();
+            texts[i] = t.AddComponent<StageClearTextScript>();
+            Host.Set(texts[i], "image", t.GetComponent<Image>());
+            Host.Set(texts[i], "targetPosition", -40f);
+            Host.Set(texts[i], "particle", Make("Particle"));
+            Host.Set(texts[i], "sound", t.AddComponent<AudioSource>());
+        }
+        GameObject fade = UiImage("Fade");
+        fade.GetComponent<Image>().color = new Color(0, 0, 0, 0);
+        StageSystemScriptT end = Make("StageEnd", null, typeof(BoxCollider2D)).AddComponent<StageSystemScriptT>();
+        end.transform.position = new Vector3(3, 0, 0);
+        end.GetComponent<BoxCollider2D>().isTrigger = true;
+        Host.Set(end, "nell", nell);
+        end.stageClearText = texts;
+        Host.Set(end, "fade", fade.AddComponent<FadeInOutScript>());
+        Host.Set(end, "audioBGM", music);
+
+        Host.Press(KeyCode.D);
+        for (int i = 0; i < 120 && !nell.isStageClear; i++) EngineLoop.Frame();
+        Host.Release(KeyCode.D);
+        Assert.False(nell.isCanCtrlMoveSys || nell.isCanCtrlJumpSys);
+        Seconds(1);
+        Assert.Equal(6, nell.GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.Equal(-40, texts[0].transform.position.x, 2);
+        Assert.True(music.originalVolume < 0.3f);
+        Seconds(4.9f);
+        Assert.Equal(1, fade.GetComponent<Image>().color.a, 1);
+        Assert.Equal(0, PlayerPrefs.GetInt("CitySceneClear"));
+        Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Seconds(0.2f);
+        Assert.Equal(1, PlayerPrefs.GetInt("CitySceneClear"));
+        Assert.Equal(1, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+
+        // The title's menu buttons are no longer greyed.
+        GameObject[] buttons = { UiImage("StartButton"), UiImage("DressButton") };
+        Host.Set(Add<InitializationScript>("Initialization"), "menuButton", buttons);
+        EngineLoop.Frame();
+        Assert.True(buttons[0].GetComponent<Image>().raycastTarget && buttons[1].GetComponent<Image>().raycastTarget);
+    }
+
+    [Fact]
     public void CityPansCameraShowsCaptionsInOrderAndHandsCameraToFollow()
     {
         GameObject camera = Make("Main Camera");
@@ -192,7 +321,7 @@ public class StorySceneTests : SceneTest
     }
 
     [Fact]
-    public void CityTitlesSlideFadeAndLeave()
+    public void CityTitlesSlideFadeAndLeaveAndTheTVSwitchesOnWhenNellMayMove()
     {
         GameObject titleGroup = Make("TitleGroup");
         GameObject title = UiImage("Title", titleGroup.transform);
@@ -206,11 +335,23 @@ public class StorySceneTests : SceneTest
         Host.Set(show, "hideTime", 1f);
         Host.Set(show, "targetPositionX", 30f);
 
+        Nell_Script nell = Add<Nell_Script>("Nell");
+        nell.enabled = false;
+        nell.isCanCtrlMoveSys = false;
+        Animator tv = Add<Animator>("TV");
+        tv.Play("toriTV-Normal");
+        Host.Set(tv.gameObject.AddComponent<CitySceneTVScript>(), "nell_Script", nell);
+
         Seconds(1.1f);
+        Assert.True(tv.GetCurrentAnimatorStateInfo(0).IsName("toriTV-Normal"));
+        nell.isCanCtrlMoveSys = true;
+        EngineLoop.Frame();
+        Assert.True(tv.GetCurrentAnimatorStateInfo(0).IsName("toriTV-Showing"));
         Assert.Equal(47, title.transform.localPosition.x, 3);
         Assert.Equal(1, title.GetComponent<Image>().color.a, 3);
         Assert.Equal(1, caption.GetComponent<Text>().color.a, 3);
         Seconds(3);
+        Assert.True(tv.GetCurrentAnimatorStateInfo(0).IsName("toriTV-Showed"));
         Assert.Equal(30, caption.transform.localPosition.x, 3);
         Assert.Equal(0, caption.GetComponent<Text>().color.a, 3);
         Seconds(2.5f);
