@@ -143,4 +143,90 @@ public class Stage1_4Tests : SceneTest
         Assert.True(trap.activeSelf);
         Assert.False(button.activeSelf || group.activeSelf || lever.GetComponent<BoxCollider2D>().enabled);
     }
+
+    // The dialogue box as the stage's UI holds it, with the children and portraits it looks up.
+    static TalkBoxGroupScript TalkBox(Rigidbody2D nell)
+    {
+        TalkBoxGroupScript box = Make("TalkBoxGroup", null, typeof(RectTransform)).AddComponent<TalkBoxGroupScript>();
+        box.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 100);
+        Transform t = Make("TalkBox", box.transform).transform;
+        Make("NellFaceGroup", t);
+        Make("Image (2)", t);
+        Add<Text>("Text", t);
+        Add<Text>("TextNoImage", t);
+        Host.Set(box, "UIGroup", Make("UIGroup"));
+        Host.Set(box, "nellRigidbody2D", nell);
+        Host.Set(box, "readButton", Make("Next"));
+        Host.Set(box, "nellImage", Enumerable.Range(0, 16).Select(i => Make("Face" + i, t)).ToArray());
+        Host.Set(box, "bangImage", new GameObject[0]);
+        Host.Set(box, "textGroup", new Text[2]);
+        return box;
+    }
+
+    [Fact]
+    public void MouseGodStopsTheMouseWalksNellTalksAndGivesHerControlBack()
+    {
+        Floor("Ground", 300, 60);
+        MouseScript keyMouse = Mouse("KeyMouse", 306);
+        MouseScript[] crowd = Enumerable.Range(0, 5).Select(i => Mouse("Mouse" + i, 280 + 2 * i)).ToArray();
+        Rigidbody2D nell = Body("Nell", 300, 1, 1, 2);
+        // Nell's own controls are issue 5's rig; here only the scene moves her.
+        Nell_Script nellScript = nell.gameObject.AddComponent<Nell_Script>();
+        nellScript.enabled = false;
+        nellScript.isCanCtrlMoveSys = true;
+        GameObject[] anims = Enumerable.Range(0, 13).Select(i => Make("Anim" + i)).ToArray();
+        anims[10] = nell.gameObject;
+        foreach (int i in new[] { 1, 2, 3, 5, 6, 7, 8 }) anims[i].SetActive(false);
+        foreach (int i in new[] { 2, 3, 4, 6 }) anims[i].AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        anims[5].AddComponent<Animator>();
+        BGMVolumeCtrlScript bgm = Add<BGMVolumeCtrlScript>("BGM"), bgm2 = Add<BGMVolumeCtrlScript>("BGM2");
+        TalkBoxGroupScript talk = TalkBox(nell);
+        Text line = talk.transform.Find("TalkBox/Text").GetComponent<Text>();
+        KeyMouseEvolutionScript1_4 god = Add<KeyMouseEvolutionScript1_4>("MouseGod");
+        AudioSource squeak = god.gameObject.AddComponent<AudioSource>();
+        Host.Set(god, "keyMouse", keyMouse.gameObject);
+        Host.Set(god, "keyMouseAnim", anims);
+        Host.Set(god, "mouseGroup", crowd);
+        Host.Set(god, "mouseShadow", Host.MakePrefab(Make("Shadow")));
+        Host.Set(god, "talkBoxGroup", talk);
+        Host.Set(god, "bGMVolumeCtrlScript2", bgm2);
+        Host.Set(god, "audioSourceMouse", squeak);
+
+        Seconds(1);
+        Rigidbody2D mouseBody = keyMouse.GetComponent<Rigidbody2D>();
+        Assert.Equal(RigidbodyConstraints2D.FreezeAll, mouseBody.constraints);
+        Assert.Equal(-999, keyMouse.actionNumber);
+        Assert.InRange(nell.position.x, 303f, 303.2f);
+        Assert.Equal(RigidbodyConstraints2D.FreezeRotation | RigidbodyConstraints2D.FreezePositionX, nell.constraints);
+        Assert.False(nellScript.isCanCtrlMoveSys || anims[11].activeSelf || anims[12].activeSelf || anims[0].activeSelf);
+        Assert.True(anims[1].activeSelf && anims[2].activeSelf && anims[8].activeSelf);
+
+        Seconds(4);
+        Assert.All(crowd, m => Assert.Equal(-2, m.actionNumber));
+        Assert.False(keyMouse.gameObject.activeSelf || anims[8].activeSelf);
+        Assert.True(anims[5].activeSelf && anims[6].activeSelf && anims[7].activeSelf);
+        Assert.Equal(1f, anims[3].GetComponent<SpriteRenderer>().color.a, 3);
+
+        Seconds(2);
+        Assert.True(talk.isShow && squeak.isPlaying);
+        Assert.Equal("So can you still evolve?", line.text);
+        Assert.True(bgm.adjustVolume <= 0f);
+        for (int i = 0; i < 4; i++)
+        {
+            Tap(KeyCode.J);
+            Seconds(1);
+        }
+        Assert.True(anims[5].GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("MouseGodIdle"));
+        Assert.True(anims[5].transform.position.y > 1f);
+        Assert.NotNull(GameObject.Find("Shadow(Clone)"));
+
+        Seconds(1.5f);
+        Assert.Equal("Do I work for free.", line.text);
+        Tap(KeyCode.J);
+        Assert.True(nellScript.isCanCtrlMoveSys);
+        Assert.Equal(RigidbodyConstraints2D.FreezeRotation, nell.constraints);
+        Seconds(3.5f);
+        Assert.True(god == null);
+        Assert.True(bgm.adjustVolume > 0f && bgm2.adjustVolume < 1f);
+    }
 }
