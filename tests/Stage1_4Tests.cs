@@ -229,4 +229,76 @@ public class Stage1_4Tests : SceneTest
         Assert.True(god == null);
         Assert.True(bgm.adjustVolume > 0f && bgm2.adjustVolume < 1f);
     }
+
+    [Fact]
+    public void CrusherSmashesTheCrateRocketExplodesTheBoxSpeedWaveKnocksBarsAway()
+    {
+        Floor("Ground", 0, 40);
+        GameObject crate = Box("TransBoxNor", 0, 0.5f, 2, 1);
+        crate.AddComponent<MovePlantformScript>();
+        GameObject wood = Off("WoodPieces"), bang = Off("RocketBang");
+        wood.transform.SetParent(crate.transform, false);
+        bang.transform.SetParent(crate.transform, false);
+        MouseScript keyMouse = Mouse("KeyMouse", 0);
+        keyMouse.transform.position = new Vector3(0, 2.4f, 0);
+        keyMouse.isActive = false;
+        Rigidbody2D crusher = Box("Crusher", 0, 8, 2, 1, true).AddComponent<Rigidbody2D>();
+        crusher.bodyType = RigidbodyType2D.Kinematic;
+        crusher.gameObject.AddComponent<Smash1_4Script>();
+        EngineLoop.Frames(2);
+        Assert.Same(crate.transform, keyMouse.transform.parent);
+        crusher.position = new Vector2(0, 1.2f);
+        EngineLoop.Frames(2);
+        Assert.False(crate.activeSelf || crate.GetComponent<MovePlantformScript>().enabled);
+        Assert.True(wood.activeSelf && bang.activeSelf && wood.transform.parent == null && bang.transform.parent == null);
+        Assert.Null(keyMouse.transform.parent);
+
+        TilemapScript tiles = Add<TilemapScript>("Tilemap");
+        tiles.tilemap = tiles.gameObject.AddComponent<Tilemap>();
+        Tilemap guard = Add<Tilemap>("GuardMap");
+        Tile tile = new Tile();
+        for (int x = 104; x <= 107; x++) guard.SetTile(new Vector3Int(x, -5, 0), tile);
+        for (int x = 7; x <= 12; x++) for (int y = -1; y <= 2; y++) tiles.tilemap.SetTile(new Vector3Int(x, y, 0), tile);
+        BoxExplosion1_4 box = Box("ExplosionBox", 10, 3, 1, 1, true).AddComponent<BoxExplosion1_4>();
+        GameObject fireball = Off("Fireball");
+        Host.Set(box, "tilemap", tiles);
+        Host.Set(box, "fireball", fireball);
+        Host.Set(box, "tilemapx", guard);
+        EngineLoop.Frame();
+        Body("RocketBangCollider", 10, 3, 0.5f, 0.5f, 0);
+        EngineLoop.Frame();
+        Assert.True(box == null && fireball.activeSelf);
+        var cleared = new[] { (8, 1), (9, 1), (9, 0), (10, 1), (10, 0), (11, 1) };
+        for (int x = 7; x <= 12; x++) for (int y = -1; y <= 2; y++)
+            Assert.Equal(cleared.Contains((x, y)), tiles.tilemap.GetTile(new Vector3Int(x, y, 0)) == null);
+
+        AudioSource[] sounds = { Add<AudioSource>("Hit"), Add<AudioSource>("SignHit"), Add<AudioSource>("SignCrash") };
+        Host.Set(Box("SpeedWave", 20, 5, 2, 4, true).AddComponent<SpeedWave1_4BarScript>(), "effectSound", sounds);
+        Rigidbody2D bar = Body("barAttack", 30, 5, 0.5f, 2, 1), sign = Body("sighAttack", 30, 9, 1, 1, 1);
+        foreach (Rigidbody2D b in new[] { bar, sign })
+        {
+            Off("DeadArea").transform.SetParent(b.transform, false);
+            b.gameObject.AddComponent<BarScriptRotation1_4>();
+            b.constraints = RigidbodyConstraints2D.FreezeAll;
+        }
+        EngineLoop.Frame();
+        bar.position = new Vector2(20, 5);
+        EngineLoop.Frame();
+        Assert.Equal(new Vector2(-9, 16), bar.velocity);
+        Assert.Equal(RigidbodyConstraints2D.FreezeRotation, bar.constraints);
+        Assert.True(bar.transform.Find("DeadArea").gameObject.activeSelf && bar.GetComponent<BarScriptRotation1_4>().isRotate);
+        Assert.True(sounds[0].isPlaying && !sounds[1].isPlaying);
+        Assert.Equal(1.05f, sounds[0].pitch, 3);
+        EngineLoop.Frames(5);
+        Assert.NotEqual(0f, bar.transform.eulerAngles.z);
+        Assert.True(bar.position.x < 20f);
+        bar.position = new Vector2(20, 5);
+        EngineLoop.Frame();
+        Assert.True(bar.velocity.y < 16f);
+        Assert.Equal(1.05f, sounds[0].pitch, 3);
+        sign.position = new Vector2(20, 5);
+        EngineLoop.Frame();
+        Assert.Equal(new Vector2(-15, 5), sign.velocity);
+        Assert.True(sounds[1].isPlaying && sounds[2].isPlaying && sign.GetComponent<BarScriptRotation1_4>().isRotate);
+    }
 }
