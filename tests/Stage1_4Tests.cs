@@ -301,4 +301,86 @@ public class Stage1_4Tests : SceneTest
         Assert.Equal(new Vector2(-15, 5), sign.velocity);
         Assert.True(sounds[1].isPlaying && sounds[2].isPlaying && sign.GetComponent<BarScriptRotation1_4>().isRotate);
     }
+
+    static GameObject[] Offs(string name, int n) => Enumerable.Range(0, n).Select(i => Off(name + i)).ToArray();
+
+    static bool[] Shown(GameObject[][] groups) => groups.Select(g => g[0].activeSelf).ToArray();
+
+    [Fact]
+    public void WavesComeByTheKeyMouseNellAndTheCamera()
+    {
+        Transform key = Make("KeyMouse").transform, nell = Make("Nell").transform, cam = Make("Camera").transform;
+        GameObject[] camp = Offs("Camp", 10);
+        TrapScript trap = Add<TrapScript>("Trap");
+        trap.targetAim = new bool[2];
+        CampCreatMouseScript1_4 maker = Add<CampCreatMouseScript1_4>("CampMaker");
+        Host.Set(maker, "trapScript", trap);
+        Host.Set(maker, "mouse", camp);
+        Host.Set(maker, "keyMouse", key.gameObject);
+        MouseGroupCtrl1_4 byNell = Add<MouseGroupCtrl1_4>("ByNell");
+        MouseGroupCtrl1_4X byCam = Add<MouseGroupCtrl1_4X>("ByCamera");
+        GameObject[][] nellGroups = Enumerable.Range(1, 6).Select(i => Offs("N" + i, 2)).ToArray();
+        GameObject[][] camGroups = Enumerable.Range(1, 8).Select(i => Offs("C" + i, 2)).ToArray();
+        nellGroups[3] = new[] { nellGroups[3][0], null, nellGroups[3][1] };
+        Host.Set(byNell, "nellObj", nell.gameObject);
+        Host.Set(byCam, "cameraObj", cam.gameObject);
+        for (int i = 0; i < 8; i++)
+        {
+            if (i < 6) Host.Set(byNell, "MouseGroupPart" + (i + 1), nellGroups[i]);
+            Host.Set(byCam, "MouseGroupPart" + (i + 1), camGroups[i]);
+        }
+        cam.position = new Vector3(300, 0, 0);
+        key.position = new Vector3(168.5f, 0, 0);
+        nell.position = new Vector3(130, 0, 0);
+        EngineLoop.Frame();
+        Assert.Equal(new[] { true, false, false }, camp.Take(3).Select(m => m.activeSelf));
+        Assert.Equal(new[] { false, true, true, false, false, false }, Shown(nellGroups));
+        Assert.Equal(new[] { true, false, false, false, false, false, false, false }, Shown(camGroups));
+        Seconds(1.1f);
+        Assert.Equal(new[] { true, true, true, false }, camp.Take(4).Select(m => m.activeSelf));
+
+        key.position = new Vector3(174, 0, 0);
+        nell.position = new Vector3(190, 0, 0);
+        cam.position = new Vector3(40, 0, 0);
+        Seconds(2.1f);
+        Assert.All(camp, m => Assert.True(m.activeSelf));
+        Assert.False(maker.enabled);
+        Assert.True(nellGroups[3][2].activeSelf && nellGroups[4][1].activeSelf && !nellGroups[5][1].activeSelf);
+        Assert.Equal(new[] { true, false, false, false, false, false, true, true }, Shown(camGroups));
+
+        GameObject target = Make("CampGate"), button = Make("Button"), group = Make("Group");
+        SwitchButtonScript lever = Box("Lever", 0, 0, 1, 1, true).AddComponent<SwitchButtonScript>();
+        lever.switchButton = button;
+        lever.switchButtonGroup = group;
+        CampCreatAdd1_4Script keep = Add<CampCreatAdd1_4Script>("CampAdd");
+        Host.Set(keep, "target", target);
+        Host.Set(keep, "switchButtonScript", lever);
+        EngineLoop.Frame();
+        Assert.True(button.activeSelf && lever.GetComponent<BoxCollider2D>().enabled);
+        target.SetActive(false);
+        EngineLoop.Frame();
+        Assert.False(button.activeSelf || group.activeSelf || lever.GetComponent<BoxCollider2D>().enabled);
+
+        CameraFollow follow = Add<CameraFollow>("MainCamera");
+        follow.isFollow = false;
+        CameraShakeCheck shake = follow.gameObject.AddComponent<CameraShakeCheck>();
+        Mouse1007Add drop = Add<Mouse1007Add>("Mouse1007");
+        drop.transform.localPosition = new Vector3(52, 0, 0);
+        Rigidbody2D rock = Body("Rock", 60, 20, 1, 1, 0);
+        AudioSource boom = Add<AudioSource>("Boom"), rumble = rock.gameObject.AddComponent<AudioSource>();
+        Host.Set(drop, "target", new[] { rock.gameObject, rock.gameObject });
+        Host.Set(drop, "cameraShakeCheck", shake);
+        Host.Set(drop, "effect", boom);
+        EngineLoop.Frame();
+        Assert.False(boom.isPlaying);
+        drop.transform.localPosition = new Vector3(51, 0, 0);
+        EngineLoop.Frame();
+        Assert.True(boom.isPlaying && shake.shakeTime > 1.9f);
+        Seconds(2);
+        Assert.Equal(-12f, rock.velocity.y);
+        Assert.True(rumble.isPlaying);
+        PlayerPrefs.SetInt("1-4", 3);
+        EngineLoop.Frame();
+        Assert.True(drop == null);
+    }
 }
