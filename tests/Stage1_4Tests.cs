@@ -383,4 +383,64 @@ public class Stage1_4Tests : SceneTest
         EngineLoop.Frame();
         Assert.True(drop == null);
     }
+
+    [Fact]
+    public void DoorSwitchModesPlatformsPadsAndBreakingFootboard()
+    {
+        Floor("Ground", 0, 30);
+        Add<AudioSource>("RecoverEffectSound");
+        Rigidbody2D gate1 = Body("Gate1", 20, 10, 1, 1, 0), gate2 = Body("Gate2", 22, 10, 1, 1, 0);
+        GameObject lift = Make("Lift"), gate3 = Make("Gate3");
+        OpenDoorSwitchScript[] sw = Enumerable.Range(1, 3).Select(i => Box("Switch" + i, 2 * i + 1, 0.25f, 1, 0.5f, true).AddComponent<OpenDoorSwitchScript>()).ToArray();
+        Host.Set(sw[0], "actionNumber", 1);
+        Host.Set(sw[1], "actionNumber", 2);
+        Host.Set(sw[2], "actionNumber", 3);
+        Host.Set(sw[0], "gate", gate1.gameObject);
+        Host.Set(sw[1], "gate", gate2.gameObject);
+        Host.Set(sw[1], "target", new[] { lift });
+        Host.Set(sw[2], "gate", gate3);
+        Body("Nell", 3, 0.5f, 1, 1, 0);
+        EngineLoop.Frames(2);
+        Assert.Equal(0f, gate1.gravityScale);
+        MouseScript mouse = Mouse("KeyMouse", 0);
+        Seconds(1.5f);
+        Assert.True(gate1.gravityScale == 8 && gate2.gravityScale == 8 && gate1.position.y < 10);
+        Seconds(1.5f);
+        Assert.Equal(5.5f, lift.transform.localPosition.y, 3);
+        Assert.InRange(gate3.transform.position.x, 2f, 4f);
+
+        ConveyorScript belt = Add<ConveyorScript>("Belt");
+        belt.speed = 5;
+        GameObject platform = Floor("Platform", 50, 3);
+        MovePlantformScript ride = platform.AddComponent<MovePlantformScript>();
+        Host.Set(ride, "isStop", true);
+        Host.Set(ride, "cv", belt);
+        mouse.transform.position = new Vector3(50, 1.4f, 0);
+        Rigidbody2D rock = Body("Rock", 51, 0.5f);
+        rock.tag = "Smash";
+        EngineLoop.Frames(2);
+        Assert.Same(platform.transform, mouse.transform.parent);
+        Assert.Null(rock.transform.parent);
+        Assert.Equal(5f, mouse.moveSpeed);
+        Seconds(1);
+        Assert.Null(mouse.transform.parent);
+        Assert.Equal(3f, mouse.moveSpeed);
+
+        Floor("Ground2", 100, 20);
+        MouseScript jumper = Mouse("KeyMouse", 100);
+        jumper.moveSpeed = 6;
+        Host.Set(jumper.gameObject.AddComponent<KeyMouseAdd1_4Script>(), "mouseScript", jumper);
+        GameObject pad = Box("Pad", 102, 0.5f, 1, 1, true);
+        pad.AddComponent<JumpForceScript>();
+        CatchKeyMouseScript board = Box("Footboard", 102, 0.5f, 1, 1, true).AddComponent<CatchKeyMouseScript>();
+        Host.Set(board, "anim", board.gameObject.AddComponent<Animator>());
+        Host.Set(board, "catchAnim", Off("CatchAnim"));
+        Host.Set(board, "clickSound", board.gameObject.AddComponent<AudioSource>());
+        Host.Set(board, "isJumpBroken", true);
+        Host.Set(board, "targetObject", new GameObject[0]);
+        Seconds(0.5f);
+        Assert.False(pad.activeSelf || jumper.isCatch);
+        Assert.True(board == null);
+        Assert.Equal(3f, jumper.moveSpeed);
+    }
 }
