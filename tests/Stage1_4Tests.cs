@@ -443,4 +443,134 @@ public class Stage1_4Tests : SceneTest
         Assert.True(board == null);
         Assert.Equal(3f, jumper.moveSpeed);
     }
+
+    [Fact]
+    public void SpikesGatesMoversAndBreakingBoxesRunAsWritten()
+    {
+        TilemapScript tiles = Add<TilemapScript>("ColliderMap");
+        tiles.tilemap = tiles.gameObject.AddComponent<Tilemap>();
+        Tile tile = new Tile();
+        for (int x = 19; x <= 21; x++) tiles.tilemap.SetTile(new Vector3Int(x, 0, 0), tile);
+        SpikeGroup4_4Script riser = Add<SpikeGroup4_4Script>("Riser"), sinker = Add<SpikeGroup4_4Script>("Sinker");
+        GameObject shown = Off("Shown");
+        Host.Set(riser, "actionNumber", 1);
+        Host.Set(riser, "targetGameobject", new[] { shown });
+        Host.Set(sinker, "tilemapColliderMap", tiles.tilemap);
+        sinker.transform.position = new Vector3(0, -1, 0);
+        Spike1_4Script[] spikes = Enumerable.Range(0, 3).Select(i => Body("Spike" + i, 40 + 3 * i, 5, 1, 1, 0).gameObject.AddComponent<Spike1_4Script>()).ToArray();
+        foreach (Spike1_4Script s in spikes)
+        {
+            s.gameObject.AddComponent<Animator>();
+            s.GetComponent<BoxCollider2D>().isTrigger = true;
+        }
+        spikes[1].SpikeMove = 1;
+        spikes[2].SpikeMove = 2;
+        GameObject gate = Make("Gate");
+        Host.Set(Box("GateCheck", 60, 0, 2, 2, true).AddComponent<CloseGate1_4Only>(), "gate", gate);
+        Rigidbody2D nell = Body("Nell", 70, 0, 1, 1, 0);
+        BoxTransScript1_4 crate = Add<BoxTransScript1_4>("Crate");
+        PlatformBoards1_4Only board = Add<PlatformBoards1_4Only>("Board");
+        board.transform.localPosition = new Vector3(10.5f, 0, 0);
+        Rigidbody2D cheese = Body("Cheese", 80, 20, 1, 1, 0);
+        cheese.gameObject.AddComponent<CheseItemStart1_4>();
+
+        EngineLoop.Frame();
+        Assert.True(shown.activeSelf && tiles.tilemap.GetTile(new Vector3Int(19, 0, 0)) != null);
+        Assert.True(spikes[0].GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("SpikeNormal"));
+        Assert.True(spikes[1].GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("SpikeAround"));
+        Assert.False(spikes[2].GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("SpikeNormal"));
+        Assert.False(board.gameObject.activeSelf);
+        Assert.Equal(new Vector2(5, 5), cheese.velocity);
+        // Made once DOTween runs (the riser's tween started it), as in a stage entered from the map.
+        RoundMove1_4Script round = Add<RoundMove1_4Script>("Round");
+        round.transform.localPosition = new Vector3(0, -3.5f, 0);
+        sinker.transform.position = Vector3.zero;
+        crate.transform.localPosition = new Vector3(30, 0, 0);
+        Box("Breaker", 40, 5, 1, 1).layer = 8;
+        nell.position = new Vector2(60, 0);
+        EngineLoop.Frames(2);
+        Assert.Null(tiles.tilemap.GetTile(new Vector3Int(19, 0, 0)));
+        Assert.Null(tiles.tilemap.GetTile(new Vector3Int(20, 0, 0)));
+        Assert.NotNull(tiles.tilemap.GetTile(new Vector3Int(21, 0, 0)));
+        Assert.Equal(Vector3.zero, crate.transform.localPosition);
+        Assert.True(spikes[0] == null && spikes[1] != null);
+        Seconds(5);
+        Assert.Equal(17f, riser.transform.position.y, 3);
+        Assert.Equal(-0.5f, gate.transform.localPosition.y, 3);
+        Assert.InRange(round.transform.localPosition.y, 2.4f, 2.5f);
+        Seconds(2);
+        Assert.True(round.transform.localPosition.y < 2f);
+
+        GameObject[] boom = Offs("RocketBoom", 2), wood = Offs("WoodPieces", 2);
+        Rigidbody2D[] apples = new Rigidbody2D[2];
+        for (int i = 0; i < 2; i++)
+        {
+            apples[i] = Body("AppleBox" + i, 100 + 10 * i, 3, 1, 1, 0);
+            apples[i].GetComponent<BoxCollider2D>().isTrigger = true;
+            boom[i].transform.SetParent(apples[i].transform, false);
+            wood[i].transform.SetParent(apples[i].transform, false);
+            AppleBoxAttackScript1_4 a = apples[i].gameObject.AddComponent<AppleBoxAttackScript1_4>();
+            Host.Set(a, "RocketBoom", boom[i]);
+            Host.Set(a, "woodPrice", wood[i]);
+        }
+        Box("Floor", 100, 0, 2, 1).layer = GroundLayer;
+        Box("Wall", 110, 0, 2, 1).layer = 15;
+        Box("Other", 120, 0, 2, 1);
+        EngineLoop.Frame();
+        apples[0].position = new Vector2(100, 0.5f);
+        apples[1].position = new Vector2(120, 0.5f);
+        EngineLoop.Frame();
+        Assert.True(boom[0].activeSelf && wood[0].activeSelf && boom[0].transform.parent == null && !apples[0].gameObject.activeSelf);
+        Assert.True(apples[1].gameObject.activeSelf && !boom[1].activeSelf);
+        apples[1].position = new Vector2(110, 0.5f);
+        EngineLoop.Frame();
+        Assert.True(wood[1].activeSelf && wood[1].transform.parent == null && !apples[1].gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SpikeShattersTheBlockAndAMissingGuardTileOrASolidRocketBreaksTheBox()
+    {
+        Rigidbody2D[] pieces = new Rigidbody2D[4];
+        Smash1_4Script block = Box("Block1", 0, 0, 2, 2, true).AddComponent<Smash1_4Script>();
+        for (int i = 0; i < 4; i++)
+        {
+            pieces[i] = Body("Piece" + i, 0, 0, 0.2f, 0.2f, 0);
+            pieces[i].transform.SetParent(block.transform, true);
+            pieces[i].gameObject.SetActive(false);
+        }
+        Host.Set(block, "block1_pieces", pieces.Select(p => p.gameObject).ToArray());
+        Rigidbody2D spike = Body("spikeCollider", 0, 5, 1, 1, 0);
+        EngineLoop.Frame();
+        spike.position = Vector2.zero;
+        EngineLoop.Frame();
+        Assert.True(spike == null);
+        Assert.Equal(new[] { -5f, -2.5f, 5f, 2.5f }, pieces.Select(p => p.velocity.x));
+        Assert.All(pieces, p => Assert.True(p.gameObject.activeSelf && p.transform.parent == null && p.velocity.y == 10));
+
+        TilemapScript tiles = Add<TilemapScript>("Tilemap");
+        tiles.tilemap = tiles.gameObject.AddComponent<Tilemap>();
+        Tilemap guard = Add<Tilemap>("GuardMap");
+        Tile tile = new Tile();
+        for (int x = 104; x <= 107; x++) guard.SetTile(new Vector3Int(x, -5, 0), tile);
+        tiles.tilemap.SetTile(new Vector3Int(18, 1, 0), tile);
+        tiles.tilemap.SetTile(new Vector3Int(28, 1, 0), tile);
+        GameObject[] fire = Offs("Fireball", 2);
+        BoxExplosion1_4[] boxes = new BoxExplosion1_4[2];
+        for (int i = 0; i < 2; i++)
+        {
+            boxes[i] = Box("ExplosionBox" + i, 20 + 10 * i, 3, 1, 1).AddComponent<BoxExplosion1_4>();
+            Host.Set(boxes[i], "tilemap", tiles);
+            Host.Set(boxes[i], "fireball", fire[i]);
+            Host.Set(boxes[i], "tilemapx", guard);
+        }
+        EngineLoop.Frame();
+        Body("RocketBangCollider", 30, 4, 1, 1, 0).velocity = new Vector2(0, -30);
+        EngineLoop.Frames(3);
+        Assert.True(boxes[1] == null && fire[1].activeSelf && boxes[0] != null);
+        Assert.Null(tiles.tilemap.GetTile(new Vector3Int(28, 1, 0)));
+        guard.SetTile(new Vector3Int(106, -5, 0), null);
+        EngineLoop.Frame();
+        Assert.True(boxes[0] == null && fire[0].activeSelf);
+        Assert.Null(tiles.tilemap.GetTile(new Vector3Int(18, 1, 0)));
+    }
 }
