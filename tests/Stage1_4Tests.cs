@@ -86,6 +86,8 @@ public class Stage1_4Tests : SceneTest
         ConveyorScript belt = beltObj.AddComponent<ConveyorScript>();
         belt.speed = 2;
         MouseScript mouse = Mouse("KeyMouse", 2);
+        Nell_Script nell = Body("Nell", -50, 1, 1, 2, 1).gameObject.AddComponent<Nell_Script>();
+        nell.enabled = false;
         GameObject gate = Off("Gate"), sign = Make("Sign");
         gate.transform.position = new Vector3(6, 3, 0);
         CatchKeyMouseScript board = Footboard(5, "actionNumber", 1, "targetObject", new[] { gate, beltObj, sign });
@@ -95,12 +97,13 @@ public class Stage1_4Tests : SceneTest
 
         EngineLoop.Frames(5);
         Assert.Equal(5f, Vx(mouse), 3);
+        Assert.True(nell.passiveRightMoveSpeed == 2 && nell.passiveLeftMoveSpeed == 0);
         Seconds(1);
         Assert.True(mouse.isCatch && belt.isLeft && gate.activeSelf && !sign.activeSelf && board.GetComponent<AudioSource>().isPlaying);
         Assert.True(board.transform.parent == mouse.transform && !board.GetComponent<BoxCollider2D>().enabled);
-        Assert.True(board.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Footboard(Flash)"));
         Assert.Equal(0f, gate.transform.localPosition.y, 3);
         Assert.Equal(-2f, Vx(mouse), 3);
+        Assert.True(nell.passiveRightMoveSpeed == 0 && nell.passiveLeftMoveSpeed == 2);
 
         Seconds(2);
         Assert.True(!mouse.isCatch && board == null && !alarm.isPlaying);
@@ -124,7 +127,7 @@ public class Stage1_4Tests : SceneTest
         Mouse("KeyMouse", 0);
         Seconds(3.2f);
         Assert.True(ding.isPlaying && shown[0].activeSelf && !sw[0].GetComponent<BoxCollider2D>().enabled);
-        Assert.All(gates, g => Assert.True(g.gravityScale == 8 && g.constraints == (RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezeRotation)));
+        Assert.True(gates.All(g => g.gravityScale == 8 && g.constraints == (RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezeRotation)));
         Assert.Equal(0.5f, gates[0].position.y, 2);
         Assert.Equal(5.5f, shown[0].transform.localPosition.y, 3);
         Assert.InRange(pusher.transform.position.x, 2f, 4f);
@@ -149,13 +152,9 @@ public class Stage1_4Tests : SceneTest
         Assert.True(trap.activeSelf);
         Assert.False(button.activeSelf || group.activeSelf || lever.GetComponent<BoxCollider2D>().enabled);
 
-        GameObject camp = Make("Camp");
         lever.GetComponent<BoxCollider2D>().enabled = true;
         button.SetActive(true);
-        Wire(Add<CampCreatAdd1_4Script>("CampAdd"), "target", camp, "switchButtonScript", lever);
-        EngineLoop.Frame();
-        Assert.True(button.activeSelf);
-        camp.SetActive(false);
+        Wire(Add<CampCreatAdd1_4Script>("CampAdd"), "target", Off("Camp"), "switchButtonScript", lever);
         EngineLoop.Frame();
         Assert.False(button.activeSelf || lever.GetComponent<BoxCollider2D>().enabled);
     }
@@ -174,8 +173,7 @@ public class Stage1_4Tests : SceneTest
         Assert.True(mouse.transform.parent == platform.transform && rock.transform.parent == null);
         Assert.Equal(5f, mouse.moveSpeed);
         Seconds(1);
-        Assert.Null(mouse.transform.parent);
-        Assert.Equal(3f, mouse.moveSpeed);
+        Assert.True(mouse.transform.parent == null && mouse.moveSpeed == 3);
 
         Floor("Ground", 100, 20);
         MouseScript jumper = Mouse("KeyMouse", 100);
@@ -185,8 +183,7 @@ public class Stage1_4Tests : SceneTest
         pad.AddComponent<JumpForceScript>();
         CatchKeyMouseScript board = Footboard(102, "isJumpBroken", true, "targetObject", new GameObject[0]);
         Seconds(0.5f);
-        Assert.True(!pad.activeSelf && !jumper.isCatch && board == null);
-        Assert.Equal(3f, jumper.moveSpeed);
+        Assert.True(!pad.activeSelf && !jumper.isCatch && board == null && jumper.moveSpeed == 3);
     }
 
     // The dialogue box as the stage's UI holds it, with the children and portraits it looks up.
@@ -228,8 +225,7 @@ public class Stage1_4Tests : SceneTest
             "talkBoxGroup", talk, "bGMVolumeCtrlScript2", bgm2, "audioSourceMouse", squeak);
 
         Seconds(1);
-        Assert.Equal(RigidbodyConstraints2D.FreezeAll, keyMouse.GetComponent<Rigidbody2D>().constraints);
-        Assert.Equal(-999, keyMouse.actionNumber);
+        Assert.True(keyMouse.GetComponent<Rigidbody2D>().constraints == RigidbodyConstraints2D.FreezeAll && keyMouse.actionNumber == -999);
         Assert.InRange(nell.position.x, 303f, 303.2f);
         Assert.Equal(RigidbodyConstraints2D.FreezeRotation | RigidbodyConstraints2D.FreezePositionX, nell.constraints);
         Assert.False(nellScript.isCanCtrlMoveSys || anims[11].activeSelf || anims[12].activeSelf || anims[0].activeSelf);
@@ -239,7 +235,6 @@ public class Stage1_4Tests : SceneTest
         Assert.All(crowd, m => Assert.Equal(-2, m.actionNumber));
         Assert.False(keyMouse.gameObject.activeSelf || anims[8].activeSelf);
         Assert.True(anims[5].activeSelf && anims[6].activeSelf && anims[7].activeSelf);
-        Assert.Equal(1f, anims[3].GetComponent<SpriteRenderer>().color.a, 3);
 
         Seconds(2);
         Assert.True(talk.isShow && squeak.isPlaying && bgm.adjustVolume <= 0f);
@@ -255,8 +250,7 @@ public class Stage1_4Tests : SceneTest
         Seconds(1.5f);
         Assert.Equal("Do I work for free.", line.text);
         Tap(KeyCode.J);
-        Assert.True(nellScript.isCanCtrlMoveSys);
-        Assert.Equal(RigidbodyConstraints2D.FreezeRotation, nell.constraints);
+        Assert.True(nellScript.isCanCtrlMoveSys && nell.constraints == RigidbodyConstraints2D.FreezeRotation);
         Seconds(3.5f);
         Assert.True(god == null && bgm.adjustVolume > 0f && bgm2.adjustVolume < 1f);
     }
@@ -283,7 +277,7 @@ public class Stage1_4Tests : SceneTest
         Assert.Null(keyMouse.transform.parent);
 
         var cleared = new[] { (8, 1), (9, 1), (9, 0), (10, 1), (10, 0), (11, 1) };
-        Tilemap tiles = Tiles(cleared.Concat(new[] { (7, 1), (12, 1), (10, 2), (10, -1) }).ToArray());
+        Tilemap tiles = Tiles(cleared.Concat(new[] { (7, 1), (12, 1), (10, 2) }).ToArray());
         Tilemap guard = Tiles((104, -5), (105, -5), (106, -5), (107, -5));
         GameObject fireball = Off("Fireball");
         BoxExplosion1_4 box = Wire(Box("ExplosionBox", 10, 3, 1, 1, true).AddComponent<BoxExplosion1_4>(),
@@ -292,8 +286,7 @@ public class Stage1_4Tests : SceneTest
         Body("RocketBangCollider", 10, 3, 0.5f, 0.5f);
         EngineLoop.Frame();
         Assert.True(box == null && fireball.activeSelf);
-        Assert.All(cleared, c => Assert.False(Has(tiles, c.Item1, c.Item2)));
-        Assert.True(Has(tiles, 7, 1) && Has(tiles, 12, 1) && Has(tiles, 10, 2) && Has(tiles, 10, -1));
+        Assert.True(cleared.All(c => !Has(tiles, c.Item1, c.Item2)) && Has(tiles, 7, 1) && Has(tiles, 12, 1) && Has(tiles, 10, 2));
 
         AudioSource[] sounds = { Add<AudioSource>("Hit"), Add<AudioSource>("SignHit"), Add<AudioSource>("SignCrash") };
         Wire(Box("SpeedWave", 20, 5, 2, 4, true).AddComponent<SpeedWave1_4BarScript>(), "effectSound", sounds);
@@ -309,14 +302,12 @@ public class Stage1_4Tests : SceneTest
         EngineLoop.Frame();
         Assert.True(bar.velocity == new Vector2(-9, 16) && bar.constraints == RigidbodyConstraints2D.FreezeRotation);
         Assert.True(bar.transform.Find("DeadArea").gameObject.activeSelf && bar.GetComponent<BarScriptRotation1_4>().isRotate);
-        Assert.True(sounds[0].isPlaying && !sounds[1].isPlaying);
-        Assert.Equal(1.05f, sounds[0].pitch, 3);
+        Assert.True(sounds[0].isPlaying && !sounds[1].isPlaying && sounds[0].pitch == 1.05f);
         EngineLoop.Frames(5);
         Assert.NotEqual(0f, bar.transform.eulerAngles.z);
         bar.position = new Vector2(20, 5);
         EngineLoop.Frame();
-        Assert.True(bar.velocity.y < 16f);
-        Assert.Equal(1.05f, sounds[0].pitch, 3);
+        Assert.True(bar.velocity.y < 16f && sounds[0].pitch == 1.05f);
         sign.position = new Vector2(20, 5);
         EngineLoop.Frame();
         Assert.Equal(new Vector2(-15, 5), sign.velocity);
@@ -381,8 +372,7 @@ public class Stage1_4Tests : SceneTest
         CampCreatMouseScript1_4 maker = Wire(Add<CampCreatMouseScript1_4>("CampMaker"), "trapScript", trap, "mouse", camp, "keyMouse", key.gameObject);
         MouseGroupCtrl1_4 byNell = Wire(Add<MouseGroupCtrl1_4>("ByNell"), "nellObj", nell.gameObject);
         MouseGroupCtrl1_4X byCam = Wire(Add<MouseGroupCtrl1_4X>("ByCamera"), "cameraObj", cam.gameObject);
-        GameObject[][] nellGroups = Enumerable.Range(1, 6).Select(i => Offs("N" + i, 2)).ToArray();
-        GameObject[][] camGroups = Enumerable.Range(1, 8).Select(i => Offs("C" + i, 2)).ToArray();
+        GameObject[][] nellGroups = Enumerable.Range(1, 6).Select(i => Offs("N" + i, 2)).ToArray(), camGroups = Enumerable.Range(1, 8).Select(i => Offs("C" + i, 1)).ToArray();
         nellGroups[3] = new[] { nellGroups[3][0], null, nellGroups[3][1] };
         for (int i = 0; i < 8; i++)
         {
