@@ -186,39 +186,23 @@ public class Stage1_4Tests : SceneTest
         Assert.True(!pad.activeSelf && !jumper.isCatch && board == null && jumper.moveSpeed == 3);
     }
 
-    // The dialogue box as the stage's UI holds it, with the children and portraits it looks up.
-    static TalkBoxGroupScript TalkBox(Rigidbody2D nell)
-    {
-        TalkBoxGroupScript box = Make("TalkBoxGroup", null, typeof(RectTransform)).AddComponent<TalkBoxGroupScript>();
-        box.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 100);
-        Transform t = Make("TalkBox", box.transform).transform;
-        Make("NellFaceGroup", t);
-        Make("Image (2)", t);
-        Add<Text>("Text", t);
-        Add<Text>("TextNoImage", t);
-        return Wire(box, "UIGroup", Make("UIGroup"), "nellRigidbody2D", nell, "readButton", Make("Next"), "bangImage", new GameObject[0],
-            "nellImage", Enumerable.Range(0, 16).Select(i => Make("Face" + i, t)).ToArray(), "textGroup", new Text[2]);
-    }
-
     [Fact]
     public void MouseGodStopsTheMouseWalksNellTalksAndGivesHerControlBack()
     {
-        Floor("Ground", 300, 60);
+        Floor("Ground", 300, 60, NellRig.GroundLayer);
         MouseScript keyMouse = Mouse("KeyMouse", 306);
         MouseScript[] crowd = Enumerable.Range(0, 5).Select(i => Mouse("Mouse" + i, 280 + 2 * i)).ToArray();
-        Rigidbody2D nell = Body("Nell", 300, 1, 1, 2, 1);
-        // Nell's own controls are issue 5's rig; here only the scene moves her.
-        Nell_Script nellScript = nell.gameObject.AddComponent<Nell_Script>();
-        nellScript.enabled = false;
-        nellScript.isCanCtrlMoveSys = true;
+        Nell_Script nellScript = NellRig.Build(new Vector3(300, 1.45f, 0));
+        Rigidbody2D nell = nellScript.GetComponent<Rigidbody2D>();
         GameObject[] anims = Enumerable.Range(0, 13).Select(i => Make("Anim" + i)).ToArray();
         anims[10] = nell.gameObject;
         foreach (int i in new[] { 1, 2, 3, 5, 6, 7, 8 }) anims[i].SetActive(false);
         foreach (int i in new[] { 2, 3, 4, 6 }) anims[i].AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         Animator godAnim = anims[5].AddComponent<Animator>();
-        BGMVolumeCtrlScript bgm = Add<BGMVolumeCtrlScript>("BGM"), bgm2 = Add<BGMVolumeCtrlScript>("BGM2");
-        TalkBoxGroupScript talk = TalkBox(nell);
-        Text line = talk.transform.Find("TalkBox/Text").GetComponent<Text>();
+        BGMVolumeCtrlScript bgm = Make("BGM", null, typeof(AudioSource)).AddComponent<BGMVolumeCtrlScript>();
+        BGMVolumeCtrlScript bgm2 = Make("BGM2", null, typeof(AudioSource)).AddComponent<BGMVolumeCtrlScript>();
+        TalkBoxGroupScript talk = TalkBoxRig.Build(nell);
+        Text line = TalkBoxRig.Line(talk);
         KeyMouseEvolutionScript1_4 god = Add<KeyMouseEvolutionScript1_4>("MouseGod");
         AudioSource squeak = god.gameObject.AddComponent<AudioSource>();
         Wire(god, "keyMouse", keyMouse.gameObject, "keyMouseAnim", anims, "mouseGroup", crowd, "mouseShadow", Host.MakePrefab(Make("Shadow")),
@@ -251,7 +235,9 @@ public class Stage1_4Tests : SceneTest
         Assert.Equal("Do I work for free.", line.text);
         Tap(KeyCode.J);
         Assert.True(nellScript.isCanCtrlMoveSys && nell.constraints == RigidbodyConstraints2D.FreezeRotation);
+        Host.Press(KeyCode.D);
         Seconds(3.5f);
+        Assert.True(nell.position.x > 310f);
         Assert.True(god == null && bgm.adjustVolume > 0f && bgm2.adjustVolume < 1f);
     }
 
