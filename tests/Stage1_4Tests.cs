@@ -86,8 +86,7 @@ public class Stage1_4Tests : SceneTest
         ConveyorScript belt = beltObj.AddComponent<ConveyorScript>();
         belt.speed = 2;
         MouseScript mouse = Mouse("KeyMouse", 2);
-        Nell_Script nell = Body("Nell", -50, 1, 1, 2, 1).gameObject.AddComponent<Nell_Script>();
-        nell.enabled = false;
+        Nell_Script nell = NellRig.Build(new Vector3(-50, 1.45f, 0));
         GameObject gate = Off("Gate"), sign = Make("Sign");
         gate.transform.position = new Vector3(6, 3, 0);
         CatchKeyMouseScript board = Footboard(5, "actionNumber", 1, "targetObject", new[] { gate, beltObj, sign });
@@ -97,13 +96,13 @@ public class Stage1_4Tests : SceneTest
 
         EngineLoop.Frames(5);
         Assert.Equal(5f, Vx(mouse), 3);
-        Assert.True(nell.passiveRightMoveSpeed == 2 && nell.passiveLeftMoveSpeed == 0);
+        Assert.Equal(2f, Vx(nell), 3);
         Seconds(1);
         Assert.True(mouse.isCatch && belt.isLeft && gate.activeSelf && !sign.activeSelf && board.GetComponent<AudioSource>().isPlaying);
         Assert.True(board.transform.parent == mouse.transform && !board.GetComponent<BoxCollider2D>().enabled);
         Assert.Equal(0f, gate.transform.localPosition.y, 3);
         Assert.Equal(-2f, Vx(mouse), 3);
-        Assert.True(nell.passiveRightMoveSpeed == 0 && nell.passiveLeftMoveSpeed == 2);
+        Assert.Equal(-2f, Vx(nell), 3);
 
         Seconds(2);
         Assert.True(!mouse.isCatch && board == null && !alarm.isPlaying);
