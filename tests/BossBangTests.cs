@@ -156,22 +156,11 @@ public class BossBangTests : SceneTest
         W("stageSystemScript1_5", stage);
     }
 
-    /// <summary>The dialogue box as its prefab holds it.</summary>
     static TalkBoxGroupScript TalkBox(out GameObject readButton)
     {
-        GameObject box = Make("TalkBoxGroup", null, typeof(RectTransform));
-        box.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 100);
-        GameObject frame = Make("TalkBox", box.transform);
-        Make("NellFaceGroup", frame.transform);
-        Make("Image (2)", frame.transform);
-        Make("Text", frame.transform, typeof(Text));
-        Make("TextNoImage", frame.transform, typeof(Text));
-        TalkBoxGroupScript group = box.AddComponent<TalkBoxGroupScript>();
-        Host.Set(group, "textGroup", new Text[2]);
-        Host.Set(group, "UIGroup", Make("UIGroup"));
-        Host.Set(group, "readButton", readButton = Make("ReadButton"));
-        Host.Set(group, "nellImage", Row("NellImage", 15, false));
-        return Host.Set(group, "bangImage", Row("BangImage", 7, false));
+        TalkBoxGroupScript group = TalkBoxRig.Build(null);
+        readButton = Host.Get<GameObject>(group, "readButton");
+        return group;
     }
 
     void Until(Func<bool> done, float seconds = 30)

@@ -79,20 +79,7 @@ public class StageEndingTests : SceneTest
         bgm2 = Add<AudioSource>("BGM2");
         bgm2.gameObject.AddComponent<BGMVolumeCtrlScript>();
 
-        GameObject box = UiImage("TalkBoxGroup");
-        ((RectTransform)box.transform).sizeDelta = new Vector2(0, 120);
-        GameObject inner = Make("TalkBox", box.transform);
-        Make("NellFaceGroup", inner.transform);
-        Make("Image (2)", inner.transform);
-        Make("Text", inner.transform, typeof(Text));
-        Make("TextNoImage", inner.transform, typeof(Text));
-        talk = box.AddComponent<TalkBoxGroupScript>();
-        Host.Set(talk, "UIGroup", Make("UI"));
-        Host.Set(talk, "nellRigidbody2D", body);
-        Host.Set(talk, "readButton", Make("ReadButton"));
-        Host.Set(talk, "nellImage", Enumerable.Range(0, 28).Select(i => Make("Face" + i)).ToArray());
-        Host.Set(talk, "bangImage", Enumerable.Range(0, 7).Select(i => Make("Bang" + i)).ToArray());
-        Host.Set(talk, "textGroup", new Text[2]);
+        talk = TalkBoxRig.Build(body);
 
         texts = new StageClearTextScript[2];
         for (int i = 0; i < 2; i++)
