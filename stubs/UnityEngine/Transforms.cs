@@ -129,7 +129,9 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != null && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.DeclaringType == typeof(MonoBehaviour)) continue;
+                    // A script's copy gets what the scene file keeps: its public and [SerializeField] fields.
+                    bool serialized = t.Assembly == typeof(Object).Assembly || f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+                    if (!serialized || f.DeclaringType == typeof(MonoBehaviour)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
         }
