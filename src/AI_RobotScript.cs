@@ -34,8 +34,8 @@ public class AI_RobotScript : MonoBehaviour
     /// </summary>
     public void AnimCheck()
     {
-        // In the air, only a red robot that is rising gets a clip here ("Defeat"); otherwise the
-        // current clip keeps playing.
+        // In the air, a red robot that is rising plays "Defeat" and a plain robot plays "Drop"; a
+        // falling red robot keeps its current clip.
         if (isOnGround == false)
         {
             if (isRed == true)
@@ -44,10 +44,10 @@ public class AI_RobotScript : MonoBehaviour
                 {
                     animator.Play("Defeat");
                 }
-                else if (isRed == false)
-                {
-                    animator.Play("Drop");
-                }
+            }
+            else if (isRed == false)
+            {
+                animator.Play("Drop");
             }
         }
         else if (isOnGround == true)
