@@ -1,0 +1,252 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Tilemaps;
+using Xunit;
+
+// J13: enemy mice walk, turn, jump, throw, shoot, call rockets and die; hidden blocks give rewards.
+public class EnemyMouseTests : SceneTest
+{
+    const int GroundLayer = 8;
+
+    static GameObject Box(string name, Vector2 at, Vector2 size, bool trigger = false, Transform parent = null)
+    {
+        GameObject g = Make(name, parent);
+        g.transform.position = at;
+        BoxCollider2D c = g.AddComponent<BoxCollider2D>();
+        c.size = size;
+        c.isTrigger = trigger;
+        return g;
+    }
+
+    static GameObject Ground(float left, float right, float top)
+    {
+        GameObject g = Box("Ground", new Vector2((left + right) / 2, top - 0.5f), new Vector2(right - left, 1));
+        g.layer = GroundLayer;
+        return g;
+    }
+
+    /// <summary>A mouse as its prefab holds it: body, hurt area with its life, dead area, animator; standing on ground at y 0.</summary>
+    static MouseScript Mouse(int mode, float x, float y = 1.4f, Action<MouseScript> wire = null)
+    {
+        GameObject m = Make("Mouse");
+        m.transform.position = new Vector3(x, y, 0);
+        m.AddComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeRotation;
+        MouseScript s = m.AddComponent<MouseScript>();
+        s.actionNumber = mode;
+        s.anim = m.AddComponent<Animator>();
+        s.boxCollider2D = m.AddComponent<BoxCollider2D>();
+        s.boxCollider2D.size = new Vector2(1, 2.8f);
+        GameObject hurt = Box("MouseHurtArea", new Vector2(x, y), new Vector2(1, 2.6f), true, m.transform);
+        s.lifeCheck = hurt.AddComponent<IsLifeCheck>();
+        s.mouseHurtArea = hurt.GetComponent<BoxCollider2D>();
+        s.deadArea = Box("MouseDeadArea", new Vector2(x, y + 1.4f), new Vector2(1, 0.2f), true, m.transform).GetComponent<BoxCollider2D>();
+        s.groundLayer = 1 << GroundLayer;
+        s.playerLayer = 1 << 9;
+        wire?.Invoke(s);
+        return s;
+    }
+
+    static GameObject Zone(MouseScript m) => Box("IsEnemyActiveZone", m.transform.position, Vector2.one, true);
+
+    static GameObject Nell(float x, float y = 1)
+    {
+        GameObject nell = Make("Nell");
+        nell.transform.position = new Vector3(x, y, 0);
+        nell.AddComponent<Rigidbody2D>().gravityScale = 0;
+        return nell;
+    }
+
+    static Rigidbody2D Body(GameObject g) => g.GetComponent<Rigidbody2D>();
+
+    static void Until(Func<bool> done, int maxFrames = 600)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++) EngineLoop.Frame();
+        Assert.True(done());
+    }
+
+    /// <summary>An apple prefab: its body, its "appleCheck" collider, and appleScript.</summary>
+    static GameObject ApplePrefab(float gravity = 0)
+    {
+        GameObject a = Make("Apple");
+        a.tag = "Apple";
+        a.AddComponent<Rigidbody2D>().gravityScale = gravity;
+        a.AddComponent<appleScript>();
+        Box("appleCheck", Vector2.zero, new Vector2(0.5f, 0.5f), true, a.transform);
+        return Host.MakePrefab(a);
+    }
+
+    readonly System.IO.StringWriter err = new System.IO.StringWriter();
+    public EnemyMouseTests() { Console.SetError(err); }
+    void NoErrors() => Assert.Equal("", err.ToString());
+
+    [Fact]
+    public void ActivatedWalkerWalksLeftUntilFireBallDefeatsIt()
+    {
+        Ground(-20, 20, 0);
+        MouseScript m = Mouse(1, 0);
+        EngineLoop.Frames(5);
+        Assert.Equal(0, Body(m.gameObject).velocity.x);
+
+        Zone(m);
+        EngineLoop.Frames(30);
+        Assert.True(m.isActive);
+        Assert.Equal(-3, Body(m.gameObject).velocity.x, 3);
+        Assert.True(m.transform.position.x < -0.3f);
+        Assert.True(m.anim.GetCurrentAnimatorStateInfo(0).IsName("Run"));
+
+        Box("FireBall", m.transform.position, Vector2.one, true);
+        EngineLoop.Frames(2);
+        Assert.False(m.isLife);
+        Assert.True(m.anim.GetCurrentAnimatorStateInfo(0).IsName("Defeat"));
+        Assert.False(m.boxCollider2D.enabled || m.mouseHurtArea.enabled || m.deadArea.enabled);
+        Assert.True(Body(m.gameObject).velocity.y > 0);
+        Assert.Equal(0, Body(m.gameObject).velocity.x);
+    }
+
+    [Fact]
+    public void WalkersTurnAtWallsAndLedgesJumpAtEdgesAndFollowCheese()
+    {
+        // Walker (1) meets a wall; patrol (2) turns at both ledges of its platform; jumper (3)
+        // leaps at its ledge; a lured mouse walks to the cheese and stops there.
+        Ground(-20, 20, 0);
+        Box("Wall", new Vector2(-5, 1), new Vector2(1, 2)).layer = GroundLayer;
+        MouseScript walker = Mouse(1, 0);
+        Zone(walker);
+        Ground(40, 46, 0);
+        MouseScript patrol = Mouse(2, 44);
+        Ground(60, 70, 0);
+        MouseScript jumper = Mouse(3, 62);
+        Zone(jumper);
+        Ground(80, 100, 0);
+        MouseScript lured = Mouse(1, 90);
+        Zone(lured);
+        GameObject cheese = Make("Cheese");
+        cheese.transform.position = new Vector3(86, 0.5f, 0);
+        Box("CheeseTempt", new Vector2(86, 1), new Vector2(12, 3), true, cheese.transform).AddComponent<CheeseTemptScript>();
+
+        Until(() => Body(jumper.gameObject).velocity.y > 10);
+        Assert.InRange(jumper.transform.position.x, 60, 60.6f);
+
+        Until(() => walker.transform.localScale.x < 0);
+        Assert.True(walker.transform.position.x < -3.5f);
+        EngineLoop.Frame();
+        Assert.Equal(3, Body(walker.gameObject).velocity.x, 3);
+
+        Until(() => patrol.transform.localScale.x < 0);
+        Assert.InRange(patrol.transform.position.x, 40, 40.6f);
+        Until(() => patrol.transform.localScale.x > 0);
+        Assert.InRange(patrol.transform.position.x, 45.4f, 46);
+        Assert.True(patrol.isOnGround);
+
+        Assert.Equal(6, lured.actionNumber);
+        Until(() => Body(lured.gameObject).velocity.x == 0);
+        Assert.InRange(lured.transform.position.x, 85.9f, 86.1f);
+        Assert.Equal(cheese.transform.position, lured.cheesePosition);
+
+        NoErrors();
+    }
+
+    static Animator Anim(string name, Transform parent) => Add<Animator>(name, parent);
+
+    /// <summary>A falling rocket's prefab: a trigger box with its bang, flame and blast effect.</summary>
+    static GameObject RocketPrefab(int mode)
+    {
+        GameObject r = Box("Rocket", Vector2.zero, Vector2.one, true);
+        r.AddComponent<Rigidbody2D>();
+        RocketSmasherVerticalScript s = r.AddComponent<RocketSmasherVerticalScript>();
+        Host.Set(s, "bang", Make("Bang", r.transform));
+        Host.Set(s, "anim", Make("Flame", r.transform));
+        Host.Set(s, "explosionEffect", Make("Blast", r.transform));
+        Host.Set(s, "audioRocket", r.AddComponent<AudioSource>());
+        Host.Set(s, "boomSound", r.AddComponent<AudioSource>());
+        Host.Set(s, "boxCollider2D", r.GetComponent<BoxCollider2D>());
+        Host.Set(s, "modeNumber", mode);
+        return Host.MakePrefab(r);
+    }
+
+    /// <summary>A rocket caller's target, button and rockets (Active1004Rocket).</summary>
+    static GameObject[] RocketCall(GameObject prefab)
+    {
+        GameObject target = Anim("AimTarget", null).gameObject;
+        AimSound1 aim = target.AddComponent<AimSound1>();
+        Host.Set(aim, "animation", target.GetComponent<Animator>());
+        Host.Set(aim, "au1", target.AddComponent<AudioSource>());
+        Host.Set(aim, "au2", Add<AudioSource>("LockSound"));
+        target.SetActive(false);
+        return new[] { prefab, Make("RocketInScene"), target, Make("MissileButton"), Anim("MissileButtonAnim", null).gameObject };
+    }
+
+    [Fact]
+    public void ThrowersAndGunnerSendApplesTowardNellThenThePartnerCallsARocket()
+    {
+        GameObject nell = Nell(0);
+        Ground(-20, 60, 0);
+        GameObject apple = ApplePrefab();
+        MouseScript[] throwers = new MouseScript[2];
+        for (int i = 0; i < 2; i++)
+        {
+            throwers[i] = Mouse(8, i == 0 ? 5 : -5, wire: m =>
+            {
+                Host.Set(m, "grenadeAnim", Anim("Grenade", m.transform));
+                Host.Set(m, "appleAmmoGroup", new[] { apple });
+                m.isCanMove = false;
+            });
+            Zone(throwers[i]);
+        }
+        throwers[1].transform.localScale = new Vector3(-1, 1, 1);
+        Host.Set(throwers[1], "isLeftMove", false);
+        Host.Set(throwers[1], "isRightMove", true);
+
+        MouseScript partner = Mouse(1009, 50, wire: m =>
+        {
+            m.Active1004Rocket = RocketCall(RocketPrefab(1));
+            m.playerRigidbody2D = Body(nell);
+        });
+        MouseScript gunner = Mouse(1008, 40, wire: m =>
+        {
+            m.mouseAmmoObject = apple;
+            Host.Set(m, "appleAmmoPool", Make("ApplePool"));
+            Host.Set(m, "appleAmmoGroup", new GameObject[40]);
+            Host.Set(m, "specialObject", new[] { Add<AudioSource>("GunSound").gameObject, partner.gameObject });
+            m.animX = Anim("GunX", null);
+            m.animX.gameObject.AddComponent<SpriteRenderer>();
+        });
+        Host.Set(Add<RepairMouse1009Active>("Repair"), "mouseScripts", new[] { gunner, partner });
+        Zone(gunner);
+
+        Seconds(0.6f);
+        appleScript[] thrown = UnityEngine.Object.FindObjectsOfType<appleScript>().Where(a => a.transform.parent == null).ToArray();
+        Assert.Equal(2, thrown.Length);
+        foreach (appleScript a in thrown)
+        {
+            bool right = a.transform.position.x < 0;
+            Assert.Equal(right ? 10 : -10, Body(a.gameObject).velocity.x);
+            Assert.InRange(Mathf.Abs(a.transform.position.x), 0.5f, 3.9f);
+        }
+        Assert.True(throwers[0].anim.GetCurrentAnimatorStateInfo(0).IsName("Attack"));
+
+        Assert.True(partner.isActive);
+        Seconds(1.9f);
+        GameObject[] pool = Host.Get<GameObject[]>(gunner, "appleAmmoGroup");
+        Assert.Equal(-10, Body(pool[0]).velocity.x);
+        Assert.InRange(Body(pool[0]).velocity.y, -0.5f, 5);
+        Assert.True(pool[0].transform.position.x < 37.9f);
+        Assert.Equal(new Vector3(-100, 100, 0), pool[39].transform.position);
+        Assert.False(partner.isShoot);
+
+        Seconds(2.1f);
+        Assert.True(partner.isShoot);
+        GameObject target = partner.Active1004Rocket[2];
+        Until(() => target.activeSelf);
+        EngineLoop.Frames(2);
+        Assert.Equal(nell.transform.position, target.transform.position);
+        Assert.True(target.GetComponent<AudioSource>().isPlaying);
+        Until(() => GameObject.Find("LockSound").GetComponent<AudioSource>().isPlaying);
+        Assert.False(target.GetComponent<AudioSource>().isPlaying);
+        Until(() => GameObject.Find("Rocket(Clone)") != null);
+        Assert.False(target.activeSelf);
+        Assert.Equal(new Vector2(0, -50), Body(GameObject.Find("Rocket(Clone)")).velocity);
+        NoErrors();
+    }
+}
