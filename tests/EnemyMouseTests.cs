@@ -162,6 +162,8 @@ public class EnemyMouseTests : SceneTest
         Host.Set(s, "boomSound", r.AddComponent<AudioSource>());
         Host.Set(s, "boxCollider2D", r.GetComponent<BoxCollider2D>());
         Host.Set(s, "modeNumber", mode);
+        s.transform.Find("Bang").gameObject.SetActive(false);
+        s.transform.Find("Blast").gameObject.SetActive(false);
         return Host.MakePrefab(r);
     }
 
@@ -247,6 +249,104 @@ public class EnemyMouseTests : SceneTest
         Until(() => GameObject.Find("Rocket(Clone)") != null);
         Assert.False(target.activeSelf);
         Assert.Equal(new Vector2(0, -50), Body(GameObject.Find("Rocket(Clone)")).velocity);
+        NoErrors();
+    }
+
+    [Fact]
+    public void PanMouseBatsNellsAppleBackSoItHurtsHerAndASpringTurnsIt()
+    {
+        GameObject nell = Nell(0);
+        nell.transform.localScale = new Vector3(-1, 1, 1);
+        Nell_Script ns = nell.AddComponent<Nell_Script>();
+        ns.enabled = false;
+        ns.lifeCheck = Add<IsLifeCheck>("NellLife", nell.transform);
+        ns.itemButton = new[] { Make("AppleButton") };
+        ns.itemGameObjects = new[] { ApplePrefab() };
+        Box("PlayerHurtZone", new Vector2(0, 1), new Vector2(0.95f, 1), true, nell.transform);
+        Ground(-20, 20, 0);
+        MouseScript pan = Mouse(1005, 6, wire: m => Host.Set(m, "panWeapon", Box("Pan", new Vector2(4.5f, 1), new Vector2(3, 1), true, m.transform).AddComponent<Animator>()));
+        Zone(pan);
+        GameObject spring = Box("Spring", new Vector2(-4, 0.5f), Vector2.one, true);
+        Host.Set(spring.AddComponent<SpringAnimScript>(), "actionNumber", 1);
+        Animator springAnim = spring.AddComponent<Animator>();
+        EngineLoop.Frame();
+
+        ns.ThrowApple();
+        GameObject apple = GameObject.Find("Apple(Clone)");
+        Until(() => pan.isPanAttac);
+        Assert.True(Body(apple).velocity.x > 0);
+        Assert.True(Host.Get<Animator>(pan, "panWeapon").GetCurrentAnimatorStateInfo(0).IsName("PanAttack"));
+        Until(() => Body(apple).velocity.x < 0);
+        Assert.True(apple.GetComponent<appleScript>().isEnemyAttack);
+        Until(() => !ns.lifeCheck.isLife);
+        Until(() => Body(apple).velocity.x > 0);
+        Assert.InRange(apple.transform.position.x, -4.8f, -3);
+        Assert.True(springAnim.GetCurrentAnimatorStateInfo(0).IsName("springMove"));
+        Seconds(1.1f);
+        Assert.True(springAnim.GetCurrentAnimatorStateInfo(0).IsName("springIdle"));
+        Assert.False(pan.isPanAttac);
+        NoErrors();
+    }
+
+    /// <summary>A stage tilemap filled over x 0..19, y -12..0, its collider's top at y -2.</summary>
+    static TilemapScript Tiles(out Tile tile)
+    {
+        GameObject grid = Make("Grid", null, typeof(Grid));
+        GameObject g = Box("Tilemap", new Vector2(10, -7), new Vector2(20, 10));
+        g.transform.SetParent(grid.transform);
+        g.layer = GroundLayer;
+        TilemapScript ts = g.AddComponent<TilemapScript>();
+        ts.tilemap = g.AddComponent<Tilemap>();
+        ts.grid = grid.GetComponent<Grid>();
+        tile = new Tile();
+        for (int x = 0; x < 20; x++) for (int y = -12; y <= 0; y++) ts.tilemap.SetTile(new Vector3Int(x, y, 0), tile);
+        return ts;
+    }
+
+    static Camera ShakingCamera(GameObject nell)
+    {
+        Camera cam = MainCamera(new Vector3(0, 0, -10));
+        CameraFollow follow = cam.gameObject.AddComponent<CameraFollow>();
+        follow.camera = cam.gameObject;
+        follow.player = nell.transform;
+        follow.maxXAndY = new Vector2(10, 0);
+        cam.gameObject.AddComponent<CameraShakeCheck>();
+        return cam;
+    }
+
+    [Fact]
+    public void RocketCallersStrikeClearsTheCellsAroundTheBlast()
+    {
+        GameObject nell = Nell(10.5f);
+        ShakingCamera(nell);
+        TilemapScript ts = Tiles(out Tile tile);
+        MouseScript caller = Mouse(1004, 16, -0.6f, m =>
+        {
+            m.Active1004Rocket = RocketCall(RocketPrefab(2));
+            m.playerRigidbody2D = Body(nell);
+        });
+        Zone(caller);
+        Seconds(1.5f);
+        Assert.Equal(nell.transform.position, caller.Active1004Rocket[2].transform.position);
+        Assert.True(caller.Active1004Rocket[3].activeSelf);
+        Until(() => GameObject.Find("Blast") != null);
+        GameObject blast = GameObject.Find("Blast");
+        Assert.Null(blast.transform.parent);
+        Assert.Equal(new Vector3(-100, 100, 0), GameObject.Find("Rocket(Clone)").transform.position);
+        int cx = (int)blast.transform.position.x, cy = (int)blast.transform.position.y;
+        Assert.Equal(10, cx);
+        Assert.True(cy <= -3);
+        for (int x = 0; x < 20; x++)
+            for (int y = -12; y <= 0; y++)
+            {
+                bool blown = Mathf.Abs(x - cx) <= (y == cy - 4 ? 1 : 2) && y <= cy + 1 && y >= cy - 4;
+                Assert.Equal(blown, ts.tilemap.GetTile(new Vector3Int(x, y, 0)) == null);
+            }
+        Assert.True(Camera.main.GetComponent<CameraFollow>().isShake);
+
+        PlayerPrefs.SetInt("1-2", 1);
+        EngineLoop.Frame();
+        Assert.True(caller == null);
         NoErrors();
     }
 }
