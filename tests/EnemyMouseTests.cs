@@ -349,4 +349,89 @@ public class EnemyMouseTests : SceneTest
         Assert.True(caller == null);
         NoErrors();
     }
+
+    [Fact]
+    public void StruckHiddenBlocksShowTheFaceGiveRewardsByNumberAndSwapTheirTile()
+    {
+        TilemapScript ts = Tiles(out Tile tile);
+        Tile used = new Tile();
+        ts.tile = new TileBase[] { used };
+        foreach (string item in new[] { "Coin", "Uno", "NoCoin" })
+            Host.Set(ts, item.Substring(0, 1).ToLower() + item.Substring(1) + "Object", Host.MakePrefab(Make(item)));
+        GameObject face = Make("HideCubeFace");
+        Host.Set(Add<FaceImageScript>("FaceWindowPanle"), "hideCubeFace", face);
+        GameObject door = Make("Door");
+        door.SetActive(false);
+        HideCubeScript[] blocks = new HideCubeScript[4];
+        for (int i = 0; i < 4; i++)
+        {
+            blocks[i] = Box("HideCube", new Vector2(2.5f + 3 * i, 3.5f), Vector2.one, true).AddComponent<HideCubeScript>();
+            blocks[i].imageShow = Make("Mark", blocks[i].transform);
+            Host.Set(blocks[i], "tilemapScript", ts);
+            Host.Set(blocks[i], "actionNumber", i + 1);
+            Host.Set(blocks[i], "actionObject", door);
+        }
+        GameObject head = Box("CubeBroken", new Vector2(-5, 0), new Vector2(0.5f, 0.5f), true);
+        head.AddComponent<Rigidbody2D>().gravityScale = 0;
+        EngineLoop.Frame();
+        Assert.False(blocks[0].imageShow.activeSelf);
+
+        head.transform.position = new Vector3(2.5f, 3, 0);
+        EngineLoop.Frames(2);
+        Assert.True(blocks[0] == null);
+        Assert.Same(used, ts.tilemap.GetTile(new Vector3Int(2, 3, 0)));
+        Assert.Equal(new Vector3(2.5f, 4, 0), GameObject.Find("Coin(Clone)").transform.position);
+        Assert.True(face.activeSelf);
+        Assert.False(door.activeSelf);
+
+        for (int i = 1; i < 4; i++)
+        {
+            head.transform.position = new Vector3(2.5f + 3 * i, 3, 0);
+            EngineLoop.Frames(2);
+        }
+        Assert.True(door.activeSelf);
+        Assert.Equal(new Vector3(8.5f, 4, 0), GameObject.Find("Uno(Clone)").transform.position);
+        Assert.Equal(new Vector3(11.5f, 4, 0), GameObject.Find("NoCoin(Clone)").transform.position);
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "Coin(Clone)"));
+        Assert.Same(used, ts.tilemap.GetTile(new Vector3Int(11, 3, 0)));
+        Seconds(1.9f);
+        Assert.True(face.activeSelf);
+        Seconds(0.2f);
+        Assert.False(face.activeSelf);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ChangedTileComesBackAfterASecondAndPoolLaunchesFourPieces()
+    {
+        TilemapScript ts = Tiles(out Tile tile);
+        ItemRecoverScript recover = Add<ItemRecoverScript>("ItemRecover");
+        recover.tilemap = ts.tilemap;
+        recover.grid = ts.grid;
+        Host.Set(recover, "tile", new TileBase[2]);
+        Host.Set(recover, "vectorInt", new Vector3Int(4, -3, 0));
+        GameObject piece = Make("Piece", null, typeof(Rigidbody2D));
+        BlockPoolScript pool = Add<BlockPoolScript>("BlockPool");
+        Host.Set(pool, "blockObj", Host.MakePrefab(piece));
+        Host.Set(pool, "blockPool", pool.gameObject);
+        pool.blockPoolElement = new GameObject[1000];
+        EngineLoop.Frame();
+
+        ts.RemoveCellAllNoBlock(new Vector3Int(4, -3, 0));
+        pool.CreatPieces(new Vector3Int(4, -3, 0));
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Equal(new Vector3(4.5f, -3, 0), pool.blockPoolElement[i].transform.position);
+            Assert.InRange(Body(pool.blockPoolElement[i]).velocity.y, 2.4f, 11.7f);
+        }
+        Assert.Equal(-100, pool.blockPoolElement[4].transform.position.x);
+        Seconds(0.9f);
+        Assert.Null(ts.tilemap.GetTile(new Vector3Int(4, -3, 0)));
+        Seconds(0.2f);
+        Assert.Same(tile, ts.tilemap.GetTile(new Vector3Int(4, -3, 0)));
+
+        for (int i = 0; i < 250; i++) pool.CreatPieces(new Vector3Int(7, 1, 0));
+        Assert.Equal(new Vector3(7.5f, 1, 0), pool.blockPoolElement[0].transform.position);
+        NoErrors();
+    }
 }
