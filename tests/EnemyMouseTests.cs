@@ -434,4 +434,87 @@ public class EnemyMouseTests : SceneTest
         Assert.Equal(new Vector3(7.5f, 1, 0), pool.blockPoolElement[0].transform.position);
         NoErrors();
     }
+
+    [Fact]
+    public void BossAppleFinaleBreaksTheWallStopsTheMouseAndFreesTheCamera()
+    {
+        GameObject nell = Nell(200);
+        Camera cam = ShakingCamera(nell);
+        Ground(150, 200, -5);
+        MouseScript boss = Mouse(1006, 190, -3.6f, m =>
+        {
+            Host.Set(m, "panWeapon", Anim("Pan", m.transform));
+            Host.Set(m, "specialObject", new[] { Make("Special") });
+        });
+        GameObject[] fx = new GameObject[12];
+        for (int i = 0; i < 12; i++) fx[i] = Box("Effect" + i, new Vector2(-50, 0), Vector2.one, true);
+        foreach (int i in new[] { 0, 1, 11 }) fx[i].AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        fx[5].SetActive(false);
+        TilemapScript wall = fx[2].AddComponent<TilemapScript>();
+        wall.tilemap = fx[2].AddComponent<Tilemap>();
+        for (int x = 170; x <= 174; x++) for (int y = -4; y <= -1; y++) wall.tilemap.SetTile(new Vector3Int(x, y, 0), new Tile());
+        fx[6] = boss.gameObject;
+        fx[9] = cam.gameObject;
+        GameObject apple = Make("BossApple");
+        apple.transform.position = new Vector3(160, 3, 0);
+        Mouse1006AppleScript finale = apple.AddComponent<Mouse1006AppleScript>();
+        GameObject[] hide = { Make("Hide0"), Make("Hide1") };
+        Host.Set(finale, "hideObject", hide);
+        Host.Set(finale, "effectObject", fx);
+        AudioSource[] audio = { Add<AudioSource>("Charge"), Add<AudioSource>("Break"), Add<AudioSource>("Ding") };
+        Host.Set(finale, "audioEffect", audio);
+
+        Seconds(2.05f);
+        Assert.False(hide[0].activeSelf || hide[1].activeSelf);
+        Assert.Equal(new Vector3(185, -1, 0), apple.transform.position);
+        Assert.Equal(1, fx[0].GetComponent<SpriteRenderer>().color.a, 3);
+        Assert.True(audio[0].isPlaying);
+        Seconds(1.12f);
+        Assert.NotNull(wall.tilemap.GetTile(new Vector3Int(174, -1, 0)));
+        Assert.Null(wall.tilemap.GetTile(new Vector3Int(170, -4, 0)));
+        Assert.Null(wall.tilemap.GetTile(new Vector3Int(173, -1, 0)));
+        Assert.True(audio[1].isPlaying && audio[2].isPlaying && !audio[0].isPlaying);
+        Assert.True(boss.anim.GetCurrentAnimatorStateInfo(0).IsName("Idle"));
+        Assert.False(Host.Get<Animator>(boss, "panWeapon").gameObject.activeSelf || GameObject.Find("Special"));
+        Seconds(0.2f);
+        Assert.True(fx[5].activeSelf);
+        Assert.False(boss.gameObject.activeSelf || fx[0].activeSelf);
+        Assert.False(fx[8].GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(10, cam.transform.position.x, 3);
+        Seconds(1.5f);
+        Assert.True(apple == null);
+        CameraFollow follow = cam.GetComponent<CameraFollow>();
+        Assert.Equal(new Vector2(285, 0), follow.maxXAndY);
+        Seconds(2);
+        Assert.True(cam.transform.position.x > 150);
+        NoErrors();
+    }
+
+    [Fact]
+    public void NellsAttackDefeatsAGunnerCountsItAndDropsItsApplePool()
+    {
+        Application.LoadLevel(2);
+        EngineLoop.Frame();
+        Ground(-20, 20, 0);
+        GameObject ammo = Make("ApplePool");
+        MouseScript gunner = Mouse(1008, 0, wire: m =>
+        {
+            m.mouseAmmoObject = ApplePrefab();
+            Host.Set(m, "appleAmmoPool", ammo);
+            Host.Set(m, "appleAmmoGroup", new GameObject[3]);
+            m.animX = Anim("GunX", null);
+        });
+        EngineLoop.Frames(3);
+        Assert.Equal(3, ammo.transform.childCount);
+
+        Box("NellAttackZone", new Vector2(0.8f, 1.4f), Vector2.one, true);
+        EngineLoop.Frames(2);
+        Assert.False(gunner.lifeCheck.isLife);
+        Assert.Equal(1, PlayerPrefs.GetInt("Area1MouseDefeat"));
+        Assert.True(gunner.anim.GetCurrentAnimatorStateInfo(0).IsName("Defeat"));
+        Assert.False(gunner.animX.gameObject.activeSelf);
+        Assert.True(ammo == null);
+        Assert.Equal(RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezeRotation, Body(gunner.gameObject).constraints);
+        NoErrors();
+    }
 }
