@@ -359,6 +359,7 @@ public class EnemyMouseTests : SceneTest
         foreach (string item in new[] { "Coin", "Uno", "NoCoin" })
             Host.Set(ts, item.Substring(0, 1).ToLower() + item.Substring(1) + "Object", Host.MakePrefab(Make(item)));
         GameObject face = Make("HideCubeFace");
+        face.SetActive(false);
         Host.Set(Add<FaceImageScript>("FaceWindowPanle"), "hideCubeFace", face);
         GameObject door = Make("Door");
         door.SetActive(false);
