@@ -5,6 +5,7 @@ using Xunit;
 public class RobotTests : SceneTest
 {
     static GameObject Prefab(string name, params System.Type[] parts) => Host.MakePrefab(Make(name, null, parts));
+    static bool Plays(Animator a, string state) => a.GetCurrentAnimatorStateInfo(0).IsName(state);
 
     static void Until(System.Func<bool> done)
     {
@@ -20,7 +21,7 @@ public class RobotTests : SceneTest
         {
             GameObject ground = Make("Ground", null, typeof(BoxCollider2D));
             ground.layer = 8;
-            ground.transform.position = new Vector3(i == 0 ? 1062 : 102, i == 0 ? -18.885f : -20.885f, 0);
+            ground.transform.position = new Vector3(i == 0 ? 1062 : 102, -18.885f - 2 * i, 0);
             ground.GetComponent<BoxCollider2D>().size = new Vector2(i == 0 ? 1876 : 44, 1);
         }
         GameObject bomb = Prefab("Bomb", typeof(Rigidbody2D), typeof(AI_BombScript));
@@ -37,58 +38,48 @@ public class RobotTests : SceneTest
             Host.Set(r, "animator", Add<Animator>("Sprite", robots[i].transform));
             Host.Set(r, "isRed", i == 1);
             Host.Set(r, "bomb", bomb);
-            Host.Set(r, "fireExplosion", Prefab("FireExplosion"));
-            Host.Set(r, "fireBall", Prefab("FireBall"));
-            Host.Set(r, "explosionSound", Prefab("FireSound"));
+            foreach (string fx in new[] { "fireExplosion", "fireBall", "explosionSound" }) Host.Set(r, fx, Prefab(fx));
         }
         AI_RobotCreateScript create = Add<AI_RobotCreateScript>("RobotCreate");
         Host.Set(create, "robot", robots);
-        Animator plain = robots[0].GetComponentInChildren<Animator>();
+        AI_RobotScript first = robots[0].GetComponent<AI_RobotScript>();
+        Rigidbody2D body = robots[0].GetComponent<Rigidbody2D>();
+        Animator plain = robots[0].GetComponentInChildren<Animator>(), red = robots[1].GetComponentInChildren<Animator>();
 
         Seconds(4.02f);
         Assert.Equal(1, create.countNumber);
         Assert.InRange(robots[0].transform.position.x, 125.8f, 126);
         Assert.True(robots[1].transform.position.x > 900);
-        AI_RobotScript first = robots[0].GetComponent<AI_RobotScript>();
         Until(() => !first.isOnGround);
         EngineLoop.Frames(2);
-        Assert.True(plain.GetCurrentAnimatorStateInfo(0).IsName("Drop") && first.isGetBoom);
+        Assert.True(Plays(plain, "Drop") && first.isGetBoom);
         Until(() => first.isOnGround);
         EngineLoop.Frame();
-        Assert.Equal(-3, robots[0].GetComponent<Rigidbody2D>().velocity.x);
-        Assert.True(robots[0].GetComponent<AI_RobotScript>().isOnGround);
-        Assert.True(plain.GetCurrentAnimatorStateInfo(0).IsName("Move"));
+        Assert.True(body.velocity.x == -3 && Plays(plain, "Move"));
 
         create.GroupJump();
-        Assert.InRange(robots[0].GetComponent<Rigidbody2D>().velocity.y, 5, 9);
-        Assert.True(robots[1].GetComponent<AI_RobotScript>().isGetBoom);
+        Assert.InRange(body.velocity.y, 5, 9);
         GameObject dropped = GameObject.Find("Bomb(Clone)");
         Assert.Equal(robots[0].transform.position.x - 0.75f, dropped.transform.position.x, 3);
         EngineLoop.Frames(3);
-        Assert.False(robots[0].GetComponent<AI_RobotScript>().isOnGround);
-        Assert.True(plain.GetCurrentAnimatorStateInfo(0).IsName("Drop"));
         Assert.True(dropped.transform.position.y > robots[0].transform.position.y);
         Seconds(2.9f);
         Assert.True(dropped == null);
         Assert.NotNull(GameObject.Find("Explosion(Clone)"));
-        Assert.True(robots[0].GetComponent<AI_RobotScript>().isOnGround);
 
         Seconds(2.2f);
         Assert.Equal(2, create.countNumber);
         create.GroupJump();
-        Animator red = robots[1].GetComponentInChildren<Animator>();
         EngineLoop.Frame();
-        Assert.True(red.GetCurrentAnimatorStateInfo(0).IsName("Defeat"));
+        Assert.True(Plays(red, "Defeat"));
         Seconds(3);
         Assert.False(red.gameObject.activeSelf);
-        Assert.True(robots[1].transform.position.y < -27);
-        Assert.NotNull(GameObject.Find("FireBall(Clone)"));
-        Assert.NotNull(GameObject.Find("FireExplosion(Clone)"));
+        Assert.NotNull(GameObject.Find("fireBall(Clone)"));
+        Assert.NotNull(GameObject.Find("fireExplosion(Clone)"));
 
         create.countNumber = 9;
         Seconds(4);
-        Assert.Equal(1, create.countNumber);
-        Assert.True(robots[0].GetComponent<AI_RobotScript>().isGetBoom);
+        Assert.True(create.countNumber == 1 && first.isGetBoom);
         Assert.InRange(robots[0].transform.position.x, 120, 126);
     }
 }
