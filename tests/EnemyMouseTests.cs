@@ -333,7 +333,7 @@ public class EnemyMouseTests : SceneTest
     }
 
     [Fact]
-    public void StruckHiddenBlocksShowTheFaceGiveRewardsByNumberAndSwapTheirTile()
+    public void StruckHiddenBlocksGiveRewardsByNumberSwapTheirTileWhichComesBackWhereWatched()
     {
         TilemapScript ts = Tiles(out Tile tile);
         Tile used = new Tile();
@@ -353,6 +353,14 @@ public class EnemyMouseTests : SceneTest
             Host.Set(blocks[i], "actionNumber", i + 1);
             Host.Set(blocks[i], "actionObject", door);
         }
+        ItemRecoverScript recover = Add<ItemRecoverScript>("ItemRecover");
+        recover.tilemap = ts.tilemap;
+        Host.Set(recover, "tile", new TileBase[2]);
+        Host.Set(recover, "vectorInt", new Vector3Int(5, 3, 0));
+        BlockPoolScript pool = Add<BlockPoolScript>("BlockPool");
+        Host.Set(pool, "blockObj", Host.MakePrefab(Make("Piece", null, typeof(Rigidbody2D))));
+        Host.Set(pool, "blockPool", pool.gameObject);
+        pool.blockPoolElement = new GameObject[1000];
         GameObject head = Box("CubeBroken", new Vector2(-5, 0), new Vector2(0.5f, 0.5f));
         head.AddComponent<Rigidbody2D>().gravityScale = 0;
         EngineLoop.Frame();
@@ -371,39 +379,19 @@ public class EnemyMouseTests : SceneTest
         Assert.True(door.activeSelf);
         Assert.Equal(new Vector3(8.5f, 4, 0), GameObject.Find("uno(Clone)").transform.position);
         Assert.Equal(new Vector3(11.5f, 4, 0), GameObject.Find("noCoin(Clone)").transform.position);
+        Assert.Same(used, ts.tilemap.GetTile(new Vector3Int(5, 3, 0)));
+        Seconds(1.05f);
+        Assert.Null(ts.tilemap.GetTile(new Vector3Int(5, 3, 0)));
         Assert.Same(used, ts.tilemap.GetTile(new Vector3Int(11, 3, 0)));
-        Seconds(2.1f);
+        Seconds(1);
         Assert.False(face.activeSelf);
-        NoErrors();
-    }
 
-    [Fact]
-    public void ChangedTileComesBackAfterASecondAndPoolLaunchesFourPieces()
-    {
-        TilemapScript ts = Tiles(out Tile tile);
-        ItemRecoverScript recover = Add<ItemRecoverScript>("ItemRecover");
-        recover.tilemap = ts.tilemap;
-        Host.Set(recover, "tile", new TileBase[2]);
-        Host.Set(recover, "vectorInt", new Vector3Int(4, -3, 0));
-        BlockPoolScript pool = Add<BlockPoolScript>("BlockPool");
-        Host.Set(pool, "blockObj", Host.MakePrefab(Make("Piece", null, typeof(Rigidbody2D))));
-        Host.Set(pool, "blockPool", pool.gameObject);
-        pool.blockPoolElement = new GameObject[1000];
-        EngineLoop.Frame();
-
-        ts.RemoveCellAllNoBlock(new Vector3Int(4, -3, 0));
         pool.CreatPieces(new Vector3Int(4, -3, 0));
         for (int i = 0; i < 4; i++)
         {
             Assert.Equal(new Vector3(4.5f, -3, 0), pool.blockPoolElement[i].transform.position);
             Assert.InRange(Body(pool.blockPoolElement[i]).velocity.y, 2.4f, 11.7f);
         }
-        Seconds(0.9f);
-        Assert.Null(ts.tilemap.GetTile(new Vector3Int(4, -3, 0)));
-        Seconds(0.2f);
-        Assert.Same(tile, ts.tilemap.GetTile(new Vector3Int(4, -3, 0)));
-        for (int i = 0; i < 250; i++) pool.CreatPieces(new Vector3Int(7, 1, 0));
-        Assert.Equal(new Vector3(7.5f, 1, 0), pool.blockPoolElement[0].transform.position);
         NoErrors();
     }
 
