@@ -7,9 +7,15 @@ using Xunit;
 // J13: enemy mice walk, turn, jump, throw, shoot, call rockets and die; hidden blocks give rewards.
 public class EnemyMouseTests : SceneTest
 {
+    // What the stand-in logs (exceptions in a frame) is caught here: a test's scene must log nothing.
     readonly System.IO.StringWriter err = new System.IO.StringWriter();
+    readonly System.IO.TextWriter stderr = Console.Error;
     public EnemyMouseTests() { Console.SetError(err); }
-    void NoErrors() => Assert.Equal("", err.ToString());
+    void NoErrors()
+    {
+        Console.SetError(stderr);
+        Assert.Equal("", err.ToString());
+    }
 
     static GameObject Box(string name, Vector2 at, Vector2 size, bool trigger = true, Transform parent = null, int layer = 0)
     {
