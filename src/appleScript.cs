@@ -9,7 +9,6 @@ public class appleScript : MonoBehaviour
     // 2 flies left, 3 flies right; the shooter sets it, and the apple takes it once.
     public int actionNumber;
     public bool isEnemyAttack;
-    [SerializeField]
     private float moveSpeed = 10;
     private float speedY;
     private Rigidbody2D rigidbody2D;
