@@ -163,15 +163,6 @@ public class BossBangTests : SceneTest
         return group;
     }
 
-    void Until(Func<bool> done, float seconds = 30)
-    {
-        for (int i = 0; !done(); i++)
-        {
-            Assert.True(i < seconds / EngineLoop.FrameTime, "timed out");
-            EngineLoop.Frame();
-        }
-    }
-
     bool Hittable => life.GetComponent<BoxCollider2D>().enabled;
     bool Playing(string state) => boss.anim.GetCurrentAnimatorStateInfo(0).IsName(state);
 

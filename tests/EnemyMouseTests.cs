@@ -35,12 +35,6 @@ public class EnemyMouseTests : SceneTest
     static Animator Anim(string name, Transform parent = null) => Add<Animator>(name, parent);
     static GameObject Zone(MouseScript m) => Box("IsEnemyActiveZone", m.transform.position, Vector2.one);
 
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++) EngineLoop.Frame();
-        Assert.True(done());
-    }
-
     /// <summary>A mouse as its prefab holds it: body, hurt area with its life, dead area, animator; on ground at y 0 by default.</summary>
     static MouseScript Mouse(int mode, float x, float y = 1.4f, Action<MouseScript> wire = null)
     {

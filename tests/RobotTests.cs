@@ -7,12 +7,6 @@ public class RobotTests : SceneTest
     static GameObject Prefab(string name, params System.Type[] parts) => Host.MakePrefab(Make(name, null, parts));
     static bool Plays(Animator a, string state) => a.GetCurrentAnimatorStateInfo(0).IsName(state);
 
-    static void Until(System.Func<bool> done)
-    {
-        for (int i = 0; i < 300 && !done(); i++) EngineLoop.Frame();
-        Assert.True(done());
-    }
-
     [Fact]
     public void RobotsEnterInTurnWalkJumpDropBombsAndARedOneFallsThroughAndExplodes()
     {

@@ -52,6 +52,16 @@ public abstract class SceneTest : IDisposable
 
     protected static void Seconds(float s) => EngineLoop.Frames((int)Math.Ceiling(s / EngineLoop.FrameTime));
 
+    /// <summary>Steps frames until done, failing if that takes longer than the given seconds.</summary>
+    protected static void Until(Func<bool> done, float seconds = 60)
+    {
+        for (int i = 0; !done(); i++)
+        {
+            Assert.True(i < seconds / EngineLoop.FrameTime, "timed out");
+            EngineLoop.Frame();
+        }
+    }
+
     protected static void Tap(KeyCode key)
     {
         Host.Press(key);

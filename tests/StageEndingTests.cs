@@ -179,12 +179,6 @@ public class StageEndingTests : SceneTest
     }
 
     // Steps frames until the game's state says so, at most a minute of them.
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 3600 && !done(); i++) EngineLoop.Frame();
-        Assert.True(done());
-    }
-
     [Fact]
     public void Stage1_1EndingRunsFromTriggerToMap()
     {
