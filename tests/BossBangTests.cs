@@ -345,7 +345,7 @@ public class BossBangTests : SceneTest
         Seconds(2.5f);
         Assert.True(Enumerable.Range(0, 6).All(Firing) && GameObject.Find("ElectricWave") != null);
         Seconds(8);
-        Assert.False(Enumerable.Range(0, 6).Any(Firing));
+        Assert.DoesNotContain(Enumerable.Range(0, 6), Firing);
         Assert.Equal(5, boss.actionNumber);
         Seconds(1);
         Assert.Equal(6, boss.actionNumber);

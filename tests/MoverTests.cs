@@ -50,8 +50,13 @@ public class MoverTests : SceneTest
         mask.speed = 1;
         mask.maxScale = 2;
         DungeonCharacterAnimator walker = Add<DungeonCharacterAnimator>("Walker");
+        SpriteRenderer glow = Add<SpriteRenderer>("Glow");
+        AlphaXToYScript alpha = glow.gameObject.AddComponent<AlphaXToYScript>();
+        Host.Set(alpha, "startX", 0.2f);
+        Host.Set(alpha, "endY", 0.9f);
 
         EngineLoop.Frame();
+        Assert.InRange(glow.color.a, 0.2f, 0.5f);
         ctrl.SetRotation(2, 1);
         Assert.InRange(wood.velocity.x, -10, 9);
         Assert.InRange(wood.velocity.y, 5, 14);
@@ -71,6 +76,7 @@ public class MoverTests : SceneTest
         Assert.Equal(5, ship.transform.position.x);
         Assert.Equal((Mathf.Sin(Time.time - Mathf.PI / 2) + 1) * 0.5f * 2, mask.transform.localScale.x, 3);
         Assert.InRange(walker.transform.position.x, -3, 3);
+        Assert.Equal(0.9f, glow.color.a, 3);
         Assert.Equal(0.5f, Mathf.Abs(walker.transform.localScale.x));
 
         Tap(KeyCode.Alpha8);
