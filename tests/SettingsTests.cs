@@ -182,7 +182,7 @@ public class SettingsTests : SceneTest
         Assert.True(click.isPlaying);
     }
 
-    VolumeUIScript Control(string mode, Selectable widget)
+    VolumeUIScript Control(string mode, UnityEngine.EventSystems.UIBehaviour widget)
     {
         VolumeUIScript c = Add<VolumeUIScript>(mode);
         Host.Set(c, "modeName", mode);

@@ -4,10 +4,7 @@ using System.Linq;
 namespace UnityEngine
 {
     public class Sprite : Object { }
-    public class Texture : Object { }
-    public class Shader : Object { }
     public class AudioClip : Object { }
-    public class RuntimeAnimatorController : Object { }
 
     public class Material : Object
     {
@@ -20,17 +17,14 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public int sortingOrder;
         Material ownMaterial;
         public Material material { get => ownMaterial ??= new Material(); set => ownMaterial = value; }
-        public Material sharedMaterial { get => material; set => material = value; }
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     /// <summary>Keeps the state last played; its time grows by deltaTime, one second a loop.</summary>
@@ -40,7 +34,6 @@ namespace UnityEngine
         internal float stateTime;
         internal int stateFrame;
         public float speed = 1;
-        public RuntimeAnimatorController runtimeAnimatorController;
 
         public void Play(string stateName) => Play(stateName, -1, 0);
         public void Play(string stateName, int layer) => Play(stateName, layer, 0);
@@ -51,8 +44,6 @@ namespace UnityEngine
             stateTime = normalizedTime;
             stateFrame = EngineLoop.frameCount;
         }
-        public void SetBool(string name, bool value) { }
-        public void SetTrigger(string name) { }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
         {
             float t = stateTime + (EngineLoop.frameCount - stateFrame) * Time.deltaTime * speed;
@@ -79,19 +70,13 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; time = 0; }
         public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
-        public void UnPause() => isPlaying = true;
-        public void PlayOneShot(AudioClip c) => isPlaying = true;
-        public void PlayOneShot(AudioClip c, float volumeScale) => isPlaying = true;
     }
 
     /// <summary>An orthographic camera over a 960x540 screen.</summary>
     public class Camera : Behaviour
     {
         public float orthographicSize = 5;
-        public bool orthographic = true;
         public int cullingMask = -1;
-        public Color backgroundColor;
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
@@ -99,12 +84,6 @@ namespace UnityEngine
             float unitsPerPixel = orthographicSize * 2 / Screen.height;
             Vector3 c = transform.position;
             return new Vector3(c.x + (p.x - Screen.width / 2f) * unitsPerPixel, c.y + (p.y - Screen.height / 2f) * unitsPerPixel, c.z + p.z);
-        }
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            float pixelsPerUnit = Screen.height / (orthographicSize * 2);
-            Vector3 c = transform.position;
-            return new Vector3((p.x - c.x) * pixelsPerUnit + Screen.width / 2f, (p.y - c.y) * pixelsPerUnit + Screen.height / 2f, p.z - c.z);
         }
     }
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
             if (!IsNull(o))
                 EngineLoop.ScheduleDestroy(o, t);
         }
-        public static void DestroyImmediate(Object o) { if (!IsNull(o)) EngineLoop.DestroyNow(o); }
         public static void DontDestroyOnLoad(Object o)
         {
             GameObject go = o as GameObject ?? (o as Component)?.gameObject;
@@ -51,8 +50,6 @@ namespace UnityEngine
             return copy.GetComponents<Component>()[Array.IndexOf(source.GetComponents<Component>(), original)];
         }
 
-        public static T FindObjectOfType<T>() where T : Object => EngineLoop.SceneObjects().Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.components).OfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => EngineLoop.SceneObjects().Where(g => g.activeInHierarchy)
             .SelectMany(g => g.components).OfType<T>().ToArray();
     }
@@ -129,7 +126,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => transform.SelfAndDescendants().Where(t => t.gameObject.activeInHierarchy)
             .Select(t => t.gameObject.GetComponent<T>()).FirstOrDefault(c => c != null);
-        public T[] GetComponentsInChildren<T>() => transform.SelfAndDescendants().SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
         public T GetComponentInParent<T>()
         {
             for (Transform t = transform; t != null; t = t.parent)
@@ -139,7 +135,6 @@ namespace UnityEngine
             }
             return default;
         }
-        public void SendMessage(string method, object value = null) => EngineLoop.SendToObject(this, method, value);
 
         public static GameObject Find(string name)
         {
@@ -152,8 +147,6 @@ namespace UnityEngine
             }
             return EngineLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) => EngineLoop.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 
     public class Component : Object
@@ -166,9 +159,7 @@ namespace UnityEngine
         public Component GetComponent(Type t) => gameObject.GetComponent(t);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public void SendMessage(string method, object value = null) => gameObject.SendMessage(method, value);
     }
 
     public class Behaviour : Component
@@ -200,7 +191,6 @@ namespace UnityEngine
         public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string method) => invokes.RemoveAll(i => i.method == method);
         public bool IsInvoking(string method) => invokes.Any(i => i.method == method);
-        public bool IsInvoking() => invokes.Count > 0;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -210,9 +200,6 @@ namespace UnityEngine
             EngineLoop.Step(c);
             return c;
         }
-        public Coroutine StartCoroutine(string method) => StartCoroutine((IEnumerator)EngineLoop.Call(this, method));
-        public void StopCoroutine(Coroutine c) => coroutines.Remove(c);
-        public void StopAllCoroutines() => coroutines.Clear();
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -239,11 +226,5 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
 }

@@ -25,19 +25,16 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float angularVelocity;
         public float gravityScale = 1;
         public float mass = 1;
         public bool simulated = true;
         public RigidbodyType2D bodyType;
         public RigidbodyConstraints2D constraints;
-        public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
         public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
 
         /// <summary>Force acts for one step of the frame; an impulse changes the velocity at once.</summary>
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) =>
             velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.deltaTime;
-        public void MovePosition(Vector2 p) => position = p;
     }
 
     public class Collider2D : Behaviour
@@ -62,8 +59,6 @@ namespace UnityEngine
                 return new Vector2(Half.x * Math.Abs(s.x), Half.y * Math.Abs(s.y));
             }
         }
-        public Bounds bounds => new Bounds(Center, Extent * 2);
-        public bool OverlapPoint(Vector2 p) => Math.Abs(p.x - Center.x) <= Extent.x && Math.Abs(p.y - Center.y) <= Extent.y;
     }
 
     public class BoxCollider2D : Collider2D
@@ -84,22 +79,11 @@ namespace UnityEngine
         internal override Vector2 Half => size / 2;
     }
 
-    public struct Bounds
-    {
-        public Vector3 center, size;
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-        public Vector3 extents => size / 2;
-        public Vector3 min => center - extents;
-        public Vector3 max => center + extents;
-    }
-
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
     }
 
     public struct RaycastHit2D
@@ -108,13 +92,11 @@ namespace UnityEngine
         public Vector2 point { get; internal set; }
         public float distance { get; internal set; }
         public Transform transform => collider?.transform;
-        public Rigidbody2D rigidbody => collider?.attachedRigidbody;
         public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
     public static class Physics2D
     {
-        public const int DefaultRaycastLayers = ~4;
         public static Vector2 gravity = new Vector2(0, -9.81f);
         static readonly Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>();
 
@@ -193,15 +175,13 @@ namespace UnityEngine
         static void Deliver(Collider2D self, Collider2D other, bool trigger, string suffix)
         {
             if (!self || !other) return;
-            object arg = trigger ? other : (object)new Collision2D { collider = other, otherCollider = self };
+            object arg = trigger ? other : (object)new Collision2D { collider = other };
             string message = (trigger ? "OnTrigger" : "OnCollision") + suffix;
             EngineLoop.SendToObject(self.gameObject, message, arg);
             Rigidbody2D body = self.attachedRigidbody;
             if (body != null && body.gameObject != self.gameObject) EngineLoop.SendToObject(body.gameObject, message, arg);
         }
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
 
         /// <summary>The nearest box the ray meets within distance on the mask's layers; a box holding the origin is met at 0.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)

@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public static float deltaTime = 1f / 60f;
         public static float unscaledDeltaTime = 1f / 60f;
-        public static float fixedDeltaTime => deltaTime;
         public static float time;
         public static float timeScale = 1;
         public static int frameCount;
@@ -58,10 +57,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
         public static bool GetKeyUp(KeyCode k) => up.Contains(k);
-        public static bool GetMouseButton(int b) => held.Contains(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => down.Contains(KeyCode.Mouse0 + b);
-        public static bool GetMouseButtonUp(int b) => up.Contains(KeyCode.Mouse0 + b);
-        public static bool anyKeyDown => down.Count > 0;
     }
 
     /// <summary>Key-value store kept in a file: PLAYERPREFS_FILE, else playerprefs.txt in the working directory.</summary>
@@ -100,16 +96,8 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) => Store(key, value);
         public static void SetFloat(string key, float value) => Store(key, value);
-        public static void SetString(string key, string value) => Store(key, value);
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) => Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
         public static void DeleteAll()
         {
             values = new Dictionary<string, object>();
@@ -133,19 +121,16 @@ namespace UnityEngine
     {
         public static int loadedLevel => SceneManagement.SceneManager.activeIndex;
         public static void LoadLevel(int index) => EngineLoop.pendingScene = index;
-        public static void Quit() { }
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogException(Exception e) => Console.Error.WriteLine("Exception: " + e);
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 }
 
@@ -160,6 +145,5 @@ namespace UnityEngine.SceneManagement
     {
         internal static int activeIndex;
         public static Scene GetActiveScene() => new Scene { buildIndex = activeIndex };
-        public static void LoadScene(int index) => EngineLoop.pendingScene = index;
     }
 }

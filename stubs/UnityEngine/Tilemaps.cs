@@ -11,7 +11,6 @@ namespace UnityEngine
             Vector3 o = transform.position;
             return new Vector3Int(Mathf.FloorToInt((p.x - o.x) / cellSize.x), Mathf.FloorToInt((p.y - o.y) / cellSize.y), 0);
         }
-        public Vector3 CellToWorld(Vector3Int c) => transform.position + new Vector3(c.x * cellSize.x, c.y * cellSize.y, 0);
     }
 
     public class Grid : GridLayout { }
@@ -39,11 +38,7 @@ namespace UnityEngine.Tilemaps
             else tiles[cell] = tile;
         }
         public TileBase GetTile(Vector3Int cell) => tiles.TryGetValue(cell, out TileBase t) ? t : null;
-        public T GetTile<T>(Vector3Int cell) where T : TileBase => GetTile(cell) as T;
         public bool HasTile(Vector3Int cell) => tiles.ContainsKey(cell);
-        public void ClearAllTiles() => tiles.Clear();
         public new Vector3Int WorldToCell(Vector3 p) => Layout == this ? base.WorldToCell(p) : Layout.WorldToCell(p);
-        public new Vector3 CellToWorld(Vector3Int c) => Layout == this ? base.CellToWorld(c) : Layout.CellToWorld(c);
-        public Vector3 GetCellCenterWorld(Vector3Int c) => CellToWorld(c) + new Vector3(cellSize.x / 2, cellSize.y / 2, 0);
     }
 }

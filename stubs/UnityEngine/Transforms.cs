@@ -7,9 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -30,9 +28,6 @@ namespace UnityEngine
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
-        public bool IsChildOf(Transform t) => this == t || (parentTransform != null && parentTransform.IsChildOf(t));
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
         internal IEnumerable<Transform> SelfAndDescendants() => new[] { this }.Concat(children.ToList().SelectMany(c => c.SelfAndDescendants()));
 
         public Vector3 position
@@ -55,14 +50,7 @@ namespace UnityEngine
                 return new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z);
             }
         }
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-
-        public void Translate(Vector3 translation) => position += translation;
-        public void Translate(Vector3 translation, Space space) => position += translation;
-        public void Translate(float x, float y, float z) => position += new Vector3(x, y, z);
         public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
-        public void Rotate(Vector3 euler, Space space) => Rotate(euler);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
         public Transform Find(string path)

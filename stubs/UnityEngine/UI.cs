@@ -16,7 +16,6 @@ namespace UnityEngine.UI
         public Color color = Color.white;
         public bool raycastTarget = true;
         public Material material;
-        public RectTransform rectTransform => transform as RectTransform;
     }
 
     public class MaskableGraphic : Graphic { }
@@ -33,20 +32,12 @@ namespace UnityEngine.UI
         public int fontSize = 14;
     }
 
-    public class Selectable : EventSystems.UIBehaviour
+    public class Slider : EventSystems.UIBehaviour
     {
-        public bool interactable = true;
-    }
-
-    public class Button : Selectable { }
-
-    public class Slider : Selectable
-    {
-        public float minValue, maxValue = 1;
         public float value;
     }
 
-    public class Toggle : Selectable
+    public class Toggle : EventSystems.UIBehaviour
     {
         public bool isOn = true;
     }
