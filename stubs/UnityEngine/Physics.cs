@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Force }
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
     [Flags]
@@ -32,9 +32,8 @@ namespace UnityEngine
         public RigidbodyConstraints2D constraints;
         public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
 
-        /// <summary>Force acts for one step of the frame; an impulse changes the velocity at once.</summary>
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) =>
-            velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.deltaTime;
+        /// <summary>Force acts for one physics step, whose length does not change with the time scale.</summary>
+        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += force / mass * EngineLoop.FrameTime;
     }
 
     public class Collider2D : Behaviour
