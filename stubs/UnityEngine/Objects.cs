@@ -33,16 +33,13 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.keepOnLoad = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, position, rotation, parent);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, null, null, parent);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation, null);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
 
-        static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
-            GameObject copy = GameObjectCloner.Clone(source, parent);
+            GameObject copy = GameObjectCloner.Clone(source);
             if (position.HasValue) copy.transform.position = position.Value;
             if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             EngineLoop.Wake(copy);
@@ -64,7 +61,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -122,7 +118,6 @@ namespace UnityEngine
         }
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type t) => components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c));
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => transform.SelfAndDescendants().Where(t => t.gameObject.activeInHierarchy)
             .Select(t => t.gameObject.GetComponent<T>()).FirstOrDefault(c => c != null);
@@ -136,17 +131,8 @@ namespace UnityEngine
             return default;
         }
 
-        public static GameObject Find(string name)
-        {
-            if (name.Contains('/'))
-            {
-                string[] parts = name.Trim('/').Split('/');
-                GameObject root = EngineLoop.SceneObjects().FirstOrDefault(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy);
-                Transform t = root?.transform.Find(string.Join("/", parts.Skip(1)));
-                return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
-            }
-            return EngineLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        }
+        public static GameObject Find(string name) =>
+            EngineLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
 
     public class Component : Object
@@ -156,7 +142,6 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public bool CompareTag(string t) => gameObject.tag == t;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type t) => gameObject.GetComponent(t);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
@@ -185,16 +170,12 @@ namespace UnityEngine
         internal readonly List<Invocation> invokes = new List<Invocation>();
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public void Invoke(string method, float time) => invokes.Add(new Invocation { method = method, due = Time.time + time, repeat = -1 });
-        public void InvokeRepeating(string method, float time, float repeatRate) =>
-            invokes.Add(new Invocation { method = method, due = Time.time + time, repeat = repeatRate });
-        public void CancelInvoke() => invokes.Clear();
+        public void Invoke(string method, float time) => invokes.Add(new Invocation { method = method, due = Time.time + time });
         public void CancelInvoke(string method) => invokes.RemoveAll(i => i.method == method);
-        public bool IsInvoking(string method) => invokes.Any(i => i.method == method);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine c = new Coroutine { stack = new Stack<IEnumerator>() };
+            Coroutine c = new Coroutine { owner = this, stack = new Stack<IEnumerator>() };
             c.stack.Push(routine);
             coroutines.Add(c);
             EngineLoop.Step(c);
@@ -206,17 +187,17 @@ namespace UnityEngine
     internal class Invocation
     {
         public string method;
-        public float due, repeat;
+        public float due;
     }
 
     public class YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
+        internal MonoBehaviour owner;
         internal Stack<IEnumerator> stack;
         internal float resumeAt;
         internal int resumeFrame;
-        internal bool done;
     }
 
     public sealed class WaitForSeconds : YieldInstruction

@@ -10,10 +10,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 1f / 60f;
-        public static float unscaledDeltaTime = 1f / 60f;
         public static float time;
         public static float timeScale = 1;
-        public static int frameCount;
     }
 
     public enum KeyCode

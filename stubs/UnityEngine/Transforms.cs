@@ -77,10 +77,10 @@ namespace UnityEngine
     /// <summary>What Instantiate does: copies a tree of objects, pointing references inside it at the copy.</summary>
     internal static class GameObjectCloner
     {
-        public static GameObject Clone(GameObject source, Transform parent)
+        public static GameObject Clone(GameObject source)
         {
             var map = new Dictionary<Object, Object>();
-            GameObject copy = CopyTree(source, parent, map);
+            GameObject copy = CopyTree(source, null, map);
             foreach (var pair in map)
                 if (pair.Key is Component c && !(c is Transform))
                     CopyFields(c, (Component)pair.Value, map);
@@ -127,13 +127,12 @@ namespace UnityEngine
         static object Remap(object value, Dictionary<Object, Object> map)
         {
             if (value is Object o && !(o is null) && map.TryGetValue(o, out Object mapped)) return mapped;
-            if (value is Array a && !(a.GetType().GetElementType().IsValueType))
+            if (value is Array a)
             {
                 Array copy = (Array)a.Clone();
                 for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
                 return copy;
             }
-            if (value is Array v) return v.Clone();
             if (value is IList list && value.GetType().IsGenericType)
             {
                 IList copy = (IList)Activator.CreateInstance(value.GetType());
