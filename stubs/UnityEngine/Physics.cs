@@ -26,14 +26,13 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1;
-        public float mass = 1;
         public bool simulated = true;
         public RigidbodyType2D bodyType;
         public RigidbodyConstraints2D constraints;
         public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
 
         /// <summary>Force acts for one physics step, whose length does not change with the time scale.</summary>
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += force / mass * EngineLoop.FrameTime;
+        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += force * EngineLoop.FrameTime;
     }
 
     public class Collider2D : Behaviour
@@ -96,8 +95,8 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Vector2 gravity = new Vector2(0, -9.81f);
-        static readonly Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>();
+        static readonly Vector2 gravity = new Vector2(0, -9.81f);
+        static Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>();
 
         internal static void Reset() => contacts.Clear();
 
@@ -115,6 +114,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider2D> colliders = Colliders();
+            List<Collider2D> walls = colliders.Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList();
             foreach (Rigidbody2D body in EngineLoop.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody2D>()).Where(Dynamic).ToList())
             {
                 Vector2 v = body.velocity + gravity * body.gravityScale * dt;
@@ -123,7 +123,7 @@ namespace UnityEngine
                 body.velocity = v;
                 body.transform.position += (Vector3)(v * dt);
                 foreach (Collider2D own in colliders.Where(c => !c.isTrigger && c.attachedRigidbody == body))
-                    foreach (Collider2D wall in colliders.Where(c => !c.isTrigger && c.attachedRigidbody == null))
+                    foreach (Collider2D wall in walls)
                     {
                         float ox = Overlap(own, wall, 0), oy = Overlap(own, wall, 1);
                         if (ox <= 0 || oy <= 0) continue;
@@ -161,8 +161,7 @@ namespace UnityEngine
                 Send(pair.Key, pair.Value, contacts.ContainsKey(pair.Key) ? "Stay2D" : "Enter2D");
             foreach (var pair in contacts.Where(p => !now.ContainsKey(p.Key)).ToList())
                 if (pair.Key.Item1 && pair.Key.Item2) Send(pair.Key, pair.Value, "Exit2D");
-            contacts.Clear();
-            foreach (var pair in now) contacts[pair.Key] = pair.Value;
+            contacts = now;
         }
 
         static void Send((Collider2D a, Collider2D b) pair, bool trigger, string suffix)
