@@ -4,14 +4,11 @@ using System.Linq;
 namespace UnityEngine
 {
     public class Sprite : Object { }
-    public class AudioClip : Object { }
 
     public class Material : Object
     {
         public Color color = Color.white;
         public Vector2 mainTextureOffset;
-        public Material() { }
-        public Material(Material source) { color = source.color; mainTextureOffset = source.mainTextureOffset; }
     }
 
     public class Renderer : Component
@@ -36,7 +33,6 @@ namespace UnityEngine
         public float speed = 1;
 
         public void Play(string stateName) => Play(stateName, -1, 0);
-        public void Play(string stateName, int layer) => Play(stateName, layer, 0);
         public void Play(string stateName, int layer, float normalizedTime)
         {
             if (stateName == state && layer == -1 && normalizedTime == 0) return;
@@ -60,15 +56,12 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         float vol = 1;
         /// <summary>Kept within 0 to 1, as the engine clamps it.</summary>
         public float volume { get => vol; set => vol = Mathf.Clamp01(value); }
         public float pitch = 1;
-        public bool loop, mute, playOnAwake = true;
-        public float time;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; time = 0; }
+        public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
     }
 

@@ -33,13 +33,12 @@ namespace UnityEngine
 
         internal static void Press(KeyCode k)
         {
-            if (held.Add(Mouse(k))) down.Add(Mouse(k));
+            if (held.Add(k)) down.Add(k);
         }
         internal static void Release(KeyCode k)
         {
-            if (held.Remove(Mouse(k))) up.Add(Mouse(k));
+            if (held.Remove(k)) up.Add(k);
         }
-        static KeyCode Mouse(KeyCode k) => (int)k >= 1000 ? KeyCode.Mouse0 + ((int)k - 1000) : k;
         internal static void EndFrame()
         {
             down.Clear();
