@@ -20,16 +20,11 @@ namespace UnityEngine.Tilemaps
 {
     public class TileBase : Object { }
 
-    public class Tile : TileBase
-    {
-        public Sprite sprite;
-        public Color color = Color.white;
-    }
+    public class Tile : TileBase { }
 
     public class Tilemap : GridLayout
     {
         readonly Dictionary<Vector3Int, TileBase> tiles = new Dictionary<Vector3Int, TileBase>();
-        public Color color = Color.white;
         GridLayout Layout => GetComponentInParent<Grid>() ?? (GridLayout)this;
 
         public void SetTile(Vector3Int cell, TileBase tile)
@@ -39,6 +34,6 @@ namespace UnityEngine.Tilemaps
         }
         public TileBase GetTile(Vector3Int cell) => tiles.TryGetValue(cell, out TileBase t) ? t : null;
         public bool HasTile(Vector3Int cell) => tiles.ContainsKey(cell);
-        public new Vector3Int WorldToCell(Vector3 p) => Layout == this ? base.WorldToCell(p) : Layout.WorldToCell(p);
+        public new Vector3Int WorldToCell(Vector3 p) => Layout.WorldToCell(p);
     }
 }

@@ -18,18 +18,15 @@ namespace UnityEngine.UI
         public Material material;
     }
 
-    public class MaskableGraphic : Graphic { }
-
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         public Sprite sprite;
         public float fillAmount = 1;
     }
 
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Slider : EventSystems.UIBehaviour
@@ -50,7 +47,6 @@ namespace UnityEngine
     public struct UIVertex
     {
         public Vector3 position;
-        public Color color;
     }
 }
 
