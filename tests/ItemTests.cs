@@ -67,7 +67,7 @@ public class ItemTests : SceneTest
     }
 
     [Fact]
-    public void PanSwingHoldsHerStillAndOpensItsHitAreaForOneSwing()
+    public void PanSwingHoldsHerStillAndOpensItsHitAreaOnHerFacingSideForOneSwing()
     {
         Stand();
         IsLifeCheck mouse = Add<IsLifeCheck>("Mouse");
@@ -90,5 +90,14 @@ public class ItemTests : SceneTest
         Seconds(1);
         Assert.False(panArea.activeSelf || panAnim.activeSelf);
         Assert.True(nell.transform.position.x > 0.5f);
+
+        // Facing right, her hit area (a child 1 unit in front) mirrors to her right.
+        Host.Release(KeyCode.D);
+        IsLifeCheck right = Add<IsLifeCheck>("Mouse");
+        right.transform.position = nell.transform.position + new Vector3(1.6f, 0, 0);
+        right.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+        Tap(KeyCode.J);
+        Seconds(0.2f);
+        Assert.False(right.isLife);
     }
 }

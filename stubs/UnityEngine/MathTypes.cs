@@ -104,6 +104,11 @@ namespace UnityEngine
             a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
             a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
             a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * Inverse(q);
+            return new Vector3(r.x, r.y, r.z);
+        }
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
         public override string ToString() => $"({x:F5}, {y:F5}, {z:F5}, {w:F5})";
     }

@@ -32,9 +32,21 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
-            set => localPosition = parentTransform == null ? value : value - parentTransform.position;
+            get => parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition);
+            set => localPosition = parentTransform == null ? value : parentTransform.InverseTransformPoint(value);
         }
+        // A point of this object's space goes through its scale, rotation and position, then its parent's.
+        Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 inParent = localPosition + localRotation * new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z);
+            return parentTransform == null ? inParent : parentTransform.TransformPoint(inParent);
+        }
+        Vector3 InverseTransformPoint(Vector3 world)
+        {
+            Vector3 v = Quaternion.Inverse(localRotation) * ((parentTransform == null ? world : parentTransform.InverseTransformPoint(world)) - localPosition);
+            return new Vector3(Unscale(v.x, localScale.x), Unscale(v.y, localScale.y), Unscale(v.z, localScale.z));
+        }
+        static float Unscale(float v, float scale) => scale == 0 ? 0 : v / scale;
         public Quaternion rotation
         {
             get => parentTransform == null ? localRotation : parentTransform.rotation * localRotation;
