@@ -15,6 +15,10 @@ class Program
 
     static void Main()
     {
+        // As a player's desktop leaves it: full screen, and a time scale of 0 from a paused stage.
+        Screen.SetResolution(1920, 1080, true);
+        Time.timeScale = 0;
+        Console.WriteLine($"Before: resolution {Screen.width}x{Screen.height}, fullscreen {Screen.fullScreen}, time scale {Time.timeScale}");
         GameObject[] menuButton = { Ui("StartButton"), Ui("DressButton") };
         Host.Set(new GameObject("Initialization").AddComponent<InitializationScript>(), "menuButton", menuButton);
         new GameObject("Resolution").AddComponent<SetResolution>();
@@ -43,7 +47,7 @@ class Program
             Console.WriteLine($"{b.name}: alpha {image.color.a}, raycastTarget {image.raycastTarget}");
         }
         Console.WriteLine($"Notice window at {window.transform.localPosition}");
-        Console.WriteLine($"Resolution {Screen.width}x{Screen.height}, fullscreen {Screen.fullScreen}");
+        Console.WriteLine($"Resolution {Screen.width}x{Screen.height}, fullscreen {Screen.fullScreen}, time scale {Time.timeScale}");
         Console.WriteLine($"Logo shine x {logo.transform.position.x:F2}");
         for (int i = 0; i < 3; i++)
         {

@@ -144,7 +144,6 @@ public class BossBangTests : SceneTest
         stage.stageClearText = Enumerable.Range(0, 2).Select(i =>
         {
             GameObject t = UiImage("StageClearText" + i);
-            t.GetComponent<Image>().material = new Material();
             StageClearTextScript s = t.AddComponent<StageClearTextScript>();
             Host.Set(s, "image", t.GetComponent<Image>());
             Host.Set(s, "particle", Row("Particle" + i, 1, false)[0]);

@@ -86,7 +86,6 @@ public class StageEndingTests : SceneTest
         {
             GameObject t = UiImage("StageClearText" + i);
             t.transform.position = new Vector3(-500, 100 * i, 0);
-            t.GetComponent<Image>().material = new Material { color = new Color(1, 1, 1, 0) };
             texts[i] = t.AddComponent<StageClearTextScript>();
             texts[i].ITweenType = iTween.EaseType.easeInQuad;
             Host.Set(texts[i], "image", t.GetComponent<Image>());

@@ -246,7 +246,6 @@ public class StorySceneTests : SceneTest
         for (int i = 0; i < 2; i++)
         {
             GameObject t = UiImage("StageClearText" + i);
-            t.GetComponent<Image>().material = new Material();
             texts[i] = t.AddComponent<StageClearTextScript>();
             Host.Set(texts[i], "image", t.GetComponent<Image>());
             Host.Set(texts[i], "targetPosition", -40f);

@@ -9,12 +9,18 @@ public class TitleMenuTests : SceneTest
     GameObject window;
     GameObject[] pages;
     AnnouncementGroupScript notice;
+    LogoSpecularityAnimator logo;
 
     void BuildTitle()
     {
         buttons = new[] { UiImage("StartButton"), UiImage("DressButton") };
         Host.Set(Add<InitializationScript>("Initialization"), "menuButton", buttons);
         Add<SetResolution>("Resolution");
+        Add<RecoverTimeScale>("TimeScale");
+        logo = Add<LogoSpecularityAnimator>("LogoShine");
+        logo.startX = -3;
+        logo.endX = 3;
+        logo.speed = 4;
         window = UiImage("AnnouncementWin");
         window.transform.localPosition = new Vector3(-1000, -1000, 0);
         pages = new[] { UiImage("Page1", window.transform), UiImage("Page2", window.transform), UiImage("Page3", window.transform) };
@@ -29,12 +35,19 @@ public class TitleMenuTests : SceneTest
     [Fact]
     public void FirstRunWritesDefaultsGreysButtonsAndShowsNoticePagedByCloseWin()
     {
+        // As a player's desktop leaves it: full screen, and a time scale of 0 from a paused stage.
+        Screen.SetResolution(1920, 1080, true);
+        Time.timeScale = 0;
         BuildTitle();
+        EngineLoop.Frames(10);
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(logo.transform.position.x > -2.5f);
         Assert.Equal(1, PlayerPrefs.GetInt("Language"));
         Assert.Equal(1f, PlayerPrefs.GetFloat("Volume"));
         Assert.Equal(-1, PlayerPrefs.GetInt("nellShoesNumber"));
         Assert.Equal(960, Screen.width);
         Assert.Equal(540, Screen.height);
+        Assert.False(Screen.fullScreen);
         foreach (GameObject b in buttons)
         {
             Assert.False(b.GetComponent<Image>().raycastTarget);

@@ -15,7 +15,8 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
-        public Material material;
+        Material ownMaterial;
+        public Material material { get => ownMaterial ??= new Material(); set => ownMaterial = value; }
     }
 
     public class Image : Graphic
