@@ -21,6 +21,7 @@ public class TitleMenuTests : SceneTest
         logo.startX = -3;
         logo.endX = 3;
         logo.speed = 4;
+        logo.transform.position = new Vector3(-3, 0, 0);
         window = UiImage("AnnouncementWin");
         window.transform.localPosition = new Vector3(-1000, -1000, 0);
         pages = new[] { UiImage("Page1", window.transform), UiImage("Page2", window.transform), UiImage("Page3", window.transform) };
