@@ -57,7 +57,7 @@ public class CameraFollow : MonoBehaviour
       if (camera.transform.position.x > player.position.x)
       {
 
-        targetX = Mathf.Lerp(camera.transform.position.x, Mathf.Min(player.position.x - 1, camera.transform.position.x), xSmooth * Time.deltaTime * 4);
+        targetX = Mathf.Lerp(camera.transform.position.x, Mathf.Min(player.position.x, camera.transform.position.x - 1), xSmooth * Time.deltaTime * 4);
 
       }
       if (Mathf.Abs(camera.transform.position.x - player.transform.position.x) < 0.05f)
@@ -81,7 +81,7 @@ public class CameraFollow : MonoBehaviour
       if (camera.transform.position.y > player.position.y)
       {
 
-        targetY = Mathf.Lerp(camera.transform.position.y, Mathf.Min(player.position.y - 1, camera.transform.position.y), ySmooth * Time.deltaTime * 4);
+        targetY = Mathf.Lerp(camera.transform.position.y, Mathf.Min(player.position.y, camera.transform.position.y - 1), ySmooth * Time.deltaTime * 4);
 
       }
       if (Mathf.Abs(camera.transform.position.y - player.transform.position.y) < 0.05f)

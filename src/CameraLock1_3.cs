@@ -44,7 +44,7 @@ public class CameraLock1_3 : MonoBehaviour
             // Starting the left limit at the camera's current x stops it scrolling back left from
             // there.
             cameraFollow.mixXAndY = new Vector2(cameraFollow.transform.position.x, cameraFollow.mixXAndY.y);
-            cameraFollow.maxXAndY = new Vector2(246, cameraFollow.mixXAndY.y);
+            cameraFollow.maxXAndY = new Vector2(246, cameraFollow.maxXAndY.y);
         }
     }
 

@@ -23,13 +23,13 @@ public class JumpForceScript : MonoBehaviour
     {
         if (collision.name == "KeyMouse")
         {
-            // Fires once: the pad deactivates itself right after, so a second touch cannot stack
-            // another push. While the flag is set, Update holds the mouse's speed at 3 for two
-            // seconds.
+            // Fires once: the pad turns its collider off right after, so a second touch cannot
+            // stack another push. While the flag is set, Update holds the mouse's speed at 3 for
+            // two seconds.
             collision.GetComponent<Rigidbody2D>().AddForce(new Vector2(500f, jumpForce));
             isActiveRecoverSpeed = true;
             targetObj = collision.gameObject;
-            this.gameObject.active = false;
+            GetComponent<Collider2D>().enabled = false;
             Invoke("CancelSpeed", 2f);
         }
     }

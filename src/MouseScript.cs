@@ -1992,6 +1992,11 @@ public class MouseScript : MonoBehaviour
 
             if(actionNumber == 1013 && !isActive)
             {
+                // 1013 goes inactive when the player is far, so a chain may still run: it is
+                // stopped and started again, as on the first entry.
+                CancelInvoke("Action1013Pre");
+                CancelInvoke("Action1013End");
+                isShoot = false;
                 Invoke("Action1013Pre", 1.5f);
                 isActive = true;
             }

@@ -36,7 +36,7 @@ public class ObjectShakeScript : MonoBehaviour
         CDTime -= 1f * Time.deltaTime;
         if (isShake && CDTime <= 0f)
         {            
-            // Four steps, +x, +y, -x, -y, one every 0.01 s, trace a square that returns to the
+            // Four steps, +x, +y, -x, -y, one every resetTime, trace a square that returns to the
             // start. If shakeSpeed changes mid-cycle, the steps no longer cancel and the object
             // drifts.
             if (step == 0)
@@ -59,7 +59,7 @@ public class ObjectShakeScript : MonoBehaviour
                 this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - shakeSpeed, this.transform.position.z);
                 step = 0;
             }
-            CDTime = 0.01f;            
+            CDTime = resetTime;            
         }
     }
 }

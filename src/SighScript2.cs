@@ -73,12 +73,11 @@ public class SighScript2 : MonoBehaviour
         talkBoxGroup.ReadButton(talkNumber);
     }
     /// <summary>
-    /// Re-enables reading after a box closes while still inside; this runs for any collider, not
-    /// only Nell.
+    /// Re-enables reading after a box closes while Nell is still inside.
     /// </summary>
     private void OnTriggerStay2D(Collider2D collision)
     {
-        if (talkBoxGroup.isShow == false)
+        if (collision.name == "Nell" && talkBoxGroup.isShow == false)
         {
             isCanRead = true;
         }

@@ -53,13 +53,12 @@ public class SwitchBaseTrap1_3 : MonoBehaviour
         Obj.transform.localPosition.z);
       if (isLeftRotation)
       {
-        // The spin is a fixed 600 degrees per frame, so its apparent speed depends on the frame
-        // rate.
-        Anim.transform.Rotate(new Vector3(0, 0, -600f));
+        // The spin is 600 degrees per second.
+        Anim.transform.Rotate(new Vector3(0, 0, -600f * Time.deltaTime));
       }
       else
       {
-        Anim.transform.Rotate(new Vector3(0, 0, 600f));
+        Anim.transform.Rotate(new Vector3(0, 0, 600f * Time.deltaTime));
       }
 
     }

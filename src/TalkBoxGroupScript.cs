@@ -572,11 +572,14 @@ public class TalkBoxGroupScript : MonoBehaviour {
             TextT_T7_9();
 
         }
-        // Only the key is recorded. No line function runs here, so readInformation and typeCount
-        // keep the values of the previous line.
+        // No line is written for this key, so an empty line is typed: the advance button shows at
+        // once and the next confirm closes the box.
         if (_readNumber == "T-T8-1")
         {
             readNumber = _readNumber;
+            readInformation = "";
+            typeCount = 0;
+            isType = true;
         }
         if (_readNumber == "T-TZ-1")
         {

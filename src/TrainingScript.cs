@@ -14,6 +14,7 @@ public class TrainingScript : MonoBehaviour
     public string trainNumber;
     private bool isActive;
     private bool isButtonCanShow;
+    private bool isEntered;
     // Start is called before the first frame update
     void Start()
     {
@@ -70,14 +71,19 @@ public class TrainingScript : MonoBehaviour
     //[EN]Collision starts some script module
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        // Walking in opens this dialogue only once; the collider stays on, so J or Z can open it
+        // again while the player stands inside.
+        if (isEntered)
+        {
+            return;
+        }
+        isEntered = true;
         //谈话框激活
         isActive = true;
         //显示谈话框
         talkBoxGroup.isShow = true;
         //刷新谈话框文字内容，让其对应
         talkBoxGroup.ReadButton(trainNumber);
-        // The collider is turned off so walking in opens this dialogue only once.
-        GetComponent<BoxCollider2D>().enabled = false;
     }
     //[CN]按键启动谈话框和公式
     //[JP]対話ボックスと公式を起動する
@@ -87,7 +93,8 @@ public class TrainingScript : MonoBehaviour
         //[CN]按键启动
         //[JP]ボタンを起動させる
         //[EN]Key start
-        isButtonCanShow = true;
+        // Not while a box shows, so the key that closes the box does not open it again.
+        isButtonCanShow = !talkBoxGroup.isShow;
     }
     private void OnTriggerExit2D(Collider2D collision)
     {

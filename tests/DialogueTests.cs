@@ -104,9 +104,10 @@ public class DialogueTests : SceneTest
         Seconds(0.5f);
         Assert.True(box.GetComponent<RectTransform>().rect.width <= 0);
         Assert.True(uiGroup.activeSelf);
-        // The zone opened once: its collider is off, and J no longer opens it.
+        // Walking in opened it once; still inside, J opens it again.
         Press(KeyCode.J);
-        Assert.False(box.isShow);
+        Assert.True(box.isShow);
+        Assert.Equal("T-T2-1", box.readNumber);
     }
 
     [Fact]
@@ -141,6 +142,10 @@ public class DialogueTests : SceneTest
             Tap(KeyCode.X);
             Assert.False(box.isShow);
         }
+        // A key with no line of its own types an empty one, so the box can still be closed.
+        Open("T-T8-1");
+        Press(KeyCode.J);
+        Assert.False(box.isShow);
         // Chinese types one character a frame.
         PlayerPrefs.SetInt("Language", 1);
         Open("1-1-1");
@@ -326,9 +331,13 @@ public class DialogueTests : SceneTest
         Assert.Equal("ZZZZZZZZZzzzzzzzzzz..........", line.text);
         Press(KeyCode.X);
         Assert.False(box.isShow);
+        // Nell leaves while something else stays inside: the sign cannot be read from afar.
+        Make("Crate", null, typeof(BoxCollider2D), typeof(Rigidbody2D)).GetComponent<Rigidbody2D>().gravityScale = 0;
         nell.transform.position = new Vector3(-3, 0, 0);
         EngineLoop.Frame();
         Assert.False(button.activeSelf);
+        Tap(KeyCode.J);
+        Assert.False(box.isShow);
     }
 
     TextTypeShowScript Typer(Text text)

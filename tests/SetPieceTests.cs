@@ -258,7 +258,7 @@ public class SetPieceTests : SceneTest
         nell.transform.position = new Vector3(300, 0, 0);
         EngineLoop.Frame();
         Assert.True(!shrines[0].activeSelf && shrines[1].activeSelf && treeDead.activeSelf && gate.activeSelf);
-        Assert.Equal(new Vector2(246, follow.mixXAndY.y), follow.maxXAndY);
+        Assert.Equal(new Vector2(246, 1000), follow.maxXAndY);
         Assert.Equal(240, follow.mixXAndY.x, 1);
         nell.transform.position = new Vector3(205, 0, 0);
         Seconds(0.5f);
@@ -278,6 +278,7 @@ public class SetPieceTests : SceneTest
         Assert.Equal(25, Host.Get<int>(wall, "count"));
         Assert.Equal(246, follow.mixXAndY.x);
         Assert.True(camLock == null && follow.transform.position.x > 245);
+        Assert.Equal(0, follow.transform.position.y);
     }
 
     UnoScript Card(float x)

@@ -182,7 +182,15 @@ public class Stage1_4Tests : SceneTest
         pad.AddComponent<JumpForceScript>();
         CatchKeyMouseScript board = Footboard(102, "isJumpBroken", true, "targetObject", new GameObject[0]);
         Seconds(0.5f);
-        Assert.True(!pad.activeSelf && !jumper.isCatch && board == null && jumper.moveSpeed == 3);
+        Assert.True(!pad.GetComponent<BoxCollider2D>().enabled && !jumper.isCatch && board == null && jumper.moveSpeed == 3);
+        // The pad holds the speed at 3 for two seconds, whatever else sets it.
+        jumper.moveSpeed = 6;
+        EngineLoop.Frame();
+        Assert.Equal(3f, jumper.moveSpeed);
+        Seconds(2);
+        jumper.moveSpeed = 6;
+        EngineLoop.Frame();
+        Assert.Equal(6f, jumper.moveSpeed);
     }
 
     [Fact]
