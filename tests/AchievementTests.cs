@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J7: an achievement's banner shows once and saves its key; the banner text slides in; the list marks earned entries.
+// An achievement's banner shows once and saves its key; the banner text slides in; the list marks earned entries.
 public class AchievementTests : SceneTest
 {
     GameObject banner;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J17: the boss Bang of stage 1-5, from the talk that starts the fight to the clear.
+// The boss Bang of stage 1-5, from the talk that starts the fight to the clear.
 public class BossBangTests : SceneTest
 {
     const int Ground = 8;

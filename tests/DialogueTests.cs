@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J11: talk zones open the dialogue box, which types its chain in the saved language and frees Nell at the end; signs and the small typers.
+// Talk zones open the dialogue box, which types its chain in the saved language and frees Nell at the end; signs and the small typers.
 public class DialogueTests : SceneTest
 {
     Nell_Script nell;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Tilemaps;
 using Xunit;
 
-// J13: enemy mice walk, turn, jump, throw, shoot, call rockets and die; hidden blocks give rewards.
+// Enemy mice walk, turn, jump, throw, shoot, call rockets and die; hidden blocks give rewards.
 public class EnemyMouseTests : SceneTest
 {
     // What the stand-in logs (exceptions in a frame) is caught here: a test's scene must log nothing.

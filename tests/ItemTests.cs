@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J9: items picked up by touch, thrown or swung with J/X through the item buttons.
+// Items picked up by touch, thrown or swung with J/X through the item buttons.
 public class ItemTests : SceneTest
 {
     Nell_Script nell;

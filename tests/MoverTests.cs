@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J19: the small movers and effects, and the letter spacing of a text's mesh.
+// The small movers and effects, and the letter spacing of a text's mesh.
 public class MoverTests : SceneTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// J10: hurt, death, retry, game over, checkpoints, defeats counted.
+// Hurt, death, retry, game over, checkpoints, defeats counted.
 public class NellLifeTests : SceneTest
 {
     Nell_Script nell;

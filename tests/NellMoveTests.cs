@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J8: Nell runs, jumps, ducks and wears her outfit; the camera follows and shakes.
+// Nell runs, jumps, ducks and wears her outfit; the camera follows and shakes.
 public class NellMoveTests : SceneTest
 {
     Nell_Script nell;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J14: robots sent out in turn walk left, jump, drop bombs that explode; a red one falls through and explodes.
+// Robots sent out in turn walk left, jump, drop bombs that explode; a red one falls through and explodes.
 public class RobotTests : SceneTest
 {
     static GameObject Prefab(string name, params System.Type[] parts) => Host.MakePrefab(Make(name, null, parts));

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Tilemaps;
 using Xunit;
 
-// J15: the set pieces of stages 1-2 and 1-3: clouds, 1-3 destruction, Uno, Leo the merchant.
+// The set pieces of stages 1-2 and 1-3: clouds, 1-3 destruction, Uno, Leo the merchant.
 public class SetPieceTests : SceneTest
 {
     static GameObject At(string name, float x, float y, bool active = true)

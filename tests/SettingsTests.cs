@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// J2 settings panel and fades, J3 language, J4 music and sound volume.
+// The settings panel and fades, the language, the music and sound volume.
 public class SettingsTests : SceneTest
 {
     GameObject panel;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J6: the shop: panel, Leo's pitch, buying lives and the shield, refusals; the shield's extra hp.
+// The shop: panel, Leo's pitch, buying lives and the shield, refusals; the shield's extra hp.
 public class ShopTests : SceneTest
 {
     static readonly string[] Refusals = { "You don't have enough money, sorry.", "You need more money, first.", "We would not do business at a loss,\nyou know." };

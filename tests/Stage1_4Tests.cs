@@ -4,7 +4,7 @@ using UnityEngine.Tilemaps;
 using UnityEngine.UI;
 using Xunit;
 
-// J16: stage 1-4's set pieces: the key mouse's trip, the Mouse God scene, the destruction.
+// Stage 1-4's set pieces: the key mouse's trip, the Mouse God scene, the destruction.
 public class Stage1_4Tests : SceneTest
 {
     static T Wire<T>(T c, params object[] fieldValues) where T : Component

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// J12: the endings of stages 1-1 to 1-4: pose, walk, talk, rocket barrage, clear text, back to the map.
+// The endings of stages 1-1 to 1-4: pose, walk, talk, rocket barrage, clear text, back to the map.
 public class StageEndingTests : SceneTest
 {
     GameObject nell, button, eyestar, achieved, rocketPrefab, firePrefab, weapon;
@@ -61,7 +61,7 @@ public class StageEndingTests : SceneTest
         nell.transform.position = new Vector3(nellX, 1.05f, 0);
         nell.GetComponent<BoxCollider2D>().size = new Vector2(1, 2);
         body = nell.GetComponent<Rigidbody2D>();
-        // Her own controls are the player part (issue of Nell's rig): only the members the endings use are wired.
+        // Her own controls are the player's part: only the members the endings use are wired.
         Nell_Script ns = nell.AddComponent<Nell_Script>();
         ns.enabled = false;
         ns.hurtArea = Make("HurtArea", nell.transform, typeof(BoxCollider2D)).GetComponent<BoxCollider2D>();

@@ -5,7 +5,7 @@ using UnityEngine.Tilemaps;
 using UnityEngine.UI;
 using Xunit;
 
-// J5: the stage map (dots, stage panel, entering a stage, roads; the counters are in ShopTests); J20: the hidden unlock chords.
+// The stage map (dots, stage panel, entering a stage, roads; the counters are in ShopTests); the hidden unlock chords.
 public class StageMapTests : SceneTest
 {
     StageTilemapScript map;

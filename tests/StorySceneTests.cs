@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J18: the story scene of the office, angry Nell, training, Tredre and the city.
+// The story scene of the office, angry Nell, training, Tredre and the city.
 public class StorySceneTests : SceneTest
 {
     /// <summary>Waits for the line to finish typing, then presses J as the player would.</summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J1: the title menu's first-run defaults, locked buttons, resolution and notice.
+// The title menu's first-run defaults, locked buttons, resolution and notice.
 public class TitleMenuTests : SceneTest
 {
     GameObject[] buttons;
