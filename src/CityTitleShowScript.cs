@@ -8,7 +8,7 @@ public class CityTitleShowScript : MonoBehaviour
     {
         // The title slides to local x 47 and fades in over 0.3 s, then hides after 6 s.
         transform.DOLocalMoveX(47, 0.3f);
-        ((Component)transform).GetComponent<Image>().DOFade(1, 0.3f);
+        transform.GetComponent<Image>().DOFade(1, 0.3f);
         Invoke("TileHide", 6);
     }
     void TileMove()
@@ -24,13 +24,13 @@ public class CityTitleShowScript : MonoBehaviour
         // Clearing isMove stops any TileMove loop that is running.
         isMove = false;
         transform.DOLocalMoveX(transform.localPosition.x + 20, 0.3f);
-        ((Component)transform).GetComponent<Image>().DOFade(0, 0.3f);
+        transform.GetComponent<Image>().DOFade(0, 0.3f);
         // The 1.5 s wait lets the 0.3 s exit tween finish before the parent is turned off.
         Invoke("HideScript", 1.5f);
     }
     void HideScript()
     {
-        ((Component)transform.parent).gameObject.active = false;
+        transform.parent.gameObject.active = false;
     }
     void Update()
     {

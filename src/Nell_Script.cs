@@ -555,7 +555,7 @@ public class Nell_Script : MonoBehaviour
         }
         // Items spawn 0.5 below the character's centre; apple uses a flat force of 1000, while
         // cheese and uno use a smaller force with a 200 upward arc.
-        GameObject appleObject = (GameObject)Instantiate(itemGameObjects[0], new Vector3(transform.position.x, transform.position.y-0.5f, 0.0f), Quaternion.identity);
+        GameObject appleObject = Instantiate(itemGameObjects[0], new Vector3(transform.position.x, transform.position.y-0.5f, 0.0f), Quaternion.identity);
         appleObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(-1000f * transform.localScale.x, 0f));
         itemButton[0].active = false;
         isGetApple = false;
@@ -570,7 +570,7 @@ public class Nell_Script : MonoBehaviour
         {
             isThrow = true;
         }
-        GameObject cheeseObject = (GameObject)Instantiate(itemGameObjects[1], new Vector3(transform.position.x, transform.position.y - 0.5f, 0.0f), Quaternion.identity);
+        GameObject cheeseObject = Instantiate(itemGameObjects[1], new Vector3(transform.position.x, transform.position.y - 0.5f, 0.0f), Quaternion.identity);
         cheeseObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(-400f * transform.localScale.x, 200f));
         itemButton[1].active = false;
         isGetCheese = false;
@@ -586,7 +586,7 @@ public class Nell_Script : MonoBehaviour
             isThrow = true;
         }
         isGetUno = false;
-        GameObject unoObject = (GameObject)Instantiate(itemGameObjects[2], new Vector3(transform.position.x, transform.position.y - 0.5f, 0.0f), Quaternion.identity);
+        GameObject unoObject = Instantiate(itemGameObjects[2], new Vector3(transform.position.x, transform.position.y - 0.5f, 0.0f), Quaternion.identity);
         unoObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(-400f * transform.localScale.x, 200f));
         // Uno uses button slot 3, not 2, while its prefab is slot 2.
         itemButton[3].active = false;
