@@ -1912,26 +1912,26 @@ public class MouseScript : MonoBehaviour
     {
         // These are short rays at foot height, 0.6 long. Hitting ground while moving that way
         // turns the mouse and flips its scale to match.
-        Vector2 newVector1 = new Vector2(transform.position.x - 0.4f, transform.position.y - 0.7f);
-        Vector2 newVector2 = Vector2.left * 0.6f;
-        float newfloat = 0.6f;
-        Debug.DrawRay(newVector1, newVector2, Color.red);
-        RaycastHit2D newRayCast = Physics2D.Raycast(newVector1, newVector2, newfloat, groundLayer);
+        Vector2 rayStartPos_left = new Vector2(transform.position.x - 0.4f, transform.position.y - 0.7f);
+        Vector2 rayDirection_left = Vector2.left * 0.6f;
+        float rayLength_left = 0.6f;
+        Debug.DrawRay(rayStartPos_left, rayDirection_left, Color.red);
+        RaycastHit2D raycastHit2D_left = Physics2D.Raycast(rayStartPos_left, rayDirection_left, rayLength_left, groundLayer);
 
-        Vector2 newVector3 = new Vector2(transform.position.x + 0.4f, transform.position.y - 0.7f);
-        Vector2 newVector4 = Vector2.right * 0.6f;
-        float newfloat1 = 0.6f;
-        Debug.DrawRay(newVector3, newVector4, Color.red);
-        RaycastHit2D newRayCast1 = Physics2D.Raycast(newVector3, newVector4, newfloat1, groundLayer);
+        Vector2 rayStartPos_right = new Vector2(transform.position.x + 0.4f, transform.position.y - 0.7f);
+        Vector2 rayDirection_right = Vector2.right * 0.6f;
+        float rayLength_right = 0.6f;
+        Debug.DrawRay(rayStartPos_right, rayDirection_right, Color.red);
+        RaycastHit2D raycastHit2D_right = Physics2D.Raycast(rayStartPos_right, rayDirection_right, rayLength_right, groundLayer);
 
-        if(newRayCast.collider != null && isLeftMove)
+        if(raycastHit2D_left.collider != null && isLeftMove)
         {
             isLeftMove = false;
             isRightMove = true;
             transform.localScale = new Vector3(-1, 1, 1);
         }
         
-        if(newRayCast1.collider != null && isRightMove)
+        if(raycastHit2D_right.collider != null && isRightMove)
         {
             isRightMove = false;
             isLeftMove = true;
@@ -1945,33 +1945,33 @@ public class MouseScript : MonoBehaviour
     {
         // This upward ray is only drawn and never cast. Ground is detected by the three downward
         // 0.15 rays at the feet, and any one hit counts as on the ground.
-        Vector2 newVector1 = new Vector2(transform.position.x - 0.4f, transform.position.y + 1.4f);
-        Vector2 newVector2 = Vector2.up * 0.1f;
-        Debug.DrawRay(newVector1, newVector2, Color.red);
+        Vector2 rayStartPos_up = new Vector2(transform.position.x - 0.4f, transform.position.y + 1.4f);
+        Vector2 rayDirection_up = Vector2.up * 0.1f;
+        Debug.DrawRay(rayStartPos_up, rayDirection_up, Color.red);
 
-        Vector2 newVector3 = new Vector2(transform.position.x, transform.position.y - 1.4f);
-        Vector2 newVector4 = Vector2.down * 0.15f;
-        float newfloat1 = 0.15f;
-        Debug.DrawRay(newVector3, newVector4, Color.red);
-        RaycastHit2D newRayCast1 = Physics2D.Raycast(newVector3, newVector4, newfloat1, groundLayer);
+        Vector2 rayStartPos_middle = new Vector2(transform.position.x, transform.position.y - 1.4f);
+        Vector2 rayDirection_middle = Vector2.down * 0.15f;
+        float rayLength_middle = 0.15f;
+        Debug.DrawRay(rayStartPos_middle, rayDirection_middle, Color.red);
+        RaycastHit2D raycastHit2D_middle = Physics2D.Raycast(rayStartPos_middle, rayDirection_middle, rayLength_middle, groundLayer);
 
-        Vector2 newVector5 = new Vector2(transform.position.x - 0.475f, transform.position.y - 1.4f);
-        Vector2 newVector6 = Vector2.down * 0.15f;
-        float newfloat2 = 0.15f;
-        Debug.DrawRay(newVector5, newVector6, Color.red);
-        RaycastHit2D newRayCast2 = Physics2D.Raycast(newVector5, newVector6, newfloat2, groundLayer);
+        Vector2 rayStartPos_left = new Vector2(transform.position.x - 0.475f, transform.position.y - 1.4f);
+        Vector2 rayDirection_left = Vector2.down * 0.15f;
+        float rayLength_left = 0.15f;
+        Debug.DrawRay(rayStartPos_left, rayDirection_left, Color.red);
+        RaycastHit2D raycastHit2D_left = Physics2D.Raycast(rayStartPos_left, rayDirection_left, rayLength_left, groundLayer);
 
-        Vector2 newVector7 = new Vector2(transform.position.x + 0.475f, transform.position.y - 1.4f);
-        Vector2 newVector8 = Vector2.down * 0.15f;
-        float newfloat3 = 0.15f;
-        Debug.DrawRay(newVector7, newVector8, Color.red);
-        RaycastHit2D newRayCast3 = Physics2D.Raycast(newVector7, newVector8, newfloat3, groundLayer);
+        Vector2 rayStartPos_right = new Vector2(transform.position.x + 0.475f, transform.position.y - 1.4f);
+        Vector2 rayDirection_right = Vector2.down * 0.15f;
+        float rayLength_right = 0.15f;
+        Debug.DrawRay(rayStartPos_right, rayDirection_right, Color.red);
+        RaycastHit2D raycastHit2D_right = Physics2D.Raycast(rayStartPos_right, rayDirection_right, rayLength_right, groundLayer);
 
-        if(newRayCast1.collider == null && newRayCast2.collider == null && newRayCast3.collider == null)
+        if(raycastHit2D_middle.collider == null && raycastHit2D_left.collider == null && raycastHit2D_right.collider == null)
         {
             isOnGround = false;
         }
-        else if(newRayCast1.collider != null || newRayCast2.collider != null || newRayCast3.collider != null)
+        else if(raycastHit2D_middle.collider != null || raycastHit2D_left.collider != null || raycastHit2D_right.collider != null)
         {
             isOnGround = true;
         }
