@@ -3,14 +3,14 @@ using UnityEngine;
 public class UICameraTest : MonoBehaviour
 {
     private Camera camera;
-    private int s;
+    private int startCullingMask;
     // Start is called before the first frame update
     void Start()
     {
         camera = GetComponent<Camera>();
-        // s keeps the starting mask, so 8 toggles between drawing nothing (0) and that mask. If
-        // the mask starts at 0, the key changes nothing.
-        s = camera.cullingMask;
+        // startCullingMask keeps the starting mask, so 8 toggles between drawing nothing (0) and
+        // that mask. If the mask starts at 0, the key changes nothing.
+        startCullingMask = camera.cullingMask;
         
     }
 
@@ -25,7 +25,7 @@ public class UICameraTest : MonoBehaviour
             }
             else if (camera.cullingMask == 0)
             {
-                camera.cullingMask = s;
+                camera.cullingMask = startCullingMask;
             }
             
         }
